@@ -1,0 +1,10 @@
+namespace RENNOTIA.Client
+{
+	/// <summary>
+	/// Broadcast payload carrying one UUID string.
+	/// </summary>
+	public interface ISGUUIDEvent
+	{
+		string UUID { get; }
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+using RENNOTIA;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Services;
+using RENNOTIA.Client.Engine;
+using JsonFx.Json;
+
+namespace RENNOTIA.Client.JP
+{
+	public interface IJPGameListService : IDisposable, ISGLogging, ISGService, ISGJsonReference {
+        /// <summary>
+        /// Keyed by int. The setter lets a caller replace the whole map at once.
+        /// </summary>
+        Dictionary<int, JPSlotData> gameListClient { get; set; }
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+using RENNOTIA;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Services;
+using JsonFx.Json;
+
+namespace RENNOTIA.Client.JP
+{
+    public interface IJPPlayerConversionPopupDelegate : IJPPopupDelegate
+	{
+        bool IsFacebookPlayer();
+        string FormattedAwardAmount();
+        /// <summary>
+        /// Both collect paths report a bool result through completion.
+        /// </summary>
+        void CollectAward(UnityAction<bool> completion);
+        void CollectAndShareAward(UnityAction<bool> completion);
+    }
+}

@@ -1,0 +1,17 @@
+using MiniJSON;
+
+using RENNOTIA;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Services;
+using JsonFx.Json;
+
+namespace RENNOTIA.Client.JP
+{
+	/// <summary>
+	/// Adds the product id on top of the server response.
+	/// </summary>
+	public interface IJPVerifyPurchaseResponse : ISGServerResponse
+    {
+		string ProductId { get; }
+	}
+}

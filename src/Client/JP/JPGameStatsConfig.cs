@@ -1,0 +1,14 @@
+using RENNOTIA.Client;
+
+using Newtonsoft.Json;
+
+namespace RENNOTIA.Client.JP
+{
+    /// <summary>
+    /// Declares no members, so only the base config fields are deserialized.
+    /// </summary>
+    [JsonObject("game_stats", MemberSerialization.OptIn)]
+    public class JPGameStatsConfig : JPConfig
+    {
+    }
+}

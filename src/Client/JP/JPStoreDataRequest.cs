@@ -1,0 +1,7 @@
+namespace RENNOTIA.Client.JP {
+    public class JPStoreDataRequest : JPServerRequest {
+        public JPStoreDataRequest(int playerID) : base("/shop/items/" + playerID.ToString()) {
+            
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace RENNOTIA.Client.JP
+{
+    public enum TournamentStates
+    {
+        /// <summary>
+        /// loading is first, so default(TournamentStates) is loading.
+        /// </summary>
+        loading,
+        cooldown,
+        inProgress,
+        entered,
+        scoring
+    }
+}

@@ -1,0 +1,71 @@
+namespace RENNOTIA.Foundation.Slot {
+    /// <summary>
+    /// NONE is 0 and is the default.
+    /// </summary>
+    public enum BonusRoundTasks {
+        NONE,
+        PAYOUT,
+        FREE_SPINS,
+        BONUS,
+    }
+
+    public enum ContextualBetStates {
+        BetMax,
+        Spin,
+        FreeSpin,
+    }
+
+    public enum CreditCounterLoopTypes {
+        GENERIC_DING,
+        NORMAL,
+        SMALL_JACKPOT,
+        LARGE_JACKPOT,
+    }
+
+    /// <summary>
+    /// None is last at 20, so default(FirstTimeTutorialTypes) is InitialAsylum, not None.
+    /// </summary>
+    public enum FirstTimeTutorialTypes {
+        InitialAsylum,
+        FirstTimeTownSquare,
+        FirstTimeSlotList,
+        FirstTimeBadges,
+        FirstTimePlayers,
+        FirstTimeAfterlife,
+        FirstTimeAfterlifeBonusRound,
+        FirstTimeBackToLocation,
+        FirstTimeGallery,
+        FirstTimeMiniGame,
+        SecondTimeMiniGame,
+        FirstTimeBadgeEarned,
+        FirstTimeBatteryFull,
+        FirstTimeStats,
+        FinalChallengeAwaits,
+        FirstTimeBackButton,
+        FirstTimeGalleryButton,
+        FirstTimeShowPlayerGalleryButton,
+        FirstTimeMiniGameMeter,
+        InsufficientFunds,
+        None,
+    }
+
+    /// <summary>
+    /// INSERTING_MONEY is 0 and is the default state; the ints follow declaration order.
+    /// </summary>
+    public enum GameStates {
+        INSERTING_MONEY,
+        PLACING_BETS,
+        SPINNING_REELS,
+        SHOWING_PAYLINES_BEFORE_PAYOUTS,
+        SHOWING_PAYOUTS,
+        SHOWING_FREE_SPINS_TRIGGERED,
+        SHOWING_BONUS_TRIGGERED,
+        TRANSITION_OUT_OF_FREE_SPINS,
+        TRANSITION_OUT_OF_BONUS,
+        DOING_BONUS,
+        SHOWING_HAND_PAY_CHECK,
+        SHOWING_FIVE_OF_A_KIND,
+        SHOWING_HEAT_METER,
+        FINISH_SHOWING_FREE_SPINS_TRIGGERED,
+    }
+}
