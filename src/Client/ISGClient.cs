@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Facebook;
 using UnityEngine.Events;
 
 namespace RENNOTIA.Client

@@ -1,9 +1,7 @@
 using UnityEngine;
-using Facebook;
 using System;
 using System.Collections.Generic;  
 using UnityEngine.UI;
-using Facebook.MiniJSON;
 
 namespace RENNOTIA.Client {
 	/// <summary>

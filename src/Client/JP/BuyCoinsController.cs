@@ -1,8 +1,6 @@
-using RENNOTIA.Client.Unity;
 using UnityEngine;
 using System.Collections;
 using NLog;
-using RENNOTIA.Asset;
 using UnityEngine.UI;
 
 namespace RENNOTIA.Client.JP

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using SimpleJSON;
 
 namespace RENNOTIA.Client.JP
 {
@@ -71,7 +70,7 @@ namespace RENNOTIA.Client.JP
                     request = new JPDailyBonusCollectRequest(Client.Records.Player.ID, 10f, 3);
             }
 
-            ((IJPServerService)Client.Server).Send(request,
+            ((IJPServerService)Client.Server).Send<JPServerResponse>(request,
                 null,
                 response =>
                 {

@@ -7,9 +7,7 @@ using System.Collections.Generic;
 
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using RENNOTIA.Client.Engine;
 
 namespace RENNOTIA.Client.JP
 {

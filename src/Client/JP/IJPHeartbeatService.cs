@@ -1,7 +1,6 @@
 using System;
 using UnityEngine.Events;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
 
 namespace RENNOTIA.Client.JP

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using UnityEngine.Events;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

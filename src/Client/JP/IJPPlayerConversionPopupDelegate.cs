@@ -4,7 +4,6 @@ using UnityEngine.Events;
 using RENNOTIA;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Services;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

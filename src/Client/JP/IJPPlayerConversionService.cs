@@ -2,9 +2,6 @@ using System;
 
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
-using RENNOTIA.Client.Engine;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
-using RENNOTIA.Client.Engine;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

@@ -1,9 +1,6 @@
 using System;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
-using RENNOTIA.Client.Engine;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {
@@ -19,7 +16,8 @@ namespace RENNOTIA.Client.JP
         Water = 4,              // This is the Shallow Water layer
         UI = 5,                 // UI printer (We use UIParentCanvas prefab for this by default)
         SplashScreen = 8,
-        DontRender = 9          // 2D Phantom Canvas for non-UI
+        DontRender = 9,         // 2D Phantom Canvas for non-UI
+        Monopoly = 10
     }
 
     /// <summary>

@@ -6,9 +6,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using RENNOTIA.Client.Engine;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

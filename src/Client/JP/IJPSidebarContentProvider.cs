@@ -1,8 +1,6 @@
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using RENNOTIA.Client.Engine;
 using UnityEngine.Events;
 using UnityEngine;
 

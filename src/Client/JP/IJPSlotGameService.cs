@@ -4,11 +4,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Client;
-using RENNOTIA.Client.Engine;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

@@ -1,4 +1,3 @@
-using CheetahTechnology.Flurry;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -4,11 +4,7 @@ using System.Linq.Expressions;
 using UnityEngine;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using RENNOTIA.Client.Engine;
-using JsonFx.Json;
-using RENNOTIA.Client.Engine.Utility;
 using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP

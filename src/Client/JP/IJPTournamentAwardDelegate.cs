@@ -1,9 +1,5 @@
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
-using RENNOTIA.Client.Engine;
-using RENNOTIA.Tasks;
-using JsonFx.Json;
 using UnityEngine;
 using UnityEngine.Events;
 

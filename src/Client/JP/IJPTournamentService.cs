@@ -3,10 +3,6 @@ using System;
 using UnityEngine;
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
-using RENNOTIA.Client.Engine;
-using RENNOTIA.Tasks;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

@@ -1,9 +1,6 @@
-using MiniJSON;
 
 using RENNOTIA;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Services;
-using JsonFx.Json;
 
 namespace RENNOTIA.Client.JP
 {

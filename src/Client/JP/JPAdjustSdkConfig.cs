@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Deserialized with opt-in members. ToString reports only the inherited Enabled flag.
     /// </summary>
-    [JsonObject("adjust_sdk_config", MemberSerialization.OptIn)]
+    [JsonObject("adjust_sdk_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAdjustSdkConfig : JPConfig
 	{
         #region Overrides

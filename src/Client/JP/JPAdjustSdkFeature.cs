@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("adjust_sdk", MemberSerialization.OptIn)]
+    [JsonObject("adjust_sdk", MemberSerialization = MemberSerialization.OptIn)]
 	public class JPAdjustSdkFeature : JPAdjustSdkConfig 
 	{
         #region Properties

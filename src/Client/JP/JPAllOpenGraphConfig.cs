@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config with no members of its own; ToString shows only Enabled.
     /// </summary>
-    [JsonObject("all_open_graph_cofig", MemberSerialization.OptIn)]
+    [JsonObject("all_open_graph_cofig", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAllOpenGraphConfig : JPConfig
     {
         #region Overrides

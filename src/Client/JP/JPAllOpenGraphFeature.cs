@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds nothing to its config base; ToString prints only Enabled.
     /// </summary>
-    [JsonObject("all_open_graph", MemberSerialization.OptIn)]
+    [JsonObject("all_open_graph", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAllOpenGraphFeature : JPAllOpenGraphConfig
     {
         #region Overrides

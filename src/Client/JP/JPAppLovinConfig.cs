@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds no fields to JPConfig; ToString reports the Enabled flag alone.
     /// </summary>
-    [JsonObject("app_lovin_config", MemberSerialization.OptIn)]
+    [JsonObject("app_lovin_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAppLovinConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No members beyond its config base; ToString reports the Enabled flag.
     /// </summary>
-    [JsonObject("app_lovin", MemberSerialization.OptIn)]
+    [JsonObject("app_lovin", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAppLovinFeature : JPAppLovinConfig
     {
         #region Overrides

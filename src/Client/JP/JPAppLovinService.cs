@@ -1,7 +1,6 @@
 using System;
 using RENNOTIA;
 using UnityEngine;
-using RENNOTIA.Converter;
 using RENNOTIA.Client;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No members beyond the base config; ToString prints only Enabled.
     /// </summary>
-    [JsonObject("autospins_config", MemberSerialization.OptIn)]
+    [JsonObject("autospins_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAutospinsConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds no members; ToString prints only the inherited Enabled flag.
     /// </summary>
-    [JsonObject("autospins", MemberSerialization.OptIn)]
+    [JsonObject("autospins", MemberSerialization = MemberSerialization.OptIn)]
     public class JPAutospinsFeature : JPAdjustSdkConfig
     {
         #region Overrides

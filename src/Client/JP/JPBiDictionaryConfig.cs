@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Base for JPBiDictionaryFeature; on its own it only carries Enabled.
     /// </summary>
-    [JsonObject("bi_dictionary_config", MemberSerialization.OptIn)]
+    [JsonObject("bi_dictionary_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPBiDictionaryConfig : JPConfig
 	{
         #region Overrides

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("bi_dictionary", MemberSerialization.OptIn)]
+    [JsonObject("bi_dictionary", MemberSerialization = MemberSerialization.OptIn)]
     public class JPBiDictionaryFeature : JPBiDictionaryConfig
     {
         #region Constructors

@@ -4,7 +4,6 @@ using Unibill;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Facebook.MiniJSON;
 
 using Newtonsoft.Json;
 

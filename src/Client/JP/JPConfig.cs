@@ -8,7 +8,7 @@ namespace RENNOTIA.Client.JP
     /// Shared base for these configs. Under OptIn, only members marked JsonProperty are
     /// deserialized.
     /// </summary>
-    [JsonObject("JPConfig_abstract", MemberSerialization.OptIn)]
+    [JsonObject("JPConfig_abstract", MemberSerialization = MemberSerialization.OptIn)]
     public abstract class JPConfig : SGConfig
     {
 

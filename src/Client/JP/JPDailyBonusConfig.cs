@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config that adds nothing; ToString reports only the Enabled flag.
     /// </summary>
-    [JsonObject("daily_bonus_config", MemberSerialization.OptIn)]
+    [JsonObject("daily_bonus_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPDailyBonusConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No extra members are read here; ToString prints only Enabled.
     /// </summary>
-    [JsonObject("dirty_friends_config", MemberSerialization.OptIn)]
+    [JsonObject("dirty_friends_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPDirtyFriendsConfig : JPConfig
     {
         #region Overrides

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("facebook_login", MemberSerialization.OptIn)]
+    [JsonObject("facebook_login", MemberSerialization = MemberSerialization.OptIn)]
     public class JPFacebookLoginConfig : JPConfig
     {
         #region Constructors

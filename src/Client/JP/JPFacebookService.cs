@@ -334,7 +334,7 @@ namespace RENNOTIA.Client.JP {
 						JPReportInvitedRequest postProfileCommand = new JPReportInvitedRequest((Client as IJPClient).Records.Player.ID, gifts.ids);
 						(Client.Server as IJPServerService).Send<JPServerResponse>(postProfileCommand, null, null, null, error => {
 							if(error is SGServerTimeoutException) {
-								(Client as IJPClient).PopupManager.AddPopup(new JPErrorPopupRequest(new JPErrorPopupData(error)));
+								(Client as IJPClient).PopupManager.AddPopup(new JPErrorPopupRequest(new JPErrorPopupData(error, null)));
 							}
 						});
 					} else {
@@ -398,7 +398,7 @@ namespace RENNOTIA.Client.JP {
 						JPReportGiftedRequest postProfileCommand = new JPReportGiftedRequest((Client as IJPClient).Records.Player.ID, gifts.ids);
 						(Client.Server as IJPServerService).Send<JPServerResponse>(postProfileCommand, null, null, null, error => {
 							if(error is SGServerTimeoutException) {
-								(Client as IJPClient).PopupManager.AddPopup(new JPErrorPopupRequest(new JPErrorPopupData(error)));
+								(Client as IJPClient).PopupManager.AddPopup(new JPErrorPopupRequest(new JPErrorPopupData(error, null)));
 							}
 						});
 					} else {

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Carries only the base fields; ToString reports the Enabled flag alone.
     /// </summary>
-    [JsonObject("featured_slots_config", MemberSerialization.OptIn)]
+    [JsonObject("featured_slots_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPFeaturedSlotsConfig : JPConfig
     {
         #region Overrides

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("flip_to_riches", MemberSerialization.OptIn)]
+    [JsonObject("flip_to_riches", MemberSerialization = MemberSerialization.OptIn)]
     public class JPFlipToRichesConfig : JPConfig
     {
         #region Constructors

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("fremont_street_config", MemberSerialization.OptIn)]
+    [JsonObject("fremont_street_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPFremontStreetConfig : JPConfig
     {
         #region Properties

@@ -10,7 +10,7 @@ namespace RENNOTIA.Client.JP
     /// Adds the unlocked and locked id arrays and unlocks_on. Each stays null when its key is
     /// absent.
     /// </summary>
-    [JsonObject("fremont_street", MemberSerialization.OptIn)]
+    [JsonObject("fremont_street", MemberSerialization = MemberSerialization.OptIn)]
     public class JPFremontStreetFeature : JPFremontStreetConfig
     {
         #region Properties

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config without members of its own; ToString prints only Enabled.
     /// </summary>
-    [JsonObject("game_config", MemberSerialization.OptIn)]
+    [JsonObject("game_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPGameConfig : JPConfig
     {
         #region Overrides

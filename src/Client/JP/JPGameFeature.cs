@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds no members, and its ToString prints no field values.
     /// </summary>
-    [JsonObject("game", MemberSerialization.OptIn)]
+    [JsonObject("game", MemberSerialization = MemberSerialization.OptIn)]
     public class JPGameFeature : JPGameConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No additional fields; ToString reports the inherited Enabled flag only.
     /// </summary>
-    [JsonObject("game_hub_config", MemberSerialization.OptIn)]
+    [JsonObject("game_hub_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPGameHubConfig : JPConfig
     {
         #region Overrides

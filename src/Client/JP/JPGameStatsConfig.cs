@@ -7,7 +7,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Declares no members, so only the base config fields are deserialized.
     /// </summary>
-    [JsonObject("game_stats", MemberSerialization.OptIn)]
+    [JsonObject("game_stats", MemberSerialization = MemberSerialization.OptIn)]
     public class JPGameStatsConfig : JPConfig
     {
     }

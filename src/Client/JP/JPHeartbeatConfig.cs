@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("heartbeat", MemberSerialization.OptIn)]
+    [JsonObject("heartbeat", MemberSerialization = MemberSerialization.OptIn)]
     public class JPHeartbeatConfig : JPConfig
     {
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using RENNOTIA.Unity;
 using UnityEngine;
 using UnityEngine.Events;
 using Random = System.Random;
@@ -25,7 +24,7 @@ namespace RENNOTIA.Client.JP
 
         [JsonProperty("Login")] public IJPLoginService LoginService { get; protected set; }
         [JsonProperty("Slots")] public IJPSlotGameService Slots { get; protected set; }
-        [JsonProperty("PopupManager)")] public IJPPopupManagerService PopupManager { get; protected set; }
+        [JsonProperty("PopupManager")] public IJPPopupManagerService PopupManager { get; protected set; }
         [JsonProperty("Device")] public ISGDeviceService Device { get; protected set; }
         #endregion Properties
 

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("high_roller_config", MemberSerialization.OptIn)]
+    [JsonObject("high_roller_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPHighRollerConfig : JPConfig
     {
         #region Properties

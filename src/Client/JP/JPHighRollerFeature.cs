@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds nothing to the base, and its ToString prints no field values.
     /// </summary>
-    [JsonObject("high_roller", MemberSerialization.OptIn)]
+    [JsonObject("high_roller", MemberSerialization = MemberSerialization.OptIn)]
     public class JPHighRollerFeature : JPHighRollerConfig
     {
         #region Overrides

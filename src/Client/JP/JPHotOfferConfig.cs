@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config with no own fields; ToString shows only Enabled.
     /// </summary>
-    [JsonObject("hot_offer_config", MemberSerialization.OptIn)]
+    [JsonObject("hot_offer_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPHotOfferConfig : JPConfig
     {
         #region Overrides

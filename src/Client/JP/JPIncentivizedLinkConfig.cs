@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Carries only the inherited fields; ToString reports the Enabled flag and nothing else.
     /// </summary>
-    [JsonObject("incentivized_link_config", MemberSerialization.OptIn)]
+    [JsonObject("incentivized_link_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPIncentivizedLinkConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No members of its own; ToString prints only the Enabled flag.
     /// </summary>
-    [JsonObject("layouts_config", MemberSerialization.OptIn)]
+    [JsonObject("layouts_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPLayoutsConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds nothing to JPConfig; ToString reports only the Enabled value.
     /// </summary>
-    [JsonObject("live_rail_config", MemberSerialization.OptIn)]
+    [JsonObject("live_rail_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPLiveRailConfig : JPConfig
     {
         #region Overrides

@@ -131,7 +131,7 @@ namespace RENNOTIA.Client.JP
             {
                 PreferredLoginMethod = evt.loginMethod;
                 IsLoggedIn = true;
-                evt.OnComplete();
+                evt.OnComplete.Invoke();
             }
             else
             {
@@ -237,9 +237,9 @@ namespace RENNOTIA.Client.JP
             JPServerRequest request = new JPLoginServerRequest(LoginMethod.Guest, Client.Device.UUID, 
                 null, Client.Records.AdjustSdk.Value.trackingID, Client.ShortVersion.ToString(), 
                 10f, 3);
-            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress(progress); };
-            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException(e); };
-            evt.OnStarted();
+            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress.Invoke(progress); };
+            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException.Invoke(e); };
+            evt.OnStarted.Invoke();
 
             // Login request
             yield return StartCoroutine(Server.DoSend<JPServerResponse>(request, null, null, handleOnProgress, handleOnException));
@@ -254,9 +254,9 @@ namespace RENNOTIA.Client.JP
         protected IEnumerator FacebookLoginRoutine(IJPLoginEvent evt)
         {
             Client.CurrentState = GameState.LobbyLoading;
-            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress(progress); };
-            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException(e); };
-            evt.OnStarted();
+            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress.Invoke(progress); };
+            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException.Invoke(e); };
+            evt.OnStarted.Invoke();
 
             // Login to Facebook
             yield return StartCoroutine(((IJPFacebookService)Facebook).DoLogin(null, handleOnException));
@@ -284,8 +284,8 @@ namespace RENNOTIA.Client.JP
 
         protected IEnumerator GetPostLoginData(IJPLoginEvent evt)
         {
-            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress(progress); };
-            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException(e); };
+            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress.Invoke(progress); };
+            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException.Invoke(e); };
 
             // Load player info
             JPServerRequest request = new JPPlayerInfoRequest(Client.Records.Player.ID, 10f, 3);
@@ -319,7 +319,7 @@ namespace RENNOTIA.Client.JP
 
         protected IEnumerator GetFacebookSpecificPostLoginData(IJPLoginEvent evt)
         {
-            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException(e); };
+            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException.Invoke(e); };
 
             // Check required Facebook permissions
             yield return StartCoroutine(Facebook.DoCheckPermissions(null, handleOnException));

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config without extra fields; ToString shows only Enabled.
     /// </summary>
-    [JsonObject("loyalty_config", MemberSerialization.OptIn)]
+    [JsonObject("loyalty_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPLoyaltyConfig : JPConfig
     {
         #region Overrides

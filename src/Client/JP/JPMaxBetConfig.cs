@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Only base members are read; ToString reports the Enabled flag.
     /// </summary>
-    [JsonObject("max_bet_config", MemberSerialization.OptIn)]
+    [JsonObject("max_bet_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPMaxBetConfig : JPConfig
     {
         #region Overrides

@@ -6,7 +6,7 @@ namespace RENNOTIA.Client.JP
 	/// <summary>
 	/// Adds nothing to JPConfig beyond binding the JSON id max_bet_abstract.
 	/// </summary>
-	[JsonObject("max_bet_abstract", MemberSerialization.OptIn)]
+	[JsonObject("max_bet_abstract", MemberSerialization = MemberSerialization.OptIn)]
 	public class JPMaxBetConfigRecord : JPConfig
 	{
 		public JPMaxBetConfigRecord () : base()

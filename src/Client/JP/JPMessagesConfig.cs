@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No fields of its own; ToString prints only the inherited Enabled.
     /// </summary>
-    [JsonObject("messages_config", MemberSerialization.OptIn)]
+    [JsonObject("messages_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPMessagesConfig : JPConfig
     {
         #region Overrides

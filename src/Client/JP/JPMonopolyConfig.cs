@@ -7,7 +7,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Reads version and skin; skin stays null when its key is missing.
     /// </summary>
-    [JsonObject("monopoly_config", MemberSerialization.OptIn)]
+    [JsonObject("monopoly_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPMonopolyConfig : JPConfig
 	{
         #region Properties

@@ -1,6 +1,5 @@
 namespace RENNOTIA.Client.JP
 {
-	using RENNOTIA.Assets;
 	using RENNOTIA.Foundation;
 	using RENNOTIA.Foundation.Slot;
 	

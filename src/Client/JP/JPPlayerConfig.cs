@@ -10,7 +10,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config with no extra members; ToString reports only Enabled.
     /// </summary>
-    [JsonObject("player_config", MemberSerialization.OptIn)]
+    [JsonObject("player_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPPlayerConfig : JPConfig
     {
         #region Overrides

@@ -3,7 +3,6 @@ using System;
 using UnityEngine.Events;
 using System.Collections;
 using Newtonsoft.Json;
-using I2.Loc;
 
 namespace RENNOTIA.Client.JP
 {

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 namespace RENNOTIA.Client.JP
 {
  
-    [JsonObject("promo_config", MemberSerialization.OptIn)]
+    [JsonObject("promo_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPPromoConfig : JPConfig
 	{
         #region Constructors

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No members beyond the base; ToString prints only the Enabled flag.
     /// </summary>
-    [JsonObject("rate_me_config", MemberSerialization.OptIn)]
+    [JsonObject("rate_me_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPRateMeConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Adds nothing to JPConfig; ToString reports the Enabled value alone.
     /// </summary>
-    [JsonObject("send_gifts_config", MemberSerialization.OptIn)]
+    [JsonObject("send_gifts_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPSendGiftsConfig : JPConfig
     {
         #region Overrides

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Client.Unity;
 
 namespace RENNOTIA.Client.JP
 {

@@ -2,11 +2,8 @@ namespace RENNOTIA.Client.JP
 {
 	using UnityEngine;
 	using System.Collections;
-	using RENNOTIA.Assets;
 	using System;
-	using RENNOTIA.Game;
 	using RENNOTIA.Foundation;
-	using RENNOTIA.Foundation.Services;
 	using System.Collections.Generic;
 	using UnityEngine.UI;
 

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config with no own fields; ToString shows only Enabled.
     /// </summary>
-    [JsonObject("swfs_override_config", MemberSerialization.OptIn)]
+    [JsonObject("swfs_override_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPSwfsOverrideConfig : JPConfig
     {
         #region Overrides

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Carries only inherited fields; ToString prints the Enabled flag only.
     /// </summary>
-    [JsonObject("takeover_theme_config", MemberSerialization.OptIn)]
+    [JsonObject("takeover_theme_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPTakeoverThemeConfig : JPConfig
     {
         #region Overrides

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("tapjoy_config", MemberSerialization.OptIn)]
+    [JsonObject("tapjoy_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPTapjoyConfig : JPConfig
     {
         #region Properties

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Client.JP
 {
-    [JsonObject("timed_bonus_config", MemberSerialization.OptIn)]
+    [JsonObject("timed_bonus_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPTimedBonusConfig : JPConfig
     {
         #region Properties

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Client.JP
 {
-	[JsonObject("tournament", MemberSerialization.OptIn)]
+	[JsonObject("tournament", MemberSerialization = MemberSerialization.OptIn)]
 	public class JPTournamentDataRecord : JPTournamentTestGroupConfig
 	{
 		private bool enabled;
@@ -137,7 +137,7 @@ namespace RENNOTIA.Client.JP
 		public int PlayerRank { get; protected set; }
 	}
 
-	[JsonObject("tournament_abstract", MemberSerialization.OptIn)]
+	[JsonObject("tournament_abstract", MemberSerialization = MemberSerialization.OptIn)]
 	public class JPTournamentTestGroupConfig : JPConfig
 	{
 		public JPTournamentTestGroupConfig() : base()

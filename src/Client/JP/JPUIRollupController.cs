@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using RENNOTIA.Client.JP;
 using Random = UnityEngine.Random;
-using RENNOTIA.Client.Unity;
 
 namespace RENNOTIA.Client.JP
 {

@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// No extra members are deserialized; ToString reports only the Enabled flag.
     /// </summary>
-    [JsonObject("unlock_all_config", MemberSerialization.OptIn)]
+    [JsonObject("unlock_all_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPUnlockAllConfig : JPConfig
     {
         #region Overrides

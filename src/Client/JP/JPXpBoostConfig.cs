@@ -9,7 +9,7 @@ namespace RENNOTIA.Client.JP
     /// <summary>
     /// Opt-in config without fields of its own; ToString shows only Enabled.
     /// </summary>
-    [JsonObject("xp_boost_config", MemberSerialization.OptIn)]
+    [JsonObject("xp_boost_config", MemberSerialization = MemberSerialization.OptIn)]
     public class JPXpBoostConfig : JPConfig
     {
         #region Overrides

@@ -20,5 +20,7 @@ namespace RENNOTIA.Client.JP {
         showInfo,
         gameOver,
         gameResume,
+        Unlock,
+        Initiate,
     }
 }

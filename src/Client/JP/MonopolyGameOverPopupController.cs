@@ -59,12 +59,12 @@ namespace RENNOTIA.Client.JP
 			// This is sent whichever button closed the popup. When every token was already
 			// unlocked, pickedToken is 0.
 			var request = new JPMonopolyPickRequest(this.Client.Records.Player.ID, pickedToken, 10f, 3);
-			((IJPServerService)this.Client.Server).Send<JPServerResponse>(request, fail: exc =>
+			((IJPServerService)this.Client.Server).Send<JPServerResponse>(request, onError: exc =>
 			{
 				// Only timeouts raise an error popup. Other failures are dropped here.
 				if (exc is SGServerTimeoutException)
 				{
-					SpawnErrorPopup(exc);
+					SpawnErrorPopup(exc, null, null);
 				}
 			});
 

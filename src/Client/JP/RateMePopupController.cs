@@ -171,7 +171,7 @@ namespace RENNOTIA.Client.JP
 			// The HUD refresh below runs only after DoSend finishes.
 			yield return this.Client.StartCoroutine(((IJPServerService)this.Client.Server).DoSend<JPServerResponse>(request));
 			//Refetch HUD numbers
-			this.Client.PurchaseService.OnPurchaseComplete();
+			this.Client.PurchaseService.OnPurchaseComplete.Invoke();
 		}
 
 		/// <summary>
@@ -181,7 +181,7 @@ namespace RENNOTIA.Client.JP
 		{
 			SGLegacyPlatform platform = this.Client.Device.LegacyPlatform;
 			
-			if (platform == SGLegacyPlatform.androidHTML5 || platform == SGLegacyPlatform.androidHD)
+			if (platform == SGLegacyPlatform.android || platform == SGLegacyPlatform.androidHD)
 			{
 				Application.OpenURL("market://details?id=com.example.slotsapp");
 			}

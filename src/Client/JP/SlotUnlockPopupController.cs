@@ -152,7 +152,7 @@ namespace RENNOTIA.Client.JP
 		public void UnlockSlot()
 		{
 			JPSlotUnlockRequest slotRequest = new JPSlotUnlockRequest(this.Client.Records.Player.ID, currentSelected.SlotID, 10f, 3);
-			((IJPServerService)this.Client.Server).Send<JPServerResponse>(slotRequest, success: response =>
+			((IJPServerService)this.Client.Server).Send<JPServerResponse>(slotRequest, onSuccess: response =>
 			{
 				// Local unlock, tracking and sharing happen only once the server accepts the
 				// unlock.
@@ -162,11 +162,11 @@ namespace RENNOTIA.Client.JP
 				{
 					ShareToFacebook(currentSelected.SlotID);
 				}
-			}, fail: exc =>
+			}, onError: exc =>
 			{
 				if (exc is SGServerTimeoutException)
 				{
-					SpawnErrorPopup(exc);
+					SpawnErrorPopup(exc, null, null);
 				}
 			});
 		}

@@ -9,6 +9,7 @@ namespace RENNOTIA.Client.JP
         cooldown,
         inProgress,
         entered,
-        scoring
+        scoring,
+        disabled
     }
 }

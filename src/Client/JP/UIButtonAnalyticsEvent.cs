@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RENNOTIA.Logging.Extras;
 
 namespace RENNOTIA.Client.JP
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RENNOTIA.Logging.Extras;
 
 namespace RENNOTIA.Client.JP
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using RENNOTIA.Client.AppSlots;
 using RENNOTIA.Client.JP;
 
 namespace RENNOTIA.Client.Utils

@@ -3,8 +3,6 @@ using System.Collections;
 using UnityEngine.UI;
 using RENNOTIA.Client.JP;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Web;
-using RENNOTIA.Client.AppSlots;
 
 namespace RENNOTIA.Client.JP.QATools {
 	public class QAToolsMainPanelController : JPMonoBehaviour {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using UnityEngine;
-using Facebook;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.OMGKittens

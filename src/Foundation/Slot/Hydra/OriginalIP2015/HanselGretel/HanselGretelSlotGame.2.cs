@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
 {
-	public class HanselGretelSlotGame : OriginalIPSlotGame2015
+	public partial class HanselGretelSlotGame : OriginalIPSlotGame2015
 	{
 		
 		//asset maps

@@ -1,7 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 {
     using UnityEngine;
-    using SimpleJSON;
 
     public partial class TitanicSlotGame : HydraReelSlotGame
     {

@@ -1,0 +1,63 @@
+// The host: plays Unity's part. It builds the object that the startup scene would hold, runs
+// frames, and passes a person's input read from standard input, one command a line:
+//   frames N      run N frames
+//   click NAME    click the active button on the object named NAME
+//   key CODE      press a key (UnityEngine.KeyCode) for one frame
+//   quit          stop
+// At the end of the input it runs until the program goes quiet, then stops.
+using System;
+using System.Reflection;
+using RENNOTIA.Client.JP;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        if (args.Length > 0)
+            EngineLoop.DataPath = args[0];
+
+        // The startup scene's object: the start controller with its Configuration TextAsset,
+        // set before Awake as Unity's scene loading does.
+        var configuration = Resources.Load<TextAsset>("Configuration");
+        var start = new GameObject("StartClient");
+        start.SetActive(false);
+        var controller = start.AddComponent<JPClientStartupLoadingController>();
+        typeof(RENNOTIA.Client.SGStartClientController)
+            .GetField("Configuration", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(controller, configuration);
+        start.SetActive(true);
+        EngineLoop.Frame();
+
+        string line;
+        while ((line = Console.ReadLine()) != null) {
+            var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                continue;
+            switch (words[0]) {
+            case "frames":
+                EngineLoop.Run(int.Parse(words[1]));
+                break;
+            case "click":
+                var target = GameObject.Find(words[1]);
+                var button = target == null ? null : target.GetComponent<Button>();
+                if (button == null)
+                    Console.Error.WriteLine("No button named " + words[1]);
+                else
+                    button.onClick.Invoke();
+                EngineLoop.Frame();
+                break;
+            case "key":
+                Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), true);
+                EngineLoop.Frame();
+                Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), false);
+                break;
+            case "quit":
+                return 0;
+            }
+        }
+        EngineLoop.Run(300);
+        return 0;
+    }
+}

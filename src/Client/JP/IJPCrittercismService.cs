@@ -1,0 +1,9 @@
+namespace RENNOTIA.Client.JP
+{
+    /// <summary>
+    /// The JP crash reporter.
+    /// </summary>
+    public interface IJPCrittercismService : ISGCrittercismService
+    {
+    }
+}

@@ -1,0 +1,246 @@
+// Stand-in for the Unity engine: uGUI components (UnityEngine.UI), canvases and the event system; they hold their values.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine {
+    public sealed class Canvas : Behaviour {
+        [field: SerializeField] public int sortingOrder { get; set; }
+        [field: SerializeField] public bool overrideSorting { get; set; }
+        [field: SerializeField] public float scaleFactor { get; set; } = 1f;
+        public Camera worldCamera { get; set; }
+    }
+
+    public sealed class CanvasGroup : Behaviour {
+        [field: SerializeField] public float alpha { get; set; } = 1f;
+        [field: SerializeField] public bool interactable { get; set; } = true;
+        [field: SerializeField] public bool blocksRaycasts { get; set; } = true;
+        [field: SerializeField] public bool ignoreParentGroups { get; set; }
+    }
+
+    public class Collider2D : Behaviour { }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+}
+
+namespace UnityEngine.EventSystems {
+    public class UIBehaviour : MonoBehaviour {
+        public virtual bool IsActive() { return isActiveAndEnabled; }
+    }
+
+    /// The current event system is the last one enabled.
+    public class EventSystem : UIBehaviour {
+        public static EventSystem current { get; set; }
+        public GameObject currentSelectedGameObject { get; private set; }
+        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+        void OnEnable() { current = this; }
+        void OnDisable() { if (current == this) current = null; }
+    }
+
+    public class BaseEventData {
+        public BaseEventData(EventSystem eventSystem) { }
+        public GameObject selectedObject { get; set; }
+    }
+
+    public class PointerEventData : BaseEventData {
+        public enum InputButton { Left, Right, Middle }
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public Vector2 position { get; set; }
+        public Vector2 delta { get; set; }
+        public Vector2 pressPosition { get; set; }
+        public int pointerId { get; set; }
+        public int clickCount { get; set; }
+        public InputButton button { get; set; }
+        public Camera pressEventCamera { get; set; }
+        public Camera enterEventCamera { get; set; }
+        public GameObject pointerPress { get; set; }
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+}
+
+namespace UnityEngine.UI {
+    [RequireComponent(typeof(RectTransform))]
+    public abstract class Graphic : UIBehaviour {
+        [field: SerializeField] public Color color { get; set; } = Color.white;
+        [field: SerializeField] public bool raycastTarget { get; set; } = true;
+        public Material material { get; set; }
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
+    }
+
+    public abstract class MaskableGraphic : Graphic {
+        [field: SerializeField] public bool maskable { get; set; } = true;
+    }
+
+    public class Text : MaskableGraphic {
+        [field: SerializeField] public string text { get; set; } = "";
+        [field: SerializeField] public int fontSize { get; set; } = 14;
+        [field: SerializeField] public TextAnchor alignment { get; set; }
+    }
+
+    public class Image : MaskableGraphic {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        [field: SerializeField] public Sprite sprite { get; set; }
+        [field: SerializeField] public Type type { get; set; }
+        [field: SerializeField] public bool preserveAspect { get; set; }
+        [field: SerializeField] public float fillAmount { get; set; } = 1f;
+        Sprite m_override;
+        public Sprite overrideSprite { get { return m_override ? m_override : sprite; } set { m_override = value; } }
+
+        /// Sizes the rectangle to the sprite.
+        public void SetNativeSize() {
+            var s = overrideSprite;
+            if (s && rectTransform != null) rectTransform.sizeDelta = new Vector2(s.rect.width, s.rect.height);
+        }
+    }
+
+    public class RawImage : MaskableGraphic {
+        [field: SerializeField] public Texture texture { get; set; }
+    }
+
+    [Serializable]
+    public struct ColorBlock {
+        public Color normalColor { get; set; }
+        public Color highlightedColor { get; set; }
+        public Color pressedColor { get; set; }
+        public Color disabledColor { get; set; }
+        public float colorMultiplier { get; set; }
+        public float fadeDuration { get; set; }
+        public static ColorBlock defaultColorBlock {
+            get {
+                return new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = new Color(0.78f, 0.78f, 0.78f),
+                    disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f), colorMultiplier = 1f, fadeDuration = 0.1f };
+            }
+        }
+    }
+
+    [Serializable]
+    public struct SpriteState {
+        public Sprite highlightedSprite { get; set; }
+        public Sprite pressedSprite { get; set; }
+        public Sprite disabledSprite { get; set; }
+    }
+
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler {
+        public enum Transition { None, ColorTint, SpriteSwap, Animation }
+        [field: SerializeField] public bool interactable { get; set; } = true;
+        [field: SerializeField] public Graphic targetGraphic { get; set; }
+        [field: SerializeField] public Transition transition { get; set; } = Transition.ColorTint;
+        [field: SerializeField] public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
+        [field: SerializeField] public SpriteState spriteState { get; set; }
+        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+
+        /// Interactable, and no parent CanvasGroup blocks interaction.
+        public virtual bool IsInteractable() {
+            if (!interactable) return false;
+            for (var t = transform; t != null; t = t.parent) {
+                var g = t.GetComponent<CanvasGroup>();
+                if (g != null && g.enabled) {
+                    if (!g.interactable) return false;
+                    if (g.ignoreParentGroups) break;
+                }
+            }
+            return true;
+        }
+        public virtual void OnPointerDown(PointerEventData eventData) { }
+        public virtual void OnPointerUp(PointerEventData eventData) { }
+    }
+
+    /// A click (OnPointerClick) invokes onClick when the button is active and interactable.
+    public class Button : Selectable, IPointerClickHandler {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) m_OnClick.Invoke(); }
+    }
+
+    public class ToggleGroup : UIBehaviour {
+        [field: SerializeField] public bool allowSwitchOff { get; set; }
+        internal readonly List<Toggle> m_toggles = new List<Toggle>();
+        public bool AnyTogglesOn() { return m_toggles.Exists(t => t.isOn); }
+        public void SetAllTogglesOff() { foreach (var t in m_toggles.ToArray()) t.isOn = false; }
+    }
+
+    /// Setting isOn to a new value invokes onValueChanged; turning on switches the rest of its group off.
+    public class Toggle : Selectable, IPointerClickHandler {
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        [SerializeField] bool m_IsOn;
+        [SerializeField] ToggleGroup m_Group;
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        public ToggleGroup group {
+            get { return m_Group; }
+            set { m_Group?.m_toggles.Remove(this); m_Group = value; value?.m_toggles.Add(this); }
+        }
+        public bool isOn {
+            get { return m_IsOn; }
+            set {
+                if (m_IsOn == value) return;
+                if (!value && m_Group != null && !m_Group.allowSwitchOff && !m_Group.m_toggles.Exists(t => t != this && t.isOn)) return;
+                m_IsOn = value;
+                if (value && m_Group != null) foreach (var t in m_Group.m_toggles.ToArray()) if (t != this) t.isOn = false;
+                onValueChanged.Invoke(value);
+            }
+        }
+        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
+        void Awake() { if (m_Group != null && !m_Group.m_toggles.Contains(this)) m_Group.m_toggles.Add(this); }
+    }
+
+    /// Setting value clamps it to [minValue, maxValue] and invokes onValueChanged when it changed.
+    public class Slider : Selectable {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        [SerializeField] float m_Value;
+        [field: SerializeField] public float minValue { get; set; }
+        [field: SerializeField] public float maxValue { get; set; } = 1f;
+        [field: SerializeField] public bool wholeNumbers { get; set; }
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float normalizedValue { get { return Mathf.InverseLerp(minValue, maxValue, value); } set { this.value = Mathf.Lerp(minValue, maxValue, value); } }
+        public float value {
+            get { return m_Value; }
+            set {
+                var v = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
+                if (v == m_Value) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+
+    public abstract class LayoutGroup : UIBehaviour {
+        [field: SerializeField] public RectOffset padding { get; set; } = new RectOffset();
+        [field: SerializeField] public TextAnchor childAlignment { get; set; }
+    }
+    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup {
+        [field: SerializeField] public float spacing { get; set; }
+    }
+    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public class GridLayoutGroup : LayoutGroup {
+        [field: SerializeField] public Vector2 cellSize { get; set; } = new Vector2(100, 100);
+        [field: SerializeField] public Vector2 spacing { get; set; }
+    }
+
+    public class LayoutElement : UIBehaviour {
+        [field: SerializeField] public bool ignoreLayout { get; set; }
+        [field: SerializeField] public float preferredWidth { get; set; } = -1;
+        [field: SerializeField] public float preferredHeight { get; set; } = -1;
+    }
+
+    public class GraphicRaycaster : UIBehaviour { }
+}
+
+namespace UnityEngine {
+    [Serializable]
+    public class RectOffset {
+        public int left, right, top, bottom;
+    }
+}

@@ -1,0 +1,60 @@
+using RENNOTIA;
+using RENNOTIA.Client;
+using RENNOTIA.Client.JP;
+using UnityEngine;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    public class ClientStartTests : TestHost
+    {
+        [Fact]
+        public void ShippedConfigurationStartsTheJPClientWithItsServices()
+        {
+            var client = StartClient();
+
+            Assert.NotNull(client);
+            Assert.Same(client, SGSingleton<SGGlobals>.Instance.Client);
+            Assert.All(client.Services, service => Assert.Same(client, service.Provider));
+            Assert.IsType<JPServerService>(client.Server);
+            Assert.Same(client.Records.Player, client.Player);
+            // MonoBehaviour services live on the "Services" object.
+            Assert.Same(GameObject.Find("Services"), ((Component)client.LoginService).gameObject);
+
+            // Started: the records service now takes the server's replies.
+            var reply = client.Serializer.Deserialize<JPServerResponse>("{\"status\":\"ok\",\"player\":{\"id\":7,\"credits\":1234}}");
+            client.Broadcast(reply);
+            Assert.Equal(1234, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void RegisterCountsReferencesAndUnregisterDisposesAtZero()
+        {
+            var client = StartClient();
+
+            var first = client.Register<SGAchievementsService>();
+            var second = client.Register<SGAchievementsService>();
+            Assert.Same(first, second);
+            Assert.Equal(2, first.ReferenceCount);
+
+            client.Unregister<SGAchievementsService>();
+            Assert.True(client.Provides<SGAchievementsService>());
+            client.Unregister<SGAchievementsService>();
+            Assert.False(client.Provides<SGAchievementsService>());
+        }
+
+        [Fact]
+        public void TwoServicesOfOneTypeAreRefused()
+        {
+            // A Logger is configured, so nothing looks a service up before the test does.
+            var configuration = "{\n  \"$id\": \"1\",\n  \"$type\": \"RENNOTIA.Client.JP.JPClient\",\n" +
+                "  \"Logger\": { \"$type\": \"RENNOTIA.Client.SGUnityLoggingService, RENNOTIA\" },\n" +
+                "  \"Records\": { \"$type\": \"RENNOTIA.Client.JP.JPRecordsService, RENNOTIA\" },\n" +
+                "  \"services\": [ { \"$type\": \"RENNOTIA.Client.SGJsonSerializationService, RENNOTIA\" }, { \"$type\": \"RENNOTIA.Client.SGJsonSerializationService, RENNOTIA\" } ]\n}";
+
+            var client = StartClient(configuration);
+
+            Assert.Throws<SGException>(() => client.Provides<SGJsonSerializationService>());
+        }
+    }
+}
