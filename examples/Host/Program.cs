@@ -6,6 +6,7 @@
 //   quit          stop
 // At the end of the input it runs until the program goes quiet, then stops.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using RENNOTIA.Client.JP;
 using UnityEngine;
@@ -24,9 +25,13 @@ public static class Program
         var start = new GameObject("StartClient");
         start.SetActive(false);
         var controller = start.AddComponent<JPClientStartupLoadingController>();
-        typeof(RENNOTIA.Client.SGStartClientController)
-            .GetField("Configuration", BindingFlags.NonPublic | BindingFlags.Instance)
-            .SetValue(controller, configuration);
+        Set(controller, "Configuration", configuration);
+        // Its request list: a guest login, started with the scene.
+        var login = ScriptableObject.CreateInstance<JPLoginRequest>();
+        Set(login, "_loginMethod", LoginMethod.Guest);
+        Set(login, "m_weight", 1);
+        Set(controller, "Requests", new List<UnityEngine.Object> { login });
+        Set(controller, "TrigerOnStart", true);
         start.SetActive(true);
         EngineLoop.Frame();
 
@@ -59,5 +64,20 @@ public static class Program
         }
         EngineLoop.Run(300);
         return 0;
+    }
+
+    /// <summary>
+    /// Sets a serialized field, as Unity does when it loads a scene.
+    /// </summary>
+    private static void Set(object target, string field, object value)
+    {
+        for (var type = target.GetType(); type != null; type = type.BaseType) {
+            var info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            if (info != null) {
+                info.SetValue(target, value);
+                return;
+            }
+        }
+        throw new MissingFieldException(target.GetType().Name, field);
     }
 }

@@ -138,7 +138,9 @@ namespace RENNOTIA.Client
         
         protected virtual IEnumerator ProcessRequests()
         {
-            // Taken from the inspector Requests list. If the total is 0, the division below gives
+            this.Processing = true;
+            this.OnStarted.Invoke();
+            // Taken from every request in AllRequests. If the total is 0, the division below gives
             // NaN or infinity.
             double total = this.CalcualteTotalWeight();
             double sum = 0;
@@ -181,6 +183,9 @@ namespace RENNOTIA.Client
                 request.OnProgress.AddListener(handleProgress);
                 request.OnException.AddListener(handleException);
                 request.OnComplete.AddListener(handleComplete);
+
+                // Handed to the services that listen for this kind of request, which start it.
+                this.Broadcast(request);
                 
                 while (!request.IsDone)
                 {
@@ -223,12 +228,12 @@ namespace RENNOTIA.Client
         }
 
         /// <summary>
-        /// Only inspector entries that implement ISGAsyncRequest are counted.
+        /// Only entries that implement ISGAsyncRequest are counted.
         /// </summary>
         protected long CalcualteTotalWeight()
         {
             long total = 0;
-            foreach (UnityEngine.Object obj in this.Requests)
+            foreach (System.Object obj in this.AllRequests)
             {
                 ISGAsyncRequest request = obj as ISGAsyncRequest;
                 if (request != null)

@@ -5,8 +5,8 @@ using UnityEngine;
 namespace RENNOTIA.Client
 {
 	/// <summary>
-	/// Facts of the device from the engine. UUID is the id the server gave this device, kept in
-	/// PlayerPrefs; it is empty before the first login. A screen of 7 inches or more is HD.
+	/// Facts of the device from the engine. UUID is the device's own id unless one was set, which
+	/// is kept in PlayerPrefs. A screen of 7 inches or more is HD.
 	/// </summary>
 	[JsonObject(MemberSerialization.OptIn)]
 	public class SGDeviceService : SGService, ISGDeviceService, ISGDevice
@@ -16,7 +16,7 @@ namespace RENNOTIA.Client
 		private Matrix4x4 unscaledGUIMatrix;
 
 		public string UUID {
-			get { return PlayerPrefs.GetString(UUIDKey, string.Empty); }
+			get { return PlayerPrefs.GetString(UUIDKey, SystemInfo.deviceUniqueIdentifier); }
 			set {
 				PlayerPrefs.SetString(UUIDKey, value ?? string.Empty);
 				PlayerPrefs.Save();

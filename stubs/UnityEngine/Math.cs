@@ -7,21 +7,17 @@ namespace UnityEngine {
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static Vector2 one { get { return new Vector2(1, 1); } }
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-        public Vector2 normalized { get { var m = magnitude; return m > 1e-5f ? this / m : zero; } }
-        public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
         public static Vector2 operator *(float d, Vector2 a) { return a * d; }
         public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-        public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).magnitude < 1e-5f; }
+        public static bool operator ==(Vector2 a, Vector2 b) { return a.x == b.x && a.y == b.y; }
         public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override bool Equals(object o) { return o is Vector2 v && x == v.x && y == v.y; }
+        public override bool Equals(object o) { return o is Vector2 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2; }
         public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
     }
@@ -32,13 +28,6 @@ namespace UnityEngine {
         public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-        public Vector3 normalized { get { var m = magnitude; return m > 1e-5f ? this / m : zero; } }
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -46,9 +35,9 @@ namespace UnityEngine {
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-        public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
+        public static bool operator ==(Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-        public override bool Equals(object o) { return o is Vector3 v && x == v.x && y == v.y && z == v.z; }
+        public override bool Equals(object o) { return o is Vector3 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
         public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
     }
@@ -104,9 +93,6 @@ namespace UnityEngine {
         public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
         public static Matrix4x4 identity { get { return Scale(Vector3.one); } }
         public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z, m33 = 1 }; }
-        public Vector3 MultiplyPoint3x4(Vector3 p) {
-            return new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03, m10 * p.x + m11 * p.y + m12 * p.z + m13, m20 * p.x + m21 * p.y + m22 * p.z + m23);
-        }
     }
 
     public struct Rect {
@@ -136,18 +122,11 @@ namespace UnityEngine {
         public static Color white { get { return new Color(1, 1, 1); } }
         public static Color black { get { return new Color(0, 0, 0); } }
         public static Color clear { get { return new Color(0, 0, 0, 0); } }
-        public static Color red { get { return new Color(1, 0, 0); } }
-        public static Color green { get { return new Color(0, 1, 0); } }
-        public static Color blue { get { return new Color(0, 0, 1); } }
-        public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
-        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
-        public static Color grey { get { return gray; } }
         public static Color Lerp(Color a, Color b, float t) {
             t = Mathf.Clamp01(t);
             return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
         }
         public static Color operator *(Color a, float d) { return new Color(a.r * d, a.g * d, a.b * d, a.a * d); }
-        public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
         public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
         public static bool operator !=(Color a, Color b) { return !(a == b); }
         public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
@@ -167,8 +146,7 @@ namespace UnityEngine {
     }
 
     public static class Mathf {
-        public const float PI = (float)Math.PI, Rad2Deg = 180f / PI, Deg2Rad = PI / 180f, Epsilon = float.Epsilon;
-        public const float Infinity = float.PositiveInfinity, NegativeInfinity = float.NegativeInfinity;
+        public const float PI = (float)Math.PI, Rad2Deg = 180f / PI, Deg2Rad = PI / 180f;
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int i) { return Math.Abs(i); }
         public static float Min(float a, float b) { return a < b ? a : b; }
@@ -179,16 +157,6 @@ namespace UnityEngine {
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0, 1); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-        public static float LerpUnclamped(float a, float b, float t) { return a + (b - a) * t; }
-        public static float InverseLerp(float a, float b, float v) { return a != b ? Clamp01((v - a) / (b - a)) : 0; }
-        public static float MoveTowards(float current, float target, float maxDelta) {
-            return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-        }
-        public static float SmoothStep(float from, float to, float t) { t = Clamp01(t); t = t * t * (3 - 2 * t); return from + (to - from) * t; }
-        public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0, length); }
-        public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Math.Abs(t - length); }
-        public static bool Approximately(float a, float b) { return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1.1e-44f * 8); }
-        public static float Sign(float f) { return f >= 0 ? 1 : -1; }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Round(float f) { return (float)Math.Round(f); }
@@ -197,12 +165,8 @@ namespace UnityEngine {
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-        public static float Exp(float p) { return (float)Math.Exp(p); }
-        public static float Log(float f) { return (float)Math.Log(f); }
-        public static float Log10(float f) { return (float)Math.Log10(f); }
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Tan(float f) { return (float)Math.Tan(f); }
         public static float Atan(float f) { return (float)Math.Atan(f); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
     }

@@ -52,7 +52,7 @@ namespace UnityEngine {
                 if (g.activeInHierarchy) {
                     if (type.IsInstanceOfType(g)) found.Add(g);
                     foreach (var c in g.m_components)
-                        if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) found.Add(c);
+                        if (type.IsInstanceOfType(c)) found.Add(c);
                 }
             return found.ToArray();
         }
@@ -119,7 +119,7 @@ namespace UnityEngine {
             list = new List<FieldInfo>();
             for (var t = type; t != null && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0 && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
                         list.Add(f);
             return s_fields[type] = list;
         }
@@ -140,7 +140,7 @@ namespace UnityEngine {
                 if (t == typeof(string)) v = "";
                 else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
-                else if (!t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters && (t.Attributes & TypeAttributes.Serializable) != 0 && t.Assembly != typeof(object).Assembly
+                else if (!t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly
                     && !typeof(Object).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) {
                     v = Activator.CreateInstance(t, true);
                     Fill(v, depth + 1);
@@ -167,7 +167,7 @@ namespace UnityEngine {
                 }
             }
             var type = v.GetType();
-            if (type.IsValueType || (type.Attributes & TypeAttributes.Serializable) == 0 || v is Delegate) return v;
+            if (type.IsValueType || !type.IsDefined(typeof(SerializableAttribute), false) || v is Delegate) return v;
             var copy = Activator.CreateInstance(type, true);
             CopyFields(copy, v, map);
             return copy;
@@ -275,12 +275,6 @@ namespace UnityEngine {
             }
             return default(T);
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) {
-            var all = new List<T>();
-            for (var t = m_transform; t != null; t = t.m_parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) all.AddRange(t.gameObject.GetComponents<T>());
-            return all.ToArray();
-        }
 
         /// Calls the named method on every MonoBehaviour of this object.
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
@@ -327,7 +321,6 @@ namespace UnityEngine {
         public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInParent<T>(includeInactive); }
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.SendMessage(methodName, value, options); }
     }
 
@@ -366,7 +359,6 @@ namespace UnityEngine {
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return m_parent == null ? localScale : Vector3.Scale(m_parent.lossyScale, localScale); } }
         public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
-        public void Translate(Vector3 translation) { localPosition += translation; }
 
         public void SetParent(Transform parent) { SetParent(parent, true); }
         public void SetParent(Transform parent, bool worldPositionStays) {
@@ -378,8 +370,6 @@ namespace UnityEngine {
             if (worldPositionStays) position = world;
             World.Refresh(gameObject);
         }
-        public void DetachChildren() { foreach (var c in m_children.ToArray()) c.SetParent(null); }
-        public bool IsChildOf(Transform parent) { for (var t = this; t != null; t = t.m_parent) if (t == parent) return true; return false; }
 
         /// Finds a child by name, or a descendant by a path "a/b".
         public Transform Find(string name) {
@@ -410,8 +400,6 @@ namespace UnityEngine {
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
         public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-        public Vector2 offsetMin { get; set; }
-        public Vector2 offsetMax { get; set; }
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
 
         public void GetWorldCorners(Vector3[] corners) {
@@ -423,10 +411,6 @@ namespace UnityEngine {
             corners[2] = p + new Vector3(r.xMax * s.x, r.yMax * s.y, 0);
             corners[3] = p + new Vector3(r.xMax * s.x, r.yMin * s.y, 0);
         }
-        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) {
-            sizeDelta = axis == Axis.Horizontal ? new Vector2(size, sizeDelta.y) : new Vector2(sizeDelta.x, size);
-        }
-        public enum Axis { Horizontal, Vertical }
     }
 
     public static class RectTransformUtility {
@@ -435,10 +419,6 @@ namespace UnityEngine {
             var p = rect.position;
             localPoint = new Vector2(screenPoint.x - p.x, screenPoint.y - p.y);
             return true;
-        }
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam = null) {
-            ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out var lp);
-            return rect.rect.Contains(lp);
         }
     }
 }

@@ -6,22 +6,16 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine {
     public sealed class Canvas : Behaviour {
-        [field: SerializeField] public int sortingOrder { get; set; }
-        [field: SerializeField] public bool overrideSorting { get; set; }
-        [field: SerializeField] public float scaleFactor { get; set; } = 1f;
         public Camera worldCamera { get; set; }
     }
 
     public sealed class CanvasGroup : Behaviour {
         [field: SerializeField] public float alpha { get; set; } = 1f;
         [field: SerializeField] public bool interactable { get; set; } = true;
-        [field: SerializeField] public bool blocksRaycasts { get; set; } = true;
-        [field: SerializeField] public bool ignoreParentGroups { get; set; }
     }
 
     public class Collider2D : Behaviour { }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 }
 
 namespace UnityEngine.EventSystems {
@@ -85,7 +79,6 @@ namespace UnityEngine.UI {
     public class Text : MaskableGraphic {
         [field: SerializeField] public string text { get; set; } = "";
         [field: SerializeField] public int fontSize { get; set; } = 14;
-        [field: SerializeField] public TextAnchor alignment { get; set; }
     }
 
     public class Image : MaskableGraphic {
@@ -145,10 +138,7 @@ namespace UnityEngine.UI {
             if (!interactable) return false;
             for (var t = transform; t != null; t = t.parent) {
                 var g = t.GetComponent<CanvasGroup>();
-                if (g != null && g.enabled) {
-                    if (!g.interactable) return false;
-                    if (g.ignoreParentGroups) break;
-                }
+                if (g != null && g.enabled && !g.interactable) return false;
             }
             return true;
         }
@@ -167,8 +157,6 @@ namespace UnityEngine.UI {
     public class ToggleGroup : UIBehaviour {
         [field: SerializeField] public bool allowSwitchOff { get; set; }
         internal readonly List<Toggle> m_toggles = new List<Toggle>();
-        public bool AnyTogglesOn() { return m_toggles.Exists(t => t.isOn); }
-        public void SetAllTogglesOff() { foreach (var t in m_toggles.ToArray()) t.isOn = false; }
     }
 
     /// Setting isOn to a new value invokes onValueChanged; turning on switches the rest of its group off.
@@ -201,13 +189,11 @@ namespace UnityEngine.UI {
         [SerializeField] float m_Value;
         [field: SerializeField] public float minValue { get; set; }
         [field: SerializeField] public float maxValue { get; set; } = 1f;
-        [field: SerializeField] public bool wholeNumbers { get; set; }
         public SliderEvent onValueChanged = new SliderEvent();
-        public float normalizedValue { get { return Mathf.InverseLerp(minValue, maxValue, value); } set { this.value = Mathf.Lerp(minValue, maxValue, value); } }
         public float value {
             get { return m_Value; }
             set {
-                var v = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
+                var v = Mathf.Clamp(value, minValue, maxValue);
                 if (v == m_Value) return;
                 m_Value = v;
                 onValueChanged.Invoke(v);
@@ -215,32 +201,14 @@ namespace UnityEngine.UI {
         }
     }
 
-    public abstract class LayoutGroup : UIBehaviour {
-        [field: SerializeField] public RectOffset padding { get; set; } = new RectOffset();
-        [field: SerializeField] public TextAnchor childAlignment { get; set; }
-    }
-    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup {
-        [field: SerializeField] public float spacing { get; set; }
-    }
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public abstract class LayoutGroup : UIBehaviour { }
     public class GridLayoutGroup : LayoutGroup {
         [field: SerializeField] public Vector2 cellSize { get; set; } = new Vector2(100, 100);
-        [field: SerializeField] public Vector2 spacing { get; set; }
     }
 
     public class LayoutElement : UIBehaviour {
         [field: SerializeField] public bool ignoreLayout { get; set; }
-        [field: SerializeField] public float preferredWidth { get; set; } = -1;
-        [field: SerializeField] public float preferredHeight { get; set; } = -1;
     }
 
     public class GraphicRaycaster : UIBehaviour { }
-}
-
-namespace UnityEngine {
-    [Serializable]
-    public class RectOffset {
-        public int left, right, top, bottom;
-    }
 }

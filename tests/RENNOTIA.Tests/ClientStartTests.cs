@@ -21,10 +21,12 @@ namespace RENNOTIA.Tests
             // MonoBehaviour services live on the "Services" object.
             Assert.Same(GameObject.Find("Services"), ((Component)client.LoginService).gameObject);
 
-            // Started: the records service now takes the server's replies.
-            var reply = client.Serializer.Deserialize<JPServerResponse>("{\"status\":\"ok\",\"player\":{\"id\":7,\"credits\":1234}}");
+            // Started: the records service now takes the server's replies; a feature lands in the
+            // record whose JSON id it carries.
+            var reply = client.Serializer.Deserialize<JPServerResponse>("{\"status\":\"ok\",\"player\":{\"id\":7,\"credits\":1234},\"features\":{\"daily_bonus\":{\"amount\":500}}}");
             client.Broadcast(reply);
             Assert.Equal(1234, client.Records.Player.Credits);
+            Assert.Equal(500, client.Records.DailyBonusFeature.Value.ConsecutiveDaysAmount);
         }
 
         [Fact]

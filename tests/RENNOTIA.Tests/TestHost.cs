@@ -1,5 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using RENNOTIA.Stubs;
 using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
@@ -22,21 +27,86 @@ namespace RENNOTIA.Tests
             SGSingleton<SGGlobals>.Instance.Client = null;
         }
 
-        protected static JPClient StartClient(string configuration = null)
+        protected GameServer Server { get; private set; }
+
+        protected SGStartClientController Controller { get; private set; }
+
+        /// <summary>
+        /// The shipped configuration, pointed at a game server stand-in of the test's own.
+        /// </summary>
+        protected string ConfigurationWithServer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Server = new GameServer();
+            Server.Start(port);
+            return Resources.Load<TextAsset>("Configuration").text.Replace("http://127.0.0.1:8085", "http://127.0.0.1:" + port);
+        }
+
+        /// <summary>
+        /// The startup scene's object; with a login method, its request list holds that login.
+        /// </summary>
+        protected JPClient StartClient(string configuration = null, LoginMethod? login = null)
         {
             var text = configuration == null ? Resources.Load<TextAsset>("Configuration") : new TextAsset(configuration);
             var start = new GameObject("StartClient");
             start.SetActive(false);
-            var controller = start.AddComponent<JPClientStartupLoadingController>();
-            typeof(SGStartClientController).GetField("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(controller, text);
+            Controller = start.AddComponent<JPClientStartupLoadingController>();
+            Set(Controller, "Configuration", text);
+            if (login != null) {
+                Set(Controller, "Requests", new List<UnityEngine.Object> { LoginRequest(login.Value) });
+                Set(Controller, "TrigerOnStart", true);
+            }
             start.SetActive(true);
             EngineLoop.Frame();
+            if (login != null)
+                Assert.True(EngineLoop.RunUntil(() => Controller.IsDone, 3000));
             return SGSingleton<SGGlobals>.Instance.Client as JPClient;
+        }
+
+        protected static JPLoginRequest LoginRequest(LoginMethod method)
+        {
+            var request = ScriptableObject.CreateInstance<JPLoginRequest>();
+            Set(request, "_loginMethod", method);
+            Set(request, "m_weight", 1);
+            return request;
+        }
+
+        /// <summary>
+        /// Runs a coroutine of the program to its end on the client, as the engine would.
+        /// </summary>
+        protected static void Run(JPClient client, IEnumerator routine)
+        {
+            bool done = false;
+            client.StartCoroutine(Then(routine, () => done = true));
+            Assert.True(EngineLoop.RunUntil(() => done, 3000));
+        }
+
+        private static IEnumerator Then(IEnumerator routine, Action after)
+        {
+            yield return routine;
+            after();
+        }
+
+        protected static void Set(object target, string field, object value)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType) {
+                var info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (info != null) {
+                    info.SetValue(target, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, field);
         }
 
         public virtual void Dispose()
         {
             SGMonoBehaviourSingleton<JPClient>.Release();
+            if (Server != null)
+                Server.Stop();
             SGSingleton<SGGlobals>.Instance.Client = null;
             EngineLoop.Reset();
         }

@@ -1,0 +1,86 @@
+using System;
+using RENNOTIA.Client;
+using RENNOTIA.Client.JP;
+using UnityEngine;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    public class LoginTests : TestHost
+    {
+        [Fact]
+        public void GuestLoginFromTheStartLoadsThePlayersRecords()
+        {
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
+
+            Assert.Null(Controller.Exception);
+            Assert.True(client.LoginService.IsLoggedIn);
+            Assert.True(client.Records.Player.ID > 0);
+            Assert.Equal(1000000, client.Records.Player.Credits);
+            Assert.Equal(1, client.Records.Player.Level.Value);
+            Assert.NotEmpty(client.Records.SlotsServer.Value);
+            Assert.NotEmpty(client.Records.GameLobbyLayout.Value.StandardSlotTrackLayout.SlotTrackPagesRecord);
+        }
+
+        [Fact]
+        public void LoginWithNoServerReachesTheErrorPath()
+        {
+            var configuration = ConfigurationWithServer();
+            Server.Stop();
+            var client = StartClient(configuration, LoginMethod.Guest);
+
+            Assert.IsType<SGServerTimeoutException>(Controller.Exception);
+            Assert.False(client.LoginService.IsLoggedIn);
+            Assert.Equal(0, client.Records.Player.ID);
+        }
+
+        [Fact]
+        public void LogoutClearsTheRecordsAndReloginFindsTheSamePlayer()
+        {
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
+            int id = client.Records.Player.ID;
+
+            client.LoginService.Logout();
+            Assert.False(client.LoginService.IsLoggedIn);
+            Assert.Equal(0, client.Records.Player.ID);
+
+            Run(client, client.LoginService.DoLogin(Login(LoginMethod.Guest)));
+            Assert.Equal(id, client.Records.Player.ID);
+        }
+
+        [Fact]
+        public void AnEmailInUseIsRefusedWithTheServersReason()
+        {
+            var client = StartClient(ConfigurationWithServer());
+            Exception error = null;
+            client.LoginService.ProvidedEmail = "player@example.com";
+            client.LoginService.ProvidedPassword = "secret";
+            Run(client, client.LoginService.CreateAccount(e => error = e));
+            Assert.Null(error);
+            Assert.Equal("player@example.com", client.LoginService.SavedEmail);
+
+            SystemInfo.deviceUniqueIdentifier = "another-device";
+            Run(client, client.LoginService.CreateAccount(e => error = e));
+            var refused = Assert.IsType<SGServerErrorException>(error);
+            Assert.Equal(4, refused.Error.Error);
+        }
+
+        [Fact]
+        public void SavedSettingsAreTheSettingsLoaded()
+        {
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
+            var settings = client.Records.PlayerSettings.Value;
+            settings.SoundEnabled.Value = false;
+            Run(client, settings.DoSave(null, client));
+
+            settings.SoundEnabled.Value = true;
+            Run(client, ((IJPServerService)client.Server).DoSend<JPServerResponse>(new JPPlayerSettingLoadServerRequest(client.Records.Player.ID), null, null, null, null));
+            Assert.False(client.Records.PlayerSettings.Value.SoundEnabled.Value);
+        }
+
+        private static IJPLoginEvent Login(LoginMethod method)
+        {
+            return LoginRequest(method);
+        }
+    }
+}
