@@ -41,21 +41,14 @@ namespace UnityEngine {
         }
     }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-
     public class Texture : Object {
         public int width { get; set; }
         public int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     /// A blank texture: holds its size and the bytes it was loaded from.
     public sealed class Texture2D : Texture {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         public byte[] rawData { get; private set; }
 
         /// Takes the size from a PNG header (other images keep the current size).
@@ -121,10 +114,6 @@ namespace UnityEngine {
         public Object asset { get; internal set; }
     }
 
-    public sealed class AssetBundleCreateRequest : AsyncOperation {
-        public AssetBundle assetBundle { get; internal set; }
-    }
-
     public static class Resources {
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -164,15 +153,13 @@ namespace UnityEngine {
             }
         }
         public static AssetBundle LoadFromFile(string path) { return CreateFromFile(path); }
-        public static AssetBundle LoadFromMemory(byte[] binary) {
+        internal static AssetBundle LoadFromMemory(byte[] binary) {
             try {
                 return new AssetBundle(new MemoryStream(binary), "");
             } catch (InvalidDataException) {
                 return null;
             }
         }
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
-        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) { return new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }; }
 
         string Find(string name) {
             if (m_entries.ContainsKey(name)) return name;
@@ -190,16 +177,11 @@ namespace UnityEngine {
             var key = Find(name);
             return key == null ? null : Asset.Make(key, type, () => m_entries[key]);
         }
-        public Object LoadAsset(string name) { return Load(name); }
-        public Object LoadAsset(string name, Type type) { return Load(name, type); }
-        public T LoadAsset<T>(string name) where T : Object { return Load(name, typeof(T)) as T; }
         public Object[] LoadAll(Type type) {
             return m_entries.Keys.OrderBy(k => k, StringComparer.Ordinal).Select(k => Asset.Make(k, type, () => m_entries[k])).Where(o => o != null).ToArray();
         }
         public Object[] LoadAll() { return LoadAll(typeof(Object)); }
         public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { asset = Load(name, type) }; }
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return LoadAsync(name, type); }
-        public string[] GetAllAssetNames() { return m_entries.Keys.OrderBy(k => k, StringComparer.Ordinal).ToArray(); }
 
         /// Closes the bundle: it then compares equal to null.
         public void Unload(bool unloadAllLoadedObjects) {
@@ -311,10 +293,8 @@ namespace UnityEngine {
         public bool isDone { get { return m_done; } }
         public override bool keepWaiting { get { return !m_done; } }
         public float progress { get { return m_done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_done ? 1f : 0f; } }
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return m_done ? m_text ?? (m_text = Asset.Decode(m_bytes)) : ""; } }
         public Dictionary<string, string> responseHeaders { get { return m_done ? m_headers : new Dictionary<string, string>(); } }
         public Texture2D texture { get { return Asset.Image(bytes); } }
@@ -325,7 +305,6 @@ namespace UnityEngine {
         public void Dispose() { if (!m_done) m_cancel.Cancel(); }
 
         public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
-        public static string UnEscapeURL(string s) { return WebUtility.UrlDecode(s); }
     }
 }
 

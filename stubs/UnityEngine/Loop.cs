@@ -252,8 +252,6 @@ namespace UnityEngine {
     }
 
     public class MonoBehaviour : Behaviour {
-        public bool useGUILayout { get; set; } = true;
-
         /// Runs the routine up to its first yield now; the rest runs in later frames.
         public Coroutine StartCoroutine(IEnumerator routine) { return World.Start(this, routine, null); }
         public Coroutine StartCoroutine(string methodName, object value = null) {
@@ -299,16 +297,6 @@ namespace UnityEngine {
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
     }
-    public sealed class WaitUntil : CustomYieldInstruction {
-        readonly Func<bool> m_predicate;
-        public WaitUntil(Func<bool> predicate) { m_predicate = predicate; }
-        public override bool keepWaiting { get { return !m_predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction {
-        readonly Func<bool> m_predicate;
-        public WaitWhile(Func<bool> predicate) { m_predicate = predicate; }
-        public override bool keepWaiting { get { return m_predicate(); } }
-    }
 
     /// A fixed step of 1/30 s per frame, so runs repeat exactly.
     public static class Time {
@@ -317,9 +305,7 @@ namespace UnityEngine {
         internal static int s_frame;
 
         public static float time { get { return (float)s_time; } }
-        public static float timeSinceLevelLoad { get { return (float)s_time; } }
         public static float deltaTime { get { return (float)(Step * timeScale); } }
-        public static float unscaledDeltaTime { get { return (float)Step; } }
         public static float realtimeSinceStartup { get { return (float)s_real; } }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get { return s_frame; } }
@@ -333,13 +319,10 @@ namespace UnityEngine {
         public static bool isDebugBuild { get; set; }
         public static void Log(object message) { Console.Out.WriteLine(message); }
         public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
         public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
     }

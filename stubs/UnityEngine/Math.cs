@@ -28,7 +28,6 @@ namespace UnityEngine {
         public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-        public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
@@ -196,12 +195,6 @@ namespace UnityEngine {
         public int length { get { return keys.Length; } }
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd) {
             return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-        }
-        public int AddKey(float time, float value) {
-            var list = new System.Collections.Generic.List<Keyframe>(keys) { new Keyframe(time, value) };
-            list.Sort((a, b) => a.time.CompareTo(b.time));
-            keys = list.ToArray();
-            return Array.FindIndex(keys, k => k.time == time);
         }
         public float Evaluate(float time) {
             if (keys.Length == 0) return 0;

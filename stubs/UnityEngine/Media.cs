@@ -6,15 +6,12 @@ namespace UnityEngine {
     public enum CameraClearFlags { Skybox = 1, SolidColor, Depth, Nothing }
 
     public sealed class Camera : Behaviour {
-        public static Camera main { get { return Array.Find(FindObjectsOfType<Camera>(), c => c.CompareTag("MainCamera")); } }
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
         public int cullingMask { get; set; } = -1;
         public float depth { get; set; }
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public bool orthographic { get; set; }
-        public bool isOrthoGraphic { get { return orthographic; } set { orthographic = value; } }
+        public bool isOrthoGraphic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
     }
@@ -27,9 +24,7 @@ namespace UnityEngine {
 
     public class Material : Object {
         public Material(Shader shader) { this.shader = shader; name = shader ? shader.name : ""; }
-        public Material(Material source) : this(source.shader) { mainTexture = source.mainTexture; color = source.color; }
         public Shader shader { get; set; }
-        public Texture mainTexture { get; set; }
         public Color color { get; set; } = Color.white;
     }
 
@@ -47,18 +42,11 @@ namespace UnityEngine {
         public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; }
         public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
-        public int sortingOrder { get; set; }
-    }
-    public class MeshRenderer : Renderer { }
-    public sealed class MeshFilter : Component {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public struct LayerMask {
         /// Layer names are not known to the stand-in: every name counts as layer 0.
         public static int GetMask(params string[] layerNames) { return layerNames.Length > 0 ? 1 : 0; }
-        public static int NameToLayer(string layerName) { return 0; }
     }
 
     /// Holds the clip and flags; a clip plays for its length (a placeholder clip has none) or until Stop when looping.
@@ -66,7 +54,6 @@ namespace UnityEngine {
         double m_start = double.NaN;
         [field: SerializeField] public AudioClip clip { get; set; }
         [field: SerializeField] public float volume { get; set; } = 1f;
-        [field: SerializeField] public float pitch { get; set; } = 1f;
         [field: SerializeField] public bool mute { get; set; }
         [field: SerializeField] public bool loop { get; set; }
         [field: SerializeField] public bool playOnAwake { get; set; } = true;
@@ -74,8 +61,6 @@ namespace UnityEngine {
         public void Play() { m_start = Time.s_time; }
         public void Stop() { m_start = double.NaN; }
         public void Pause() { Stop(); }
-        public void UnPause() { Play(); }
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
         void Awake() { if (playOnAwake && clip) Play(); }
     }
 

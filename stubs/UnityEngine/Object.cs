@@ -17,7 +17,6 @@ namespace UnityEngine {
 
         public virtual string name { get { return m_name; } set { m_name = value; } }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return m_id; }
         internal Object Clone() {
             var copy = (Object)MemberwiseClone();
             copy.m_id = ++s_nextId;
@@ -124,8 +123,12 @@ namespace UnityEngine {
             return s_fields[type] = list;
         }
 
+        /// Fields of types Unity does not serialize keep the clone's own initial value.
         public static void CopyFields(object to, object from, Dictionary<Object, Object> map) {
-            foreach (var f in Fields(from.GetType())) f.SetValue(to, Copy(f.GetValue(from), map));
+            foreach (var f in Fields(from.GetType())) {
+                var v = Copy(f.GetValue(from), map);
+                if (v != Skip) f.SetValue(to, v);
+            }
             Fill(to);
         }
 
@@ -140,8 +143,7 @@ namespace UnityEngine {
                 if (t == typeof(string)) v = "";
                 else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
-                else if (!t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly
-                    && !typeof(Object).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) {
+                else if (Serializable(t)) {
                     v = Activator.CreateInstance(t, true);
                     Fill(v, depth + 1);
                 }
@@ -149,28 +151,36 @@ namespace UnityEngine {
             }
         }
 
+        static readonly object Skip = new object();
+
         static object Copy(object v, Dictionary<Object, Object> map) {
             switch (v) {
                 case null: return null;
                 case Object o: return map.TryGetValue(o, out var k) ? k : o;
-                case string _: return v;
+                case string _: case ValueType _: return v;
                 case Events.UnityEventBase e: return Activator.CreateInstance(e.GetType(), true);
                 case Array a: {
                     var c = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-                    for (int i = 0; i < a.Length; i++) c.SetValue(Copy(a.GetValue(i), map), i);
+                    for (int i = 0; i < a.Length; i++) { var x = Copy(a.GetValue(i), map); c.SetValue(x == Skip ? a.GetValue(i) : x, i); }
                     return c;
                 }
                 case IList l when v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>): {
                     var c = (IList)Activator.CreateInstance(v.GetType());
-                    foreach (var x in l) c.Add(Copy(x, map));
+                    foreach (var x in l) { var y = Copy(x, map); c.Add(y == Skip ? x : y); }
                     return c;
                 }
             }
             var type = v.GetType();
-            if (type.IsValueType || !type.IsDefined(typeof(SerializableAttribute), false) || v is Delegate) return v;
+            if (!Serializable(type)) return Skip;
             var copy = Activator.CreateInstance(type, true);
             CopyFields(copy, v, map);
             return copy;
+        }
+
+        /// A class of the program's own marked [Serializable], with a constructor without arguments.
+        static bool Serializable(Type t) {
+            return !t.IsAbstract && !t.IsInterface && !t.ContainsGenericParameters && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly
+                && !typeof(Object).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
         }
     }
 
@@ -203,7 +213,6 @@ namespace UnityEngine {
         public bool activeInHierarchy {
             get { return !m_destroyed && !m_dying && m_active && (m_transform.m_parent == null || m_transform.m_parent.gameObject.activeInHierarchy); }
         }
-        public bool CompareTag(string tag) { return m_tag == tag; }
 
         public void SetActive(bool value) {
             if (m_active == value) return;
@@ -276,11 +285,6 @@ namespace UnityEngine {
             return default(T);
         }
 
-        /// Calls the named method on every MonoBehaviour of this object.
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-            foreach (var c in m_components.ToArray())
-                if (c is MonoBehaviour) World.Call(c, methodName, value == null ? new object[0] : new[] { value });
-        }
 
         /// Finds an active object by name, or by a path "a/b/c" from a root object.
         public static GameObject Find(string name) {
@@ -293,14 +297,8 @@ namespace UnityEngine {
                 }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { var all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }
-        public static GameObject[] FindGameObjectsWithTag(string tag) {
-            return World.Objects.FindAll(g => g.m_tag == tag && g.activeInHierarchy).ToArray();
-        }
+        public static GameObject FindWithTag(string tag) { return World.Objects.Find(g => g.m_tag == tag && g.activeInHierarchy); }
     }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public class Component : Object {
         [NonSerialized] internal GameObject m_gameObject;
@@ -310,7 +308,6 @@ namespace UnityEngine {
         public Transform transform { get { return m_gameObject?.m_transform; } }
         public override string name { get { return m_gameObject?.name; } set { if (m_gameObject != null) m_gameObject.name = value; } }
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
-        public bool CompareTag(string tag) { return m_gameObject.CompareTag(tag); }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
@@ -321,7 +318,6 @@ namespace UnityEngine {
         public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component {
@@ -330,7 +326,6 @@ namespace UnityEngine {
             get { return m_Enabled; }
             set { if (m_Enabled == value) return; m_Enabled = value; World.Sync(this); }
         }
-        public bool isActiveAndEnabled { get { return m_on; } }
     }
 
     /// Holds the hierarchy; world positions add the parents' positions (rotation and scale are not applied to them).
@@ -356,8 +351,6 @@ namespace UnityEngine {
             set { localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
         }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 lossyScale { get { return m_parent == null ? localScale : Vector3.Scale(m_parent.lossyScale, localScale); } }
         public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
 
         public void SetParent(Transform parent) { SetParent(parent, true); }
@@ -382,7 +375,6 @@ namespace UnityEngine {
         }
         public Transform FindChild(string name) { return Find(name); }
 
-        public int GetSiblingIndex() { return m_parent == null ? 0 : m_parent.m_children.IndexOf(this); }
         public void SetSiblingIndex(int index) {
             if (m_parent == null) return;
             var list = m_parent.m_children;
@@ -393,23 +385,21 @@ namespace UnityEngine {
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
     }
 
-    /// A transform with a rectangle: plain values; the rectangle is sizeDelta around the pivot at the world position.
+    /// A transform with a rectangle: plain values; the rectangle is sizeDelta around the pivot at the world position (scale not applied).
     public sealed class RectTransform : Transform {
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
 
         public void GetWorldCorners(Vector3[] corners) {
             var r = rect;
             var p = position;
-            var s = lossyScale;
-            corners[0] = p + new Vector3(r.xMin * s.x, r.yMin * s.y, 0);
-            corners[1] = p + new Vector3(r.xMin * s.x, r.yMax * s.y, 0);
-            corners[2] = p + new Vector3(r.xMax * s.x, r.yMax * s.y, 0);
-            corners[3] = p + new Vector3(r.xMax * s.x, r.yMin * s.y, 0);
+            corners[0] = p + new Vector3(r.xMin, r.yMin, 0);
+            corners[1] = p + new Vector3(r.xMin, r.yMax, 0);
+            corners[2] = p + new Vector3(r.xMax, r.yMax, 0);
+            corners[3] = p + new Vector3(r.xMax, r.yMin, 0);
         }
     }
 

@@ -33,11 +33,7 @@ namespace UnityEngine {
         public static bool GetMouseButton(int button) { return s_buttons.Contains(button); }
         public static bool GetMouseButtonDown(int button) { return s_buttonsDown.Contains(button); }
         public static bool GetMouseButtonUp(int button) { return s_buttonsUp.Contains(button); }
-        public static bool anyKey { get { return s_keys.Count > 0 || s_buttons.Count > 0; } }
-        public static bool anyKeyDown { get { return s_keysDown.Count > 0 || s_buttonsDown.Count > 0; } }
         public static int touchCount { get { return s_touches.Length; } }
-        public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
-        public static Touch GetTouch(int index) { return s_touches[index]; }
 
         /// Host: presses (true) or releases (false) a key.
         public static void SetKey(KeyCode key, bool pressed) { Set(s_keys, s_keysDown, s_keysUp, key, pressed); }
@@ -76,7 +72,6 @@ namespace UnityEngine {
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string version { get; set; } = "1.0";
         public static string persistentDataPath { get { return Dir("persistent"); } }
@@ -113,6 +108,5 @@ namespace UnityEngine {
         public static string deviceUniqueIdentifier { get; set; } = "standin-device-0001";
         public static string deviceModel { get; set; } = "Stand-in";
         public static int maxTextureSize { get; set; } = 4096;
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
     }
 }

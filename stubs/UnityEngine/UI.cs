@@ -19,22 +19,17 @@ namespace UnityEngine {
 }
 
 namespace UnityEngine.EventSystems {
-    public class UIBehaviour : MonoBehaviour {
-        public virtual bool IsActive() { return isActiveAndEnabled; }
-    }
+    public class UIBehaviour : MonoBehaviour { }
 
     /// The current event system is the last one enabled.
     public class EventSystem : UIBehaviour {
         public static EventSystem current { get; set; }
-        public GameObject currentSelectedGameObject { get; private set; }
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
         void OnEnable() { current = this; }
         void OnDisable() { if (current == this) current = null; }
     }
 
     public class BaseEventData {
         public BaseEventData(EventSystem eventSystem) { }
-        public GameObject selectedObject { get; set; }
     }
 
     public class PointerEventData : BaseEventData {
@@ -42,39 +37,26 @@ namespace UnityEngine.EventSystems {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public int pointerId { get; set; }
-        public int clickCount { get; set; }
         public InputButton button { get; set; }
         public Camera pressEventCamera { get; set; }
-        public Camera enterEventCamera { get; set; }
-        public GameObject pointerPress { get; set; }
     }
 
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
 }
 
 namespace UnityEngine.UI {
     [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour {
         [field: SerializeField] public Color color { get; set; } = Color.white;
-        [field: SerializeField] public bool raycastTarget { get; set; } = true;
         public Material material { get; set; }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
     }
 
-    public abstract class MaskableGraphic : Graphic {
-        [field: SerializeField] public bool maskable { get; set; } = true;
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Text : MaskableGraphic {
         [field: SerializeField] public string text { get; set; } = "";
@@ -97,61 +79,35 @@ namespace UnityEngine.UI {
         }
     }
 
-    public class RawImage : MaskableGraphic {
-        [field: SerializeField] public Texture texture { get; set; }
-    }
-
     [Serializable]
     public struct ColorBlock {
         public Color normalColor { get; set; }
-        public Color highlightedColor { get; set; }
         public Color pressedColor { get; set; }
-        public Color disabledColor { get; set; }
-        public float colorMultiplier { get; set; }
         public float fadeDuration { get; set; }
         public static ColorBlock defaultColorBlock {
             get {
-                return new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = new Color(0.78f, 0.78f, 0.78f),
-                    disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f), colorMultiplier = 1f, fadeDuration = 0.1f };
+                return new ColorBlock { normalColor = Color.white, pressedColor = new Color(0.78f, 0.78f, 0.78f), fadeDuration = 0.1f };
             }
         }
     }
 
     [Serializable]
     public struct SpriteState {
-        public Sprite highlightedSprite { get; set; }
         public Sprite pressedSprite { get; set; }
-        public Sprite disabledSprite { get; set; }
     }
 
-    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler {
-        public enum Transition { None, ColorTint, SpriteSwap, Animation }
+    public class Selectable : UIBehaviour {
         [field: SerializeField] public bool interactable { get; set; } = true;
-        [field: SerializeField] public Graphic targetGraphic { get; set; }
-        [field: SerializeField] public Transition transition { get; set; } = Transition.ColorTint;
         [field: SerializeField] public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
         [field: SerializeField] public SpriteState spriteState { get; set; }
-        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-
-        /// Interactable, and no parent CanvasGroup blocks interaction.
-        public virtual bool IsInteractable() {
-            if (!interactable) return false;
-            for (var t = transform; t != null; t = t.parent) {
-                var g = t.GetComponent<CanvasGroup>();
-                if (g != null && g.enabled && !g.interactable) return false;
-            }
-            return true;
-        }
-        public virtual void OnPointerDown(PointerEventData eventData) { }
-        public virtual void OnPointerUp(PointerEventData eventData) { }
+        [field: SerializeField] public Image image { get; set; }
     }
 
-    /// A click (OnPointerClick) invokes onClick when the button is active and interactable.
-    public class Button : Selectable, IPointerClickHandler {
+    /// A click is onClick.Invoke().
+    public class Button : Selectable {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
         public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
-        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) m_OnClick.Invoke(); }
     }
 
     public class ToggleGroup : UIBehaviour {
@@ -160,7 +116,7 @@ namespace UnityEngine.UI {
     }
 
     /// Setting isOn to a new value invokes onValueChanged; turning on switches the rest of its group off.
-    public class Toggle : Selectable, IPointerClickHandler {
+    public class Toggle : Selectable {
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
         [SerializeField] bool m_IsOn;
         [SerializeField] ToggleGroup m_Group;
@@ -179,7 +135,6 @@ namespace UnityEngine.UI {
                 onValueChanged.Invoke(value);
             }
         }
-        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
         void Awake() { if (m_Group != null && !m_Group.m_toggles.Contains(this)) m_Group.m_toggles.Add(this); }
     }
 
