@@ -8,6 +8,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using RENNOTIA;
+using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,6 +35,8 @@ public static class Program
         Set(controller, "Requests", new List<UnityEngine.Object> { login });
         Set(controller, "TrigerOnStart", true);
         start.SetActive(true);
+        // Then the device's configuration, whose reply carries the asset catalogue.
+        controller.AddRequest(new JPUUIDConfigServerRequest());
         EngineLoop.Frame();
 
         string line;
@@ -59,11 +63,23 @@ public static class Program
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), false);
                 break;
             case "quit":
+                Report();
                 return 0;
             }
         }
         EngineLoop.Run(300);
+        Report();
         return 0;
+    }
+
+    /// <summary>
+    /// What the player would read on the screen's top bar: the player's record as the server sent it.
+    /// </summary>
+    private static void Report()
+    {
+        var client = SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+        if (client != null && client.Records != null)
+            Console.WriteLine("Player " + client.Records.Player.ID + ": credits " + client.Records.Player.Credits + ", level " + client.Records.Player.Level.Value);
     }
 
     /// <summary>

@@ -54,7 +54,8 @@ namespace RENNOTIA.Client {
         }
 
         public override void SetProgress(long inSize, long outSize) {
-            Progress = (float)((double)inSize / outSize);
+            // Share of the output written: 1024 of 4096 bytes gives 0.25.
+            Progress = (float)((double)outSize / DecompressedSize);
         }
 
         /// <summary>

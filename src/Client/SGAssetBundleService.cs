@@ -181,6 +181,7 @@ namespace RENNOTIA.Client
         protected ISGSerializationService Serializer { get; private set; }
 
         private Queue<SGBaseAssetBundleManifest> Queue { get; set; }
+        private bool Downloading { get; set; }
 
         private ConfigurationSettings ClientConfiguration { get; set; }
         private ConfigurationSettings SlotConfiguration { get; set; }
@@ -269,8 +270,7 @@ namespace RENNOTIA.Client
 
         /// <summary>
         /// Bundles that are already waiting or cached are ignored. A coroutine starts only when
-        /// this enqueue brings the queue to one. Later bundles are dequeued by DoDownload as each
-        /// one finishes.
+        /// none is downloading; it takes the later bundles as each one finishes.
         /// </summary>
         protected void HandleAssetBundleDownload(SGBaseAssetBundleManifest bundle)
         {
@@ -281,10 +281,26 @@ namespace RENNOTIA.Client
 
             this.Queue.Enqueue(bundle);
 
-            if (this.Queue.Count == 1)
+            if (!this.Downloading)
             {
-                this.StartCoroutine(this.DoDownload(this.Queue.Dequeue()));
+                this.StartCoroutine(this.ProcessQueue());
             }
+        }
+
+        /// <summary>
+        /// Keeps the device awake while bundles are processed, one at a time, and allows sleep
+        /// again once the queue is empty.
+        /// </summary>
+        private IEnumerator ProcessQueue()
+        {
+            this.Downloading = true;
+            this.Client.SuspendDeviceSleepTimer = true;
+            while (this.Queue.Count > 0)
+            {
+                yield return this.StartCoroutine(this.DoDownload(this.Queue.Dequeue()));
+            }
+            this.Client.SuspendDeviceSleepTimer = false;
+            this.Downloading = false;
         }
 
         /// <summary>
@@ -310,7 +326,7 @@ namespace RENNOTIA.Client
                 }
             }
 
-            if (this.Client.Assets.Manifest.SlotBundles != null)
+            if (manifest.SlotBundles != null)
             {
                 foreach (SGSlotAssetBundleManifest bundle in manifest.SlotBundles.Values)
                 {
@@ -331,25 +347,13 @@ namespace RENNOTIA.Client
         }
 
         /// <summary>
-        /// Keeps the device awake while bundles are processed. When a bundle is finished, cancelled
-        /// or installed from Resources, the next queued bundle is started, or sleep is allowed
-        /// again once the queue is empty.
+        /// Ends at once for a bundle cancelled or installed from Resources. When every attempt
+        /// times out, the bundle's exception is SGAssetBundleDownloadTimeoutException.
         /// </summary>
         private IEnumerator DoDownload(SGBaseAssetBundleManifest bundle)
         {
-			this.Client.SuspendDeviceSleepTimer = true;
-
 			if (bundle.HasBeenCancelled || this.InstallIncludeInBuild(bundle))
             {
-                if (this.Queue.Count > 0)
-                {
-                    this.StartCoroutine(this.DoDownload(this.Queue.Dequeue()));
-                }
-                else
-                {
-                    this.Client.SuspendDeviceSleepTimer = false;
-                }
-
                 yield break;
             }
 
@@ -440,7 +444,7 @@ namespace RENNOTIA.Client
                     if (bundle is SGAssetBundleManifest || bundle.Name.EndsWith("unity3d"))
                     {
                         inputStream = new MemoryStream(bytes);
-                        outputStream = File.OpenWrite(this.GetCachePath(bundle));
+                        outputStream = File.Create(this.GetCachePath(bundle));
 
                         this.Compression.Decompress(inputStream, outputStream, handleDecompressionStarted, handleDecompressionProgress, handleDecompressionComplete, handleDecompressionError, System.Threading.ThreadPriority.Normal);
                     }
@@ -513,17 +517,13 @@ namespace RENNOTIA.Client
                         bundle.Reset();
                     }
 
-                    if (this.Queue.Count > 0)
-                    {
-                        this.StartCoroutine(this.DoDownload(this.Queue.Dequeue()));
-                    }
-                    else
-                    {
-                        this.Client.SuspendDeviceSleepTimer = false;
-                    }
-
-                    break;
+                    yield break;
                 }
+            }
+
+            if (bundle.Exception == null && !bundle.IsDone && !bundle.HasBeenCancelled)
+            {
+                bundle.OnException.Invoke(new SGAssetBundleDownloadTimeoutException(bundle, this.Timeout, this.Retries));
             }
         }
 
@@ -543,7 +543,7 @@ namespace RENNOTIA.Client
 
             if (text != null)
             {
-                using (BinaryWriter writer = new BinaryWriter(File.OpenWrite(file)))
+                using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
                 {
                     byte[] buffer = text.bytes;
                     writer.Write(buffer);
@@ -560,7 +560,6 @@ namespace RENNOTIA.Client
                         this.SlotCache.CacheBundle(bundle);
                     }
 
-                    bundle.OnComplete.Invoke();
                     this.Log(LogLevel.Trivial, ".:: Installed Include In Built Bundle \"" + bundle.Name + " " + bundle.Version + " ::.");
                     bundle.CachePath = this.GetCachePath(bundle);
                     bundle.OnDecompressionComplete.Invoke();

@@ -166,10 +166,19 @@ namespace RENNOTIA.Client
             request.OnComplete.Invoke();
 
             yield return null;
+        }
 
-            // Chains to the next waiting request once this one has completed.
-            if (this.Queue.Count > 0)
-                base.StartCoroutine(DoProcessLoadQueue(this.Queue.Dequeue()));
+        /// <summary>
+        /// Runs the queued requests one at a time; the head leaves the queue once it has ended,
+        /// completed or failed.
+        /// </summary>
+        private IEnumerator ProcessLoadQueue()
+        {
+            while (this.Queue.Count > 0)
+            {
+                yield return base.StartCoroutine(DoProcessLoadQueue(this.Queue.Peek()));
+                this.Queue.Dequeue();
+            }
         }
 
         /// <summary>
@@ -342,6 +351,9 @@ namespace RENNOTIA.Client
             this.Add<ISGAssetServiceLoadRequest>(HandleLoadRequest, uint.MaxValue);
 
             this.Manifest = this.Module.LoadCachedManifest(this.CachedManifestPath);
+            // Tells the bundle service (started before this one) which bundles it has cached.
+            if (this.Manifest != null)
+                this.Broadcast(this.Manifest);
         }
 
         /// <summary>
@@ -401,35 +413,18 @@ namespace RENNOTIA.Client
             this.Broadcast(this.Manifest);
             this.Manifest.Setup();
             this.Module.CacheManifest(this.Manifest, this.CachedManifestPath);
-
-            if (this.Manifest == null ||
-                this.Manifest.Revision != response.Manifest.Revision)
-            {
-                this.Manifest = response.Manifest;
-                this.Broadcast(this.Manifest);
-                this.Manifest.Setup();
-                var cacheContents = this.Client.Serializer.Serialize(this.Manifest);
-                File.WriteAllText(this.CachedManifestPath, cacheContents);
-            }
-            else
-            {
-                this.Broadcast(this.Manifest);
-            }
         }
 
         /// <summary>
         /// Only when the queue is empty does a request start at once. Otherwise it waits in arrival
-        /// order until DoProcessLoadQueue dequeues it.
+        /// order until ProcessLoadQueue reaches it.
         /// </summary>
         protected virtual void HandleLoadRequest(ISGAssetServiceLoadRequest request)
         {
-            if (this.Queue.Count == 0)
+            this.Queue.Enqueue(request);
+            if (this.Queue.Count == 1)
             {
-                base.StartCoroutine(DoProcessLoadQueue(request));
-            }
-            else
-            {
-                this.Queue.Enqueue(request);
+                base.StartCoroutine(ProcessLoadQueue());
             }
         }
     }

@@ -17,8 +17,8 @@ namespace RENNOTIA.Client {
             get {
                 if (m_client == null) {
                     m_client = SGGlobals.Instance.GetClient<T>();
-                    // Falls back to a standalone Unity logger when the client has none.
-                    if (Client.Logger != null)
+                    // Falls back to a standalone Unity logger when there is no client or it has none.
+                    if (m_client != null && m_client.Logger != null)
                         Logger = Client.Logger;
                     else
                         Logger = new SGUnityLoggingService();
@@ -37,7 +37,7 @@ namespace RENNOTIA.Client {
                     // Whenever no logger is cached, this reads the client again, replacing any
                     // value assigned through the Client setter.
                     m_client = SGGlobals.Instance.GetClient<T>();
-                    if (Client.Logger != null)
+                    if (m_client != null && m_client.Logger != null)
                         Logger = Client.Logger;
                     else
                         Logger = new SGUnityLoggingService();

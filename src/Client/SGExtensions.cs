@@ -17,10 +17,10 @@ namespace RENNOTIA.Client
 		}
 
 		/// <summary>
-		/// A '/'-separated path in the separators of this system.
+		/// A '/'-separated path in the separators of this system; null stays null.
 		/// </summary>
 		public static string ToSystemPath(this string path) {
-			return path.Replace('/', Path.DirectorySeparatorChar);
+			return path == null ? null : path.Replace('/', Path.DirectorySeparatorChar);
 		}
 	}
 }

@@ -41,6 +41,14 @@ namespace RENNOTIA.Client
 
 		#region Requests
 
+		/// <summary>
+		/// Requests broadcast through the client (such as a start-up controller's list) are sent too.
+		/// </summary>
+		public override void StartService() {
+			base.StartService();
+			Add<ISGServerRequest>(HandleServerRequest);
+		}
+
 		protected void HandleServerRequest(ISGServerRequest request) {
 			Queue.Enqueue(request);
 			if (!processing) {

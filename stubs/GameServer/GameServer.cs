@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Numerics;
@@ -16,7 +17,8 @@ namespace RENNOTIA.Stubs
 {
     /// <summary>
     /// POST /&lt;end point&gt; with the request's fields as a JSON object (PostData under "post_data") answers JSON:
-    /// "status" is "ok", or "error" with an int "reason". GET serves files from StaticFolder.
+    /// "status" is "ok", or "error" with an int "reason". GET serves files from StaticFolder, and a client
+    /// bundle of its manifest.json (&lt;platform&gt;/&lt;name&gt;.unity3d.&lt;version&gt;.lzma) packed from the files of its assets.
     /// </summary>
     public class GameServer
     {
@@ -31,8 +33,8 @@ namespace RENNOTIA.Stubs
         readonly HashSet<string> receipts = new HashSet<string>();
         HttpListener listener;
 
-        /// <summary>Folder that GET requests are served from (asset bundles); null serves nothing.</summary>
-        public string StaticFolder { get; set; }
+        /// <summary>Folder that GET requests are served from (asset bundles; default: the Resources beside the program); null serves nothing.</summary>
+        public string StaticFolder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         /// <summary>Reads the data file (default: GameData.json beside the program): games, lobby, amounts.</summary>
         public GameServer(string dataFile = null) {
@@ -75,7 +77,10 @@ namespace RENNOTIA.Stubs
                 string root = StaticFolder == null ? null : Path.GetFullPath(StaticFolder) + Path.DirectorySeparatorChar;
                 string file = root == null ? null : Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(path).TrimStart('/')));
                 if (file != null && file.StartsWith(root) && File.Exists(file)) bytes = File.ReadAllBytes(file);
-                else response.StatusCode = 404;
+                else if (root == null || (bytes = Bundle(root, path)) == null) {
+                    bytes = new byte[0];
+                    response.StatusCode = 404;
+                }
             } else {
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
                 bytes = Encoding.UTF8.GetBytes(Answer(path, body).ToString(Formatting.None));
@@ -84,6 +89,33 @@ namespace RENNOTIA.Stubs
             response.ContentLength64 = bytes.Length;
             response.OutputStream.Write(bytes, 0, bytes.Length);
             response.Close();
+        }
+
+        /// <summary>
+        /// The catalogue's client bundle of that name and version: a zip of the files named by its assets
+        /// ("&lt;asset&gt;.*"; none found: no bundle), LZMA-coded as the client reads it (5 coder property bytes, the 8-byte length, the data).
+        /// </summary>
+        static byte[] Bundle(string root, string path) {
+            var m = Regex.Match(path, @"/([^/]+)\.unity3d\.(\d+)\.lzma$");
+            string catalogue = Path.Combine(root, "manifest.json");
+            var bundle = !m.Success || !File.Exists(catalogue) ? null : (JObject.Parse(File.ReadAllText(catalogue))["cb"] ?? new JArray())
+                .FirstOrDefault(b => (string)b["n"] == Uri.UnescapeDataString(m.Groups[1].Value) && (string)b["v"] == m.Groups[2].Value);
+            if (bundle == null) return null;
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                foreach (var asset in bundle["a"] ?? new JArray()) {
+                    var files = Directory.GetFiles(root, (string)asset["n"] + ".*");
+                    if (files.Length == 0) return null;
+                    foreach (var file in files)
+                        archive.CreateEntryFromFile(file, Path.GetFileName(file));
+                }
+            var packed = new MemoryStream();
+            var encoder = new SharpSevenZip.Sdk.Compression.Lzma.Encoder();
+            encoder.WriteCoderProperties(packed);
+            packed.Write(BitConverter.GetBytes(zip.Length), 0, 8);
+            zip.Position = 0;
+            encoder.Code(zip, packed, zip.Length, -1, null);
+            return packed.ToArray();
         }
 
         /// <summary>Answers one end point: its path (ids in it) and the JSON body of the request's fields.</summary>

@@ -7,6 +7,8 @@
 // The asset type follows the request: TextAsset (text, bytes), Texture2D/Texture (blank, the size read
 // from a PNG header), Sprite (over such a texture), AudioClip (silent); an Object request goes by the
 // extension (.png/.jpg -> Texture2D, .wav/.ogg/.mp3 -> AudioClip, anything else -> TextAsset).
+// A "<Name>.prefab.json" file is a prefab, found by "Name": a GameObject (or component) request gives its
+// template (see Prefab.cs for the format).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,8 +83,20 @@ namespace UnityEngine {
             return b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? Encoding.UTF8.GetString(b, 3, b.Length - 3) : Encoding.UTF8.GetString(b);
         }
 
-        /// Makes the asset of the requested type from a file's bytes, or null when the type cannot come from a file.
-        internal static Object Make(string file, Type type, Func<byte[]> read) {
+        const string PrefabExtension = ".prefab.json";
+
+        /// The path without its extension (".prefab.json" counts as one).
+        internal static string Strip(string path) {
+            return path.Substring(0, path.Length - (path.EndsWith(PrefabExtension, StringComparison.OrdinalIgnoreCase) ? PrefabExtension.Length : Path.GetExtension(path).Length));
+        }
+
+        /// Makes the asset of the requested type from a file's bytes, or null when the type cannot come from a file;
+        /// a prefab's references to other assets go to assets(name, type), by default Resources.Load.
+        internal static Object Make(string file, Type type, Func<byte[]> read, Func<string, Type, Object> assets = null) {
+            if (file.EndsWith(PrefabExtension, StringComparison.OrdinalIgnoreCase) && (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))) {
+                var root = Prefab.Read(Path.GetFileName(Strip(file)), Decode(read()), assets ?? Resources.Load);
+                return type == typeof(Object) || type == typeof(GameObject) ? root : root.GetComponent(type);
+            }
             var ext = Path.GetExtension(file).ToLowerInvariant();
             if (type == typeof(Object))
                 type = ext == ".png" || ext == ".jpg" || ext == ".jpeg" ? typeof(Texture2D) : ext == ".wav" || ext == ".ogg" || ext == ".mp3" ? typeof(AudioClip) : typeof(TextAsset);
@@ -122,7 +136,7 @@ namespace UnityEngine {
             var name = Path.GetFileName(path);
             if (!Directory.Exists(dir)) return null;
             var file = Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal)
-                .FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == name || Path.GetFileName(f) == name);
+                .FirstOrDefault(f => Path.GetFileName(Asset.Strip(f)) == name || Path.GetFileName(f) == name);
             return file == null ? null : Asset.Make(file, type, () => File.ReadAllBytes(file));
         }
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
@@ -164,7 +178,7 @@ namespace UnityEngine {
         string Find(string name) {
             if (m_entries.ContainsKey(name)) return name;
             foreach (var key in m_entries.Keys.OrderBy(k => k, StringComparer.Ordinal)) {
-                var bare = key.Substring(0, key.Length - Path.GetExtension(key).Length);
+                var bare = Asset.Strip(key);
                 if (string.Equals(bare, name, StringComparison.OrdinalIgnoreCase) || string.Equals(Path.GetFileName(key), name, StringComparison.OrdinalIgnoreCase)
                     || string.Equals(Path.GetFileName(bare), name, StringComparison.OrdinalIgnoreCase)) return key;
             }
@@ -175,10 +189,12 @@ namespace UnityEngine {
         public Object Load(string name) { return Load(name, typeof(Object)); }
         public Object Load(string name, Type type) {
             var key = Find(name);
-            return key == null ? null : Asset.Make(key, type, () => m_entries[key]);
+            return key == null ? null : Asset.Make(key, type, () => m_entries[key], Referenced);
         }
+        /// An asset that a prefab in this bundle names: from this bundle, else from Resources.
+        Object Referenced(string name, Type type) { return Load(name, type) ?? Resources.Load(name, type); }
         public Object[] LoadAll(Type type) {
-            return m_entries.Keys.OrderBy(k => k, StringComparer.Ordinal).Select(k => Asset.Make(k, type, () => m_entries[k])).Where(o => o != null).ToArray();
+            return m_entries.Keys.OrderBy(k => k, StringComparer.Ordinal).Select(k => Asset.Make(k, type, () => m_entries[k], Referenced)).Where(o => o != null).ToArray();
         }
         public Object[] LoadAll() { return LoadAll(typeof(Object)); }
         public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { asset = Load(name, type) }; }

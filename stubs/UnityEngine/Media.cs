@@ -76,9 +76,11 @@ namespace UnityEngine {
         public float normalizedTime { get; internal set; }
     }
 
-    /// Holds the parameters and the state set by Play; there is no state machine, so triggers stay set until reset.
+    /// Holds the parameters and the state set by Play. The only transitions are the saved "Trigger>State" jumps
+    /// (from a prefab): such a trigger enters its state at once; other triggers stay set until reset.
     public sealed class Animator : Behaviour {
         readonly Dictionary<int, object> m_params = new Dictionary<int, object>();
+        [SerializeField] string[] m_Transitions = new string[0];
         string m_state;
         public float speed { get; set; } = 1f;
 
@@ -91,7 +93,11 @@ namespace UnityEngine {
             }
         }
         T Get<T>(int id) { return m_params.TryGetValue(id, out var v) && v is T t ? t : default(T); }
-        public void SetTrigger(string name) { m_params[StringToHash(name)] = true; }
+        public void SetTrigger(string name) {
+            var jump = Array.Find(m_Transitions, t => t.StartsWith(name + ">", StringComparison.Ordinal));
+            if (jump == null) m_params[StringToHash(name)] = true;
+            else m_state = jump.Substring(name.Length + 1);
+        }
         public void ResetTrigger(string name) { m_params.Remove(StringToHash(name)); }
         public void SetBool(string name, bool value) { m_params[StringToHash(name)] = value; }
         public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }

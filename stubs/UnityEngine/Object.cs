@@ -158,7 +158,11 @@ namespace UnityEngine {
                 case null: return null;
                 case Object o: return map.TryGetValue(o, out var k) ? k : o;
                 case string _: case ValueType _: return v;
-                case Events.UnityEventBase e: return Activator.CreateInstance(e.GetType(), true);
+                case Events.UnityEventBase e: {
+                    var c = Activator.CreateInstance(e.GetType(), true);
+                    CopyFields(c, e, map);
+                    return c;
+                }
                 case Array a: {
                     var c = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
                     for (int i = 0; i < a.Length; i++) { var x = Copy(a.GetValue(i), map); c.SetValue(x == Skip ? a.GetValue(i) : x, i); }

@@ -49,20 +49,26 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
-        public void AnEmailInUseIsRefusedWithTheServersReason()
+        public void EmailSetOnAGuestThenEmailLoginFindsThatPlayer()
         {
-            var client = StartClient(ConfigurationWithServer());
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
+            int id = client.Records.Player.ID;
             Exception error = null;
             client.LoginService.ProvidedEmail = "player@example.com";
             client.LoginService.ProvidedPassword = "secret";
             Run(client, client.LoginService.CreateAccount(e => error = e));
             Assert.Null(error);
-            Assert.Equal("player@example.com", client.LoginService.SavedEmail);
+            Assert.Equal(LoginMethod.Phantom, client.LoginService.PreferredLoginMethod);
 
             SystemInfo.deviceUniqueIdentifier = "another-device";
+            var login = Login(LoginMethod.Phantom);
+            Run(client, client.LoginService.DoLogin(login));
+            Assert.Null(login.Exception);
+            Assert.Equal(id, client.Records.Player.ID);
+
+            // The same email on another device's guest is refused with the server's reason.
             Run(client, client.LoginService.CreateAccount(e => error = e));
-            var refused = Assert.IsType<SGServerErrorException>(error);
-            Assert.Equal(4, refused.Error.Error);
+            Assert.Equal(4, Assert.IsType<SGServerErrorException>(error).Error.Error);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -25,6 +26,9 @@ namespace RENNOTIA.Tests
         {
             EngineLoop.Reset();
             SGSingleton<SGGlobals>.Instance.Client = null;
+            SystemInfo.deviceUniqueIdentifier = "test-device";
+            // Persistent data of the test's own (the cached asset catalogue and bundles).
+            EngineLoop.DataPath = Path.Combine(Path.GetTempPath(), "rennotia-test-" + Guid.NewGuid());
         }
 
         protected GameServer Server { get; private set; }
@@ -46,7 +50,7 @@ namespace RENNOTIA.Tests
         }
 
         /// <summary>
-        /// The startup scene's object; with a login method, its request list holds that login.
+        /// The startup scene's object; with a login method, its request list holds that login, then the device configuration (the asset catalogue).
         /// </summary>
         protected JPClient StartClient(string configuration = null, LoginMethod? login = null)
         {
@@ -60,10 +64,22 @@ namespace RENNOTIA.Tests
                 Set(Controller, "TrigerOnStart", true);
             }
             start.SetActive(true);
+            if (login != null)
+                Controller.AddRequest(new JPUUIDConfigServerRequest());
             EngineLoop.Frame();
             if (login != null)
                 Assert.True(EngineLoop.RunUntil(() => Controller.IsDone, 3000));
             return SGSingleton<SGGlobals>.Instance.Client as JPClient;
+        }
+
+        /// <summary>
+        /// Ends the program as closing the application does; its persistent data stays for the next start.
+        /// </summary>
+        protected static void StopClient()
+        {
+            SGMonoBehaviourSingleton<JPClient>.Release();
+            SGSingleton<SGGlobals>.Instance.Client = null;
+            EngineLoop.Reset();
         }
 
         protected static JPLoginRequest LoginRequest(LoginMethod method)
@@ -109,6 +125,9 @@ namespace RENNOTIA.Tests
                 Server.Stop();
             SGSingleton<SGGlobals>.Instance.Client = null;
             EngineLoop.Reset();
+            if (Directory.Exists(EngineLoop.DataPath))
+                Directory.Delete(EngineLoop.DataPath, true);
+            EngineLoop.DataPath = null;
         }
     }
 }

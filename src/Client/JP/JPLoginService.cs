@@ -124,6 +124,10 @@ namespace RENNOTIA.Client.JP
                     case LoginMethod.Facebook:
                         yield return StartCoroutine(FacebookLoginRoutine(evt));
                         break;
+
+                    case LoginMethod.Phantom:
+                        yield return StartCoroutine(EmailLoginRoutine(evt));
+                        break;
                 }
             }
 
@@ -245,6 +249,26 @@ namespace RENNOTIA.Client.JP
             yield return StartCoroutine(Server.DoSend<JPServerResponse>(request, null, null, handleOnProgress, handleOnException));
 
             // Collect player data
+            if(evt.Exception == null)
+            {
+                yield return StartCoroutine(GetPostLoginData(evt));
+            }
+        }
+
+        /// <summary>
+        /// Logs in with the email and password saved when the account was created.
+        /// </summary>
+        protected IEnumerator EmailLoginRoutine(IJPLoginEvent evt)
+        {
+            Client.CurrentState = GameState.LobbyLoading;
+            UnityAction<float> handleOnProgress = (float progress) => { evt.OnProgress.Invoke(progress); };
+            UnityAction<Exception> handleOnException = (Exception e) => { evt.OnException.Invoke(e); };
+            evt.OnStarted.Invoke();
+
+            JPServerRequest request = new JPEmailLoginServerRequest(LoginMethod.Phantom, Client.Device.UUID,
+                Client.Records.AdjustSdk.Value.trackingID, SavedEmail, HashPassword(SavedPassword), Client.ShortVersion.ToString());
+            yield return StartCoroutine(Server.DoSend<JPServerResponse>(request, null, null, handleOnProgress, handleOnException));
+
             if(evt.Exception == null)
             {
                 yield return StartCoroutine(GetPostLoginData(evt));

@@ -1,0 +1,21 @@
+namespace RENNOTIA.Foundation
+{
+    /// <summary>
+    /// A colour as float RGBA from 0 to 1. A struct, so every assignment copies it.
+    /// </summary>
+    public struct PhantomColor
+    {
+        public float r;
+        public float g;
+        public float b;
+        public float a;
+
+        public PhantomColor(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RENNOTIA.Foundation
+{
+    /// <summary>
+    /// A sound sample: one AudioClip loaded by name from a PhantomAssetBundle. Each loaded clip is
+    /// recorded with the samples that hold it, so UnloadSound can take it from all of them.
+    /// </summary>
+    public class PhantomSample
+    {
+        /// <summary>
+        /// Volumes of the sound groups, from 0 to 1, shared by every sample.
+        /// </summary>
+        public static float sfxVolume = 1f;
+        public static float musicVolume = 1f;
+        public static float ambientVolume = 1f;
+        public static float ambientMusicVolume = 1f;
+
+        private static Dictionary<AudioClip, List<PhantomSample>> loadedClips = new Dictionary<AudioClip, List<PhantomSample>>();
+
+        private AudioClip clip;
+
+        /// <summary>
+        /// null before LoadSound, when the bundle lacks the name, or once the clip is unloaded.
+        /// </summary>
+        public AudioClip Clip
+        {
+            get { return clip; }
+        }
+
+        /// <summary>
+        /// Replaces the clip loaded before, if any. The bundle counts the reference, so its Flush
+        /// unloads the clip once no other load holds it.
+        /// </summary>
+        public void LoadSound(PhantomAssetBundle bundle, string name)
+        {
+            if (clip != null && loadedClips.ContainsKey(clip))
+            {
+                loadedClips[clip].Remove(this);
+            }
+
+            clip = bundle.Load(name, typeof(AudioClip)) as AudioClip;
+
+            if (clip != null)
+            {
+                if (!loadedClips.ContainsKey(clip))
+                {
+                    loadedClips.Add(clip, new List<PhantomSample>());
+                }
+                loadedClips[clip].Add(this);
+            }
+        }
+
+        /// <summary>
+        /// Forgets the clip: every sample that held it is left without a clip.
+        /// </summary>
+        public static void UnloadSound(AudioClip clip)
+        {
+            List<PhantomSample> samples;
+            if (clip != null && loadedClips.TryGetValue(clip, out samples))
+            {
+                foreach (PhantomSample sample in samples)
+                {
+                    sample.clip = null;
+                }
+                loadedClips.Remove(clip);
+            }
+        }
+    }
+}
