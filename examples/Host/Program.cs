@@ -28,16 +28,17 @@ public static class Program
         start.SetActive(false);
         var controller = start.AddComponent<JPClientStartupLoadingController>();
         Set(controller, "Configuration", configuration);
-        // Its request list: a guest login, started with the scene.
-        var login = ScriptableObject.CreateInstance<JPLoginRequest>();
-        Set(login, "_loginMethod", LoginMethod.Guest);
-        Set(login, "m_weight", 1);
-        Set(controller, "Requests", new List<UnityEngine.Object> { login });
+        Set(controller, "Requests", new List<UnityEngine.Object>());
         Set(controller, "TrigerOnStart", true);
         start.SetActive(true);
-        // Then the device's configuration, whose reply carries the asset catalogue.
+        // Its requests: the device's configuration, whose reply carries the asset catalogue; then
+        // the canvases and the login screen, from the catalogue's bundle.
         controller.AddRequest(new JPUUIDConfigServerRequest());
-        EngineLoop.Frame();
+        var views = ScriptableObject.CreateInstance<JPAssetServiceLoadRequest>();
+        foreach (var name in new[] { "UIParentCanvas", "PopupCanvas", "LobbyLaunchLoader" })
+            views.AddAsset(name, true, false, 1);
+        controller.AddRequest(views);
+        Run(1);
 
         string line;
         while ((line = Console.ReadLine()) != null) {
@@ -46,7 +47,7 @@ public static class Program
                 continue;
             switch (words[0]) {
             case "frames":
-                EngineLoop.Run(int.Parse(words[1]));
+                Run(int.Parse(words[1]));
                 break;
             case "click":
                 var target = GameObject.Find(words[1]);
@@ -55,11 +56,11 @@ public static class Program
                     Console.Error.WriteLine("No button named " + words[1]);
                 else
                     button.onClick.Invoke();
-                EngineLoop.Frame();
+                Run(1);
                 break;
             case "key":
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), true);
-                EngineLoop.Frame();
+                Run(1);
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), false);
                 break;
             case "quit":
@@ -67,9 +68,24 @@ public static class Program
                 return 0;
             }
         }
-        EngineLoop.Run(300);
+        Run(300);
         Report();
         return 0;
+    }
+
+    /// <summary>
+    /// Runs frames at the pace of a device, 30 a second, so work on other threads (downloads,
+    /// decompression) takes the frames it would take there.
+    /// </summary>
+    private static void Run(int frames)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        for (int i = 1; i <= frames; i++) {
+            EngineLoop.Frame();
+            int ahead = (int)(i * 1000 / 30 - clock.ElapsedMilliseconds);
+            if (ahead > 0)
+                System.Threading.Thread.Sleep(ahead);
+        }
     }
 
     /// <summary>

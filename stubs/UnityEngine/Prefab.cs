@@ -40,15 +40,18 @@ namespace UnityEngine {
             using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true })) {
                 var made = new List<GameObject>();
                 var values = new List<KeyValuePair<Component, JsonElement>>();
-                var root = Build(doc.RootElement, name, null, made, values);
-                foreach (var v in values)
-                    foreach (var p in v.Value.EnumerateObject())
-                        if (p.Name != "type") Set(v.Key, p.Name, p.Value, root, asset);
-                foreach (var g in made) {
-                    World.Objects.Remove(g);
-                    foreach (var c in g.m_components) World.Behaviours.Remove(c as MonoBehaviour);
+                try {
+                    var root = Build(doc.RootElement, name, null, made, values);
+                    foreach (var v in values)
+                        foreach (var p in v.Value.EnumerateObject())
+                            if (p.Name != "type") Set(v.Key, p.Name, p.Value, root, asset);
+                    return root;
+                } finally {
+                    foreach (var g in made) {
+                        World.Objects.Remove(g);
+                        foreach (var c in g.m_components) World.Behaviours.Remove(c as MonoBehaviour);
+                    }
                 }
-                return root;
             }
         }
 
