@@ -6,7 +6,6 @@
 //   quit          stop
 // At the end of the input it runs until the program goes quiet, then stops.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using RENNOTIA;
 using RENNOTIA.Client;
@@ -21,23 +20,12 @@ public static class Program
         if (args.Length > 0)
             EngineLoop.DataPath = args[0];
 
-        // The startup scene's object: the start controller with its Configuration TextAsset,
-        // set before Awake as Unity's scene loading does.
-        var configuration = Resources.Load<TextAsset>("Configuration");
-        var start = new GameObject("StartClient");
-        start.SetActive(false);
-        var controller = start.AddComponent<JPClientStartupLoadingController>();
-        Set(controller, "Configuration", configuration);
-        Set(controller, "Requests", new List<UnityEngine.Object>());
-        Set(controller, "TrigerOnStart", true);
-        start.SetActive(true);
         // Its requests: the device's configuration, whose reply carries the asset catalogue; then
         // the canvases and the login screen, from the catalogue's bundle.
-        controller.AddRequest(new JPUUIDConfigServerRequest());
         var views = ScriptableObject.CreateInstance<JPAssetServiceLoadRequest>();
         foreach (var name in new[] { "UIParentCanvas", "PopupCanvas", "LobbyLaunchLoader" })
             views.AddAsset(name, true, false, 1);
-        controller.AddRequest(views);
+        StartScene(Resources.Load<TextAsset>("Configuration"), () => new ISGAsyncRequest[] { new JPUUIDConfigServerRequest(), views });
         Run(1);
 
         string line;
@@ -74,6 +62,24 @@ public static class Program
     }
 
     /// <summary>
+    /// The startup scene's object: the start controller with its Configuration TextAsset, set
+    /// before Awake as Unity's scene loading does, and the requests it runs from its Start, made
+    /// once its Awake has made the client.
+    /// </summary>
+    public static SGStartClientController StartScene(TextAsset configuration, Func<ISGAsyncRequest[]> requests = null)
+    {
+        var start = new GameObject("StartClient");
+        start.SetActive(false);
+        var controller = start.AddComponent<JPClientStartupLoadingController>();
+        Set(controller, "Configuration", configuration);
+        Set(controller, "TrigerOnStart", requests != null);
+        start.SetActive(true);
+        if (requests != null)
+            controller.AddRequestRange(requests());
+        return controller;
+    }
+
+    /// <summary>
     /// Runs frames at the pace of a device, 30 a second, so work on other threads (downloads,
     /// decompression) takes the frames it would take there.
     /// </summary>
@@ -101,7 +107,7 @@ public static class Program
     /// <summary>
     /// Sets a serialized field, as Unity does when it loads a scene.
     /// </summary>
-    private static void Set(object target, string field, object value)
+    public static void Set(object target, string field, object value)
     {
         for (var type = target.GetType(); type != null; type = type.BaseType) {
             var info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using RENNOTIA.Stubs;
 using RENNOTIA;
 using RENNOTIA.Client;
@@ -55,17 +53,7 @@ namespace RENNOTIA.Tests
         protected JPClient StartClient(string configuration = null, LoginMethod? login = null)
         {
             var text = configuration == null ? Resources.Load<TextAsset>("Configuration") : new TextAsset(configuration);
-            var start = new GameObject("StartClient");
-            start.SetActive(false);
-            Controller = start.AddComponent<JPClientStartupLoadingController>();
-            Set(Controller, "Configuration", text);
-            if (login != null) {
-                Set(Controller, "Requests", new List<UnityEngine.Object> { LoginRequest(login.Value) });
-                Set(Controller, "TrigerOnStart", true);
-            }
-            start.SetActive(true);
-            if (login != null)
-                Controller.AddRequest(new JPUUIDConfigServerRequest());
+            Controller = login == null ? Program.StartScene(text) : Program.StartScene(text, () => new ISGAsyncRequest[] { LoginRequest(login.Value), new JPUUIDConfigServerRequest() });
             EngineLoop.Frame();
             if (login != null)
                 Assert.True(EngineLoop.RunUntil(() => Controller.IsDone, 3000));
@@ -85,8 +73,8 @@ namespace RENNOTIA.Tests
         protected static JPLoginRequest LoginRequest(LoginMethod method)
         {
             var request = ScriptableObject.CreateInstance<JPLoginRequest>();
-            Set(request, "_loginMethod", method);
-            Set(request, "m_weight", 1);
+            Program.Set(request, "_loginMethod", method);
+            Program.Set(request, "m_weight", 1);
             return request;
         }
 
@@ -104,18 +92,6 @@ namespace RENNOTIA.Tests
         {
             yield return routine;
             after();
-        }
-
-        protected static void Set(object target, string field, object value)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType) {
-                var info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (info != null) {
-                    info.SetValue(target, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(target.GetType().Name, field);
         }
 
         public virtual void Dispose()
