@@ -19,6 +19,7 @@ public static class Program
     {
         if (args.Length > 0)
             EngineLoop.DataPath = args[0];
+        EngineLoop.RealTime = true;
 
         // Its requests: the device's configuration, whose reply carries the asset catalogue; then
         // the canvases and the login screen, from the catalogue's bundle.
@@ -26,7 +27,7 @@ public static class Program
         foreach (var name in new[] { "UIParentCanvas", "PopupCanvas", "LobbyLaunchLoader" })
             views.AddAsset(name, true, false, 1);
         StartScene(Resources.Load<TextAsset>("Configuration"), () => new ISGAsyncRequest[] { new JPUUIDConfigServerRequest(), views });
-        Run(1);
+        EngineLoop.Frame();
 
         string line;
         while ((line = Console.ReadLine()) != null) {
@@ -35,7 +36,7 @@ public static class Program
                 continue;
             switch (words[0]) {
             case "frames":
-                Run(int.Parse(words[1]));
+                EngineLoop.Run(int.Parse(words[1]));
                 break;
             case "click":
                 var target = GameObject.Find(words[1]);
@@ -44,11 +45,11 @@ public static class Program
                     Console.Error.WriteLine("No button named " + words[1]);
                 else
                     button.onClick.Invoke();
-                Run(1);
+                EngineLoop.Frame();
                 break;
             case "key":
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), true);
-                Run(1);
+                EngineLoop.Frame();
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), false);
                 break;
             case "quit":
@@ -56,7 +57,7 @@ public static class Program
                 return 0;
             }
         }
-        Run(300);
+        EngineLoop.Run(300);
         Report();
         return 0;
     }
@@ -77,21 +78,6 @@ public static class Program
         if (requests != null)
             controller.AddRequestRange(requests());
         return controller;
-    }
-
-    /// <summary>
-    /// Runs frames at the pace of a device, 30 a second, so work on other threads (downloads,
-    /// decompression) takes the frames it would take there.
-    /// </summary>
-    private static void Run(int frames)
-    {
-        var clock = System.Diagnostics.Stopwatch.StartNew();
-        for (int i = 1; i <= frames; i++) {
-            EngineLoop.Frame();
-            int ahead = (int)(i * 1000 / 30 - clock.ElapsedMilliseconds);
-            if (ahead > 0)
-                System.Threading.Thread.Sleep(ahead);
-        }
     }
 
     /// <summary>

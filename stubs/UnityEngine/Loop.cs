@@ -32,7 +32,17 @@ namespace UnityEngine {
                 World.InFrame = false;
             }
             Time.Advance();
+            if (RealTime) {
+                int ahead = (int)(Time.time * 1000 - s_clock.ElapsedMilliseconds);
+                if (ahead > 0) System.Threading.Thread.Sleep(ahead);
+            }
         }
+
+        static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
+
+        /// Frames at a device's pace: a frame waits until real time has caught up with Time.time, so
+        /// work on other threads (downloads, decompression) takes the frames it would take there.
+        public static bool RealTime { get; set; }
 
         /// Tells every active behaviour that the application was paused or resumed (OnApplicationPause).
         public static void ApplicationPause(bool paused) {
@@ -60,6 +70,7 @@ namespace UnityEngine {
             PlayerPrefs.DeleteAll();
             Input.Reset();
             Time.Reset();
+            s_clock.Restart();
             Random.InitState(0);
         }
 

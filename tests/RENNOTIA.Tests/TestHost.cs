@@ -23,6 +23,7 @@ namespace RENNOTIA.Tests
         protected TestHost()
         {
             EngineLoop.Reset();
+            EngineLoop.RealTime = true;
             SGSingleton<SGGlobals>.Instance.Client = null;
             SystemInfo.deviceUniqueIdentifier = "test-device";
             // Persistent data of the test's own (the cached asset catalogue and bundles).
