@@ -21,12 +21,7 @@ public static class Program
             EngineLoop.DataPath = args[0];
         EngineLoop.RealTime = true;
 
-        // Its requests: the device's configuration, whose reply carries the asset catalogue; then
-        // the canvases and the login screen, from the catalogue's bundle.
-        var views = ScriptableObject.CreateInstance<JPAssetServiceLoadRequest>();
-        foreach (var name in new[] { "UIParentCanvas", "PopupCanvas", "LobbyLaunchLoader" })
-            views.AddAsset(name, true, false, 1);
-        StartScene(Resources.Load<TextAsset>("Configuration"), () => new ISGAsyncRequest[] { new JPUUIDConfigServerRequest(), views });
+        StartScene(Resources.Load<TextAsset>("Configuration"), StartRequests);
         EngineLoop.Frame();
 
         string line;
@@ -60,6 +55,18 @@ public static class Program
         EngineLoop.Run(300);
         Report();
         return 0;
+    }
+
+    /// <summary>
+    /// The startup scene's requests: the device's configuration, whose reply carries the asset
+    /// catalogue; then the canvases and the login screen, from the catalogue's bundle.
+    /// </summary>
+    public static ISGAsyncRequest[] StartRequests()
+    {
+        var views = ScriptableObject.CreateInstance<JPAssetServiceLoadRequest>();
+        foreach (var name in new[] { "UIParentCanvas", "PopupCanvas", "LobbyLaunchLoader" })
+            views.AddAsset(name, true, false, 1);
+        return new ISGAsyncRequest[] { new JPUUIDConfigServerRequest(), views };
     }
 
     /// <summary>

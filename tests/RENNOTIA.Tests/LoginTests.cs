@@ -1,7 +1,9 @@
 using System;
+using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace RENNOTIA.Tests
@@ -20,6 +22,20 @@ namespace RENNOTIA.Tests
             Assert.Equal(1, client.Records.Player.Level.Value);
             Assert.NotEmpty(client.Records.SlotsServer.Value);
             Assert.NotEmpty(client.Records.GameLobbyLayout.Value.StandardSlotTrackLayout.SlotTrackPagesRecord);
+        }
+
+        [Fact]
+        public void GuestButtonOnTheLoginScreenLogsInAndOpensTheLobby()
+        {
+            Program.StartScene(new TextAsset(ConfigurationWithServer()), Program.StartRequests);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
+
+            GameObject.Find("GuestButton").GetComponent<Button>().onClick.Invoke();
+            var client = SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+            // The login screen gives way to the lobby.
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null && GameObject.Find("LobbyLaunchLoader") == null, 600));
+            Assert.True(client.LoginService.IsLoggedIn);
+            Assert.True(client.Records.Player.ID > 0);
         }
 
         [Fact]
