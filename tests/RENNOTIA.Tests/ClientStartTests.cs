@@ -2,6 +2,7 @@ using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace RENNOTIA.Tests
@@ -27,6 +28,25 @@ namespace RENNOTIA.Tests
             client.Broadcast(reply);
             Assert.Equal(1234, client.Records.Player.Credits);
             Assert.Equal(500, client.Records.DailyBonusFeature.Value.ConsecutiveDaysAmount);
+        }
+
+        [Fact]
+        public void F8OpensTheQAToolsOnlyWhenTheServerGrantsCheats()
+        {
+            var client = StartClient();
+            Input.SetKey(KeyCode.F8, true);
+            EngineLoop.Frame();
+            Assert.Null(GameObject.Find("QAToolsCanvas"));
+
+            client.Broadcast(client.Serializer.Deserialize<JPServerResponse>("{\"status\":\"ok\",\"features\":{\"can_cheat\":{\"enabled\":true}}}"));
+            Input.SetKey(KeyCode.F8, false);
+            Input.SetKey(KeyCode.F8, true);
+            EngineLoop.Frame();
+            var tools = GameObject.Find("QAToolsCanvas");
+            Assert.NotNull(tools);
+
+            GameObject.Find("CloseQAToolsButton").GetComponent<Button>().onClick.Invoke();
+            Assert.False(tools.activeInHierarchy);
         }
 
         [Fact]
