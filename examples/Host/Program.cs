@@ -3,8 +3,11 @@
 //   frames N      run N frames
 //   click NAME    click the active button on the object named NAME
 //   key CODE      press a key (UnityEngine.KeyCode) for one frame
+//   tap           press and release the mouse button (a tap)
+//   touches N     N fingers on the screen for one frame
+//   pause, resume the application goes to the background and comes back
 //   quit          stop
-// At the end of the input it runs until the program goes quiet, then stops.
+// At the end of the input it runs 300 frames more, then stops; the program's own Quit stops it too.
 using System;
 using System.Reflection;
 using RENNOTIA;
@@ -25,7 +28,7 @@ public static class Program
         EngineLoop.Frame();
 
         string line;
-        while ((line = Console.ReadLine()) != null) {
+        while (!Application.quitRequested && (line = Console.ReadLine()) != null) {
             var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
                 continue;
@@ -47,12 +50,28 @@ public static class Program
                 EngineLoop.Frame();
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), false);
                 break;
+            case "tap":
+                Input.SetMouseButton(0, true);
+                EngineLoop.Frame();
+                Input.SetMouseButton(0, false);
+                EngineLoop.Frame();
+                break;
+            case "touches":
+                Input.SetTouches(int.Parse(words[1]));
+                EngineLoop.Frame();
+                Input.SetTouches(0);
+                break;
+            case "pause":
+            case "resume":
+                EngineLoop.ApplicationPause(words[0] == "pause");
+                EngineLoop.Frame();
+                break;
             case "quit":
                 Report();
                 return 0;
             }
         }
-        EngineLoop.Run(300);
+        EngineLoop.RunUntil(() => Application.quitRequested, 300);
         Report();
         return 0;
     }

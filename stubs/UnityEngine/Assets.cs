@@ -121,7 +121,6 @@ namespace UnityEngine {
         public bool isDone { get; internal set; } = true;
         public float progress { get { return isDone ? 1f : 0f; } }
         public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class AssetBundleRequest : AsyncOperation {
@@ -206,43 +205,12 @@ namespace UnityEngine {
         }
     }
 
-    /// Form fields for a POST: url-encoded, or multipart when binary data was added.
+    /// Form fields for a POST, url-encoded; the project adds none, so its body is empty.
     public class WWWForm {
-        const string Boundary = "standin-form-boundary";
-        readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
-        readonly List<Tuple<string, byte[], string, string>> m_files = new List<Tuple<string, byte[], string, string>>();
-
-        public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null) {
-            m_files.Add(Tuple.Create(fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream"));
-        }
-
         public Dictionary<string, string> headers {
-            get {
-                return new Dictionary<string, string> {
-                    ["Content-Type"] = m_files.Count == 0 ? "application/x-www-form-urlencoded" : "multipart/form-data; boundary=\"" + Boundary + "\""
-                };
-            }
+            get { return new Dictionary<string, string> { ["Content-Type"] = "application/x-www-form-urlencoded" }; }
         }
-
-        public byte[] data {
-            get {
-                if (m_files.Count == 0)
-                    return Encoding.UTF8.GetBytes(string.Join("&", m_fields.Select(f => WWW.EscapeURL(f.Key) + "=" + WWW.EscapeURL(f.Value))));
-                var ms = new MemoryStream();
-                Action<string> put = s => { var b = Encoding.UTF8.GetBytes(s); ms.Write(b, 0, b.Length); };
-                foreach (var f in m_fields)
-                    put("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-                foreach (var f in m_files) {
-                    put("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Item1 + "\"; filename=\"" + f.Item3 + "\"\r\nContent-Type: " + f.Item4 + "\r\n\r\n");
-                    ms.Write(f.Item2, 0, f.Item2.Length);
-                    put("\r\n");
-                }
-                put("--" + Boundary + "--\r\n");
-                return ms.ToArray();
-            }
-        }
+        public byte[] data { get { return new byte[0]; } }
     }
 
     /// An HTTP GET/POST (HttpClient) or a file:// read, run off the main thread. So that runs repeat

@@ -48,8 +48,6 @@ namespace UnityEngine.Events {
         internal void Remove(Delegate d) { int i = m_listeners.LastIndexOf(d); if (i >= 0) m_listeners.RemoveAt(i); }
         internal Delegate[] Listeners { get { return m_listeners.ToArray(); } }
         internal void Saved(params object[] args) { foreach (var c in m_Calls.ToArray()) c.Invoke(args); }
-        public void RemoveAllListeners() { m_listeners.Clear(); }
-        public int GetPersistentEventCount() { return m_Calls.Count; }
     }
 
     [Serializable]

@@ -159,9 +159,6 @@ namespace UnityEngine {
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Round(float f) { return (float)Math.Round(f); }
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static float Sin(float f) { return (float)Math.Sin(f); }

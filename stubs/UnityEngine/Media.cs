@@ -98,12 +98,10 @@ namespace UnityEngine {
             if (jump == null) m_params[StringToHash(name)] = true;
             else m_state = jump.Substring(name.Length + 1);
         }
-        public void ResetTrigger(string name) { m_params.Remove(StringToHash(name)); }
         public void SetBool(string name, bool value) { m_params[StringToHash(name)] = value; }
         public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
         public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
         public void SetInteger(int id, int value) { m_params[id] = value; }
-        public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
         public void SetFloat(string name, float value) { m_params[StringToHash(name)] = value; }
         public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
         public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { m_state = stateName; }

@@ -36,14 +36,11 @@ namespace UnityEngine {
         /// Destroys at the end of the frame (or after t seconds).
         public static void Destroy(Object obj, float t = 0f) { if (obj) World.Schedule(obj, t); }
         public static void DestroyObject(Object obj, float t = 0f) { Destroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { if (obj) World.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj) {
             var g = obj as GameObject ?? (obj as Component)?.gameObject;
             if (g) g.transform.root.gameObject.m_keep = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type) { var all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
         public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
         public static Object[] FindObjectsOfType(Type type) {
             var found = new List<Object>();
@@ -342,8 +339,6 @@ namespace UnityEngine {
 
         public Transform parent { get { return m_parent; } set { SetParent(value); } }
         public Transform root { get { var t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
-        public int childCount { get { return m_children.Count; } }
-        public Transform GetChild(int index) { return m_children[index]; }
         public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
 
         public Vector3 position {

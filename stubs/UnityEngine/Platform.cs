@@ -12,41 +12,29 @@ namespace UnityEngine {
         F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
-    public struct Touch {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public TouchPhase phase { get; set; }
-    }
-
     /// Input as the host sets it: a key or button pressed or released counts as down/up for the next frame only.
     public static class Input {
         static readonly HashSet<KeyCode> s_keys = new HashSet<KeyCode>(), s_keysDown = new HashSet<KeyCode>(), s_keysUp = new HashSet<KeyCode>();
         static readonly HashSet<int> s_buttons = new HashSet<int>(), s_buttonsDown = new HashSet<int>(), s_buttonsUp = new HashSet<int>();
-        static Touch[] s_touches = new Touch[0];
+        static int s_touchCount;
 
-        public static Vector3 mousePosition { get; set; }
-        public static bool GetKey(KeyCode key) { return s_keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_keysUp.Contains(key); }
-        public static bool GetMouseButton(int button) { return s_buttons.Contains(button); }
-        public static bool GetMouseButtonDown(int button) { return s_buttonsDown.Contains(button); }
         public static bool GetMouseButtonUp(int button) { return s_buttonsUp.Contains(button); }
-        public static int touchCount { get { return s_touches.Length; } }
+        public static int touchCount { get { return s_touchCount; } }
 
         /// Host: presses (true) or releases (false) a key.
         public static void SetKey(KeyCode key, bool pressed) { Set(s_keys, s_keysDown, s_keysUp, key, pressed); }
         /// Host: presses (true) or releases (false) a mouse button.
         public static void SetMouseButton(int button, bool pressed) { Set(s_buttons, s_buttonsDown, s_buttonsUp, button, pressed); }
-        /// Host: the touches of the coming frames.
-        public static void SetTouches(params Touch[] touches) { s_touches = touches ?? new Touch[0]; }
+        /// Host: the number of fingers on the screen in the coming frames.
+        public static void SetTouches(int count) { s_touchCount = count; }
 
         static void Set<T>(HashSet<T> held, HashSet<T> down, HashSet<T> up, T key, bool pressed) {
             if (pressed ? held.Add(key) : held.Remove(key)) (pressed ? down : up).Add(key);
         }
         internal static void EndFrame() { s_keysDown.Clear(); s_keysUp.Clear(); s_buttonsDown.Clear(); s_buttonsUp.Clear(); }
-        internal static void Reset() { EndFrame(); s_keys.Clear(); s_buttons.Clear(); s_touches = new Touch[0]; mousePosition = Vector3.zero; }
+        internal static void Reset() { EndFrame(); s_keys.Clear(); s_buttons.Clear(); s_touchCount = 0; }
     }
 
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
@@ -92,7 +80,6 @@ namespace UnityEngine {
     /// Player preferences kept in memory.
     public static class PlayerPrefs {
         static readonly Dictionary<string, object> s_values = new Dictionary<string, object>();
-        public static bool HasKey(string key) { return s_values.ContainsKey(key); }
         public static void DeleteKey(string key) { s_values.Remove(key); }
         public static void DeleteAll() { s_values.Clear(); }
         public static void Save() { }
@@ -105,7 +92,8 @@ namespace UnityEngine {
     }
 
     public static class SystemInfo {
-        public static string deviceUniqueIdentifier { get; set; } = "standin-device-0001";
+        /// This machine's id: a hash of its name, the same on every run here.
+        public static string deviceUniqueIdentifier { get; set; } = new Guid(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName))).ToString("N");
         public static string deviceModel { get; set; } = "Stand-in";
         public static int maxTextureSize { get; set; } = 4096;
     }

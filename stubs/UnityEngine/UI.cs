@@ -6,7 +6,6 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine {
     public sealed class Canvas : Behaviour {
-        public Camera worldCamera { get; set; }
     }
 
     public sealed class CanvasGroup : Behaviour {
