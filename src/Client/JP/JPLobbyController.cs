@@ -55,6 +55,11 @@ namespace RENNOTIA.Client.JP
 			Client.Add<MinigameFeatureEvent>(MinigameFeatureEventHandler, uint.MaxValue);
 			Client.Add<SlotDownloadStartedEvent>(HandleSlotDownloadStartedEvent, uint.MaxValue);
 			Client.Add<SlotDownloadCompletedEvent>(HandleSlotDownloadCompletedEvent, uint.MaxValue);
+			InstantiateUIAsset(SlotTrackName, transform, false, true, out SlotTrackGO);
+			InstantiateUIAsset(OldDowntownSlotTrackName, transform, false, true, out OldDowntownSlotTrackGO);
+			OldDowntownSlotTrackGO.SetActive(bDisplayingFreemont);
+			InstantiateUIAsset(LobbyBottomBarName, transform, false, true, out LobbyBottomBarGO);
+			InstantiateUIAsset(LobbyTopBarName, transform, false, true, out LobbyTopBarGO);
 			if(Client.Records.HotOffer.Value.Enabled)
 			{
 				Client.StoreService.ShowStore(JPStoreTypes.HotOfferLaunch);
@@ -121,6 +126,14 @@ namespace RENNOTIA.Client.JP
 				animator.SetTrigger("LeaveFremont");
 			}
 		}
+
+        /// <summary>
+        /// A lobby button's call: queues the popup of that name.
+        /// </summary>
+        public void ShowPopup(string popupName)
+        {
+            Client.PopupManager.AddPopup(new JPPopupRequest(popupName, PopupPriority.Standard, JPPopupType.General));
+        }
 
         protected void HandleLobbyRequest(LobbyRequest e)
         {
