@@ -1,7 +1,10 @@
 // The host: plays Unity's part. It builds the object that the startup scene would hold, runs
 // frames, and passes a person's input read from standard input, one command a line:
 //   frames N      run N frames
-//   click NAME    click the active button on the object named NAME
+//   click NAME    click the object named NAME: its button, or its nearest parent's
+//   drag NAME DX N  press on the object named NAME, move DX pixels across N frames, release
+//                 (a few frames: a swipe; many: a drag)
+//   slide NAME V  set the slider on the object named NAME to V, then release it
 //   key CODE      press a key (UnityEngine.KeyCode) for one frame
 //   tap           press and release the mouse button (a tap)
 //   touches N     N fingers on the screen for one frame
@@ -14,6 +17,7 @@ using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Program
@@ -38,11 +42,27 @@ public static class Program
                 break;
             case "click":
                 var target = GameObject.Find(words[1]);
-                var button = target == null ? null : target.GetComponent<Button>();
+                var button = target == null ? null : target.GetComponentInParent<Button>();
                 if (button == null)
                     Console.Error.WriteLine("No button named " + words[1]);
                 else
                     button.onClick.Invoke();
+                EngineLoop.Frame();
+                break;
+            case "drag":
+                var drag = words[1].Split(' ');
+                Drag(GameObject.Find(drag[0]), float.Parse(drag[1]), int.Parse(drag[2]));
+                break;
+            case "slide":
+                var slide = words[1].Split(' ');
+                var slider = GameObject.Find(slide[0]);
+                if (slider == null || slider.GetComponent<Slider>() == null) {
+                    Console.Error.WriteLine("No slider named " + slide[0]);
+                    break;
+                }
+                slider.GetComponent<Slider>().value = float.Parse(slide[1]);
+                foreach (var handler in slider.GetComponents<IPointerUpHandler>())
+                    handler.OnPointerUp(new PointerEventData(EventSystem.current));
                 EngineLoop.Frame();
                 break;
             case "key":
@@ -104,6 +124,31 @@ public static class Program
         if (requests != null)
             controller.AddRequestRange(requests());
         return controller;
+    }
+
+    /// <summary>
+    /// A finger pressed on the object, moved dx pixels across the frames and lifted, as the event
+    /// system sends it to the object's pointer and drag handlers.
+    /// </summary>
+    public static void Drag(GameObject target, float dx, int frames)
+    {
+        if (target == null) {
+            Console.Error.WriteLine("No object to drag");
+            return;
+        }
+        var pointer = new PointerEventData(EventSystem.current);
+        foreach (var handler in target.GetComponents<IPointerDownHandler>())
+            handler.OnPointerDown(pointer);
+        for (int i = 0; i < frames; i++) {
+            EngineLoop.Frame();
+            pointer.delta = new Vector2(dx / frames, 0);
+            pointer.position += pointer.delta;
+            foreach (var handler in target.GetComponents<IDragHandler>())
+                handler.OnDrag(pointer);
+        }
+        foreach (var handler in target.GetComponents<IPointerUpHandler>())
+            handler.OnPointerUp(pointer);
+        EngineLoop.Frame();
     }
 
     /// <summary>

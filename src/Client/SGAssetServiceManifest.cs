@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Newtonsoft.Json;
+using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Client
 {
@@ -60,13 +61,13 @@ namespace RENNOTIA.Client
         public IDictionary<string, SGAssetBundleManifest> ClientBundles { get; set; }
 
         [JsonProperty("sb")]
-        protected SGSlotAssetBundleManifest[] SlotBundlesJson
+        protected SGSlotGameInfo[] SlotBundlesJson
         {
             get
             {
                 if (this.SlotBundles != null)
                 {
-                    var values = new SGSlotAssetBundleManifest[this.SlotBundles.Count];
+                    var values = new SGSlotGameInfo[this.SlotBundles.Count];
                     this.SlotBundles.Values.CopyTo(values, 0);
                     return values;
                 }

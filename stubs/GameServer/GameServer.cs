@@ -18,7 +18,7 @@ namespace RENNOTIA.Stubs
     /// <summary>
     /// POST /&lt;end point&gt; with the request's fields as a JSON object (PostData under "post_data") answers JSON:
     /// "status" is "ok", or "error" with an int "reason". GET serves files from StaticFolder, and a client
-    /// bundle of its manifest.json (&lt;platform&gt;/&lt;name&gt;.unity3d.&lt;version&gt;.lzma) packed from the files of its assets.
+    /// or slot bundle of its manifest.json (&lt;platform&gt;/&lt;name&gt;.unity3d.&lt;version&gt;.lzma) packed from the files of its assets.
     /// </summary>
     public class GameServer
     {
@@ -92,13 +92,13 @@ namespace RENNOTIA.Stubs
         }
 
         /// <summary>
-        /// The catalogue's client bundle of that name and version: a zip of the files named by its assets
+        /// The catalogue's client bundle (a slot bundle under /slots/, named without ".unity3d") of that name and version: a zip of the files named by its assets
         /// ("&lt;asset&gt;.*"; none found: no bundle), LZMA-coded as the client reads it (5 coder property bytes, the 8-byte length, the data).
         /// </summary>
         static byte[] Bundle(string root, string path) {
-            var m = Regex.Match(path, @"/([^/]+)\.unity3d\.(\d+)\.lzma$");
+            var m = Regex.Match(path, @"/([^/]+?)(?:\.unity3d)?\.(\d+)\.lzma$");
             string catalogue = Path.Combine(root, "manifest.json");
-            var bundle = !m.Success || !File.Exists(catalogue) ? null : (JObject.Parse(File.ReadAllText(catalogue))["cb"] ?? new JArray())
+            var bundle = !m.Success || !File.Exists(catalogue) ? null : (JObject.Parse(File.ReadAllText(catalogue))[path.StartsWith("/slots/") ? "sb" : "cb"] ?? new JArray())
                 .FirstOrDefault(b => (string)b["n"] == Uri.UnescapeDataString(m.Groups[1].Value) && (string)b["v"] == m.Groups[2].Value);
             if (bundle == null) return null;
             var zip = new MemoryStream();
@@ -261,7 +261,8 @@ namespace RENNOTIA.Stubs
                     ["extra_data"] = new JObject { ["hours"] = data["promo"]["hours"] } },
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
-                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 } };
+                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 },
+                ["rate_me"] = data["rate_me"] };
         }
 
         JObject SessionJson(Player p) {
@@ -273,7 +274,7 @@ namespace RENNOTIA.Stubs
                 ["friends"] = new JObject { ["already_gifted_ids"] = new JArray(p.Gifted), ["already_invited_ids"] = new JArray(p.Invited) } };
         }
 
-        /// <summary>The lobby track pages the games in id order; the other tracks are empty; the footer has one game hub page.</summary>
+        /// <summary>The lobby track pages the games in id order; the other tracks are empty; the footer has one game hub page with the data's clips.</summary>
         JObject Layout() {
             var lobby = data["lobby"];
             int perPage = (int)lobby["per_page"];
@@ -281,7 +282,7 @@ namespace RENNOTIA.Stubs
                 new JObject { ["size"] = lobby["size"], ["type"] = "game", ["id"] = x.g["id"], ["element_size"] = lobby["size"], ["level"] = x.g["level"] })));
             Func<JArray, JObject> track = p => new JObject { ["grid_size"] = lobby["grid_size"], ["pages"] = p };
             return new JObject { ["lobby"] = track(new JArray(pages)), ["high_roller"] = track(new JArray()), ["fremont_street"] = track(new JArray()),
-                ["footer"] = new JObject { ["pages"] = new JArray { new JArray { new JObject { ["type"] = "game_hub", ["id"] = 0, ["clips"] = new JArray() } } } } };
+                ["footer"] = new JObject { ["pages"] = new JArray { new JArray { new JObject { ["type"] = "game_hub", ["id"] = 0, ["clips"] = data["game_hub"] } } } } };
         }
 
         #endregion
@@ -367,7 +368,7 @@ namespace RENNOTIA.Stubs
             var g = games.FirstOrDefault(x => (int)x["id"] == game);
             if (g == null || (int)g["level"] > p.Level) return Refuse(ERROR_UNKNOWN);
             p.Unlocked.Add(game);
-            return Parts(p, "player", "games");
+            return Parts(p, "player"); // the client unlocks the game in its own list
         }
 
         static bool KeyMatches(string key, string message) {

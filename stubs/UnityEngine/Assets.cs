@@ -5,7 +5,7 @@
 // with an extension ("Config/slots.json", "Icons/star.png"); Load(name) matches the entry's path or file
 // name, with or without the extension, ignoring case.
 // The asset type follows the request: TextAsset (text, bytes), Texture2D/Texture (blank, the size read
-// from a PNG header), Sprite (over such a texture), AudioClip (silent); an Object request goes by the
+// from a PNG header), Sprite (over such a texture), AudioClip (silent, as long as a WAV file's sound); an Object request goes by the
 // extension (.png/.jpg -> Texture2D, .wav/.ogg/.mp3 -> AudioClip, anything else -> TextAsset).
 // A "<Name>.prefab.json" file is a prefab, found by "Name": a GameObject (or component) request gives its
 // template (see Prefab.cs for the format).
@@ -104,10 +104,18 @@ namespace UnityEngine {
             if (type == typeof(TextAsset)) made = new TextAsset(read());
             else if (type == typeof(Texture2D) || type == typeof(Texture)) made = Image(read());
             else if (type == typeof(Sprite)) { var t = Image(read()); made = Sprite.Create(t, new Rect(0, 0, t.width, t.height), new Vector2(0.5f, 0.5f)); }
-            else if (type == typeof(AudioClip)) made = new AudioClip();
+            else if (type == typeof(AudioClip)) made = Clip(read());
             else return null;
             made.name = Path.GetFileNameWithoutExtension(file);
             return made;
+        }
+
+        /// A silent clip as long as a WAV file's sound (its data over its byte rate); other formats have no length.
+        internal static AudioClip Clip(byte[] data) {
+            var clip = new AudioClip();
+            if (data.Length > 44 && Encoding.ASCII.GetString(data, 0, 4) == "RIFF")
+                clip.length = (data.Length - 44) / (float)BitConverter.ToInt32(data, 28);
+            return clip;
         }
 
         internal static Texture2D Image(byte[] data) {

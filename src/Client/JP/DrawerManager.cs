@@ -55,7 +55,7 @@ namespace RENNOTIA.Client.JP
 			this.gameObject.transform.SetAsFirstSibling();
 			text.text = PopupDelegate.TextToDisplay;
 
-			base.Start();
+			StartCoroutine(base.Start());
 		}
 
 		//---------------------------------------------------------------------

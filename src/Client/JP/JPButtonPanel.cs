@@ -38,9 +38,8 @@ namespace RENNOTIA.Client.JP
 
         protected void Start()
         {   
-            // Replaces the list with an empty one, so buttons assigned in the Inspector are gone
-            // after Start.
-            Buttons = new List<Button>();
+            // Keeps the buttons assigned in the Inspector; a panel without any gets an empty list.
+            Buttons = Buttons ?? new List<Button>();
         }
         #endregion
         #region Public Methods

@@ -71,7 +71,7 @@ namespace RENNOTIA.Client.JP
 		}
 		
 		[JsonProperty("DragThreshold", Order=-97)]
-		protected int dragThreshold {			
+		public int dragThreshold {			
 			get;
 			private set;
 		}		

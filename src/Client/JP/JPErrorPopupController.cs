@@ -119,7 +119,7 @@ namespace RENNOTIA.Client.JP
 
 		protected IEnumerator Start()
 		{
-			base.Start();
+			StartCoroutine(base.Start());
 			// The delegate is assigned after the popup is created, so text setup waits a frame at
 			// a time until it arrives, then runs once.
 			while (PopupDelegate == null)

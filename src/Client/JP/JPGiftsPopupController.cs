@@ -38,7 +38,7 @@ namespace RENNOTIA.Client.JP
 
 		protected void Start()
 		{
-			base.Start();
+			StartCoroutine(base.Start());
 
 			if (!string.IsNullOrEmpty(base.Client.Records.Player.FacebookId))
 			{

@@ -207,7 +207,7 @@ namespace RENNOTIA.Client.JP
                 && PopupQueue[0].PopupState == JPPopupState.Active)
             {
                 IJPPopupProvider nested = (IJPPopupProvider)content;
-                nested.LoadPopup(this, NestPopup);
+                StartCoroutine(nested.LoadPopup(this, NestPopup));
             }
         }
 

@@ -232,7 +232,6 @@ namespace RENNOTIA.Client.JP
                     if (popup == t)
                     {
                         GameObject.Destroy(t.gameObject);
-                        PopupRectTransform = null;
 
                         Resources.UnloadUnusedAssets();
                         break;
@@ -252,8 +251,8 @@ namespace RENNOTIA.Client.JP
 
         #region Protected Methods
         /// <summary>
-        /// A cancelled or reset request drops the loaded instance and never calls back, so it is
-        /// not presented.
+        /// A cancelled or reset request does not call back, so it is not presented. A reset one
+        /// destroys the view it loaded and loads again when it is back at the front.
         /// </summary>
         protected virtual void LoadComplete(RectTransform asset)
         {
@@ -261,6 +260,11 @@ namespace RENNOTIA.Client.JP
             {
                 PopupRectTransform = asset;
                 Callback(this);
+            }
+            else if (Reset)
+            {
+                GameObject.Destroy(asset.gameObject);
+                Reset = false;
             }
         }
 

@@ -26,9 +26,8 @@ namespace RENNOTIA.Client.JP
 
         public virtual void Start()
         {
-            // Start replaces the serialized list with an empty one. Contents added before Start
-            // are no longer tracked, though they stay parented.
-            this.SidebarContents = new List<GameObject>();
+            // Keeps the serialized contents and those added before Start.
+            this.SidebarContents = this.SidebarContents ?? new List<GameObject>();
         }
 
         public List<GameObject> SidebarContents

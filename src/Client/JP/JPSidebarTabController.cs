@@ -69,9 +69,8 @@ namespace RENNOTIA.Client.JP
 
         public virtual void Start()
         {
-            // Resets to an empty list, replacing any tabs set in the inspector. Tabs added earlier
-            // stay parented but are not tracked.
-            this.Tabs = new List<JPSidebarTab>();
+            // Keeps the tabs set in the inspector and those added earlier.
+            this.Tabs = this.Tabs ?? new List<JPSidebarTab>();
         }
 
         public JPSidebarController SidebarController

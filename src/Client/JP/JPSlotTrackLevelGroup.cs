@@ -28,6 +28,8 @@ namespace RENNOTIA.Client.JP
         {
             this.myDataRecord = dataRecord;
             this.cellRoot = _cellRoot;
+            this.cellWidth = _cellWidth;
+            this.cellHeight = _cellHeight;
             int level = this.Client.Records.Player.Level.Value;
             int num2 = dataRecord.level;
             int num3 = dataRecord.level + 10;

@@ -76,6 +76,7 @@ namespace RENNOTIA.Client.JP
 
             this.Client.Records.LevelUp.Value.OnUpdated.AddListener(HandleLevelUp);
             ((ISGBroadcaster)this.Client).Add<JPFeatureSlotDownloadEvent>(HandleFeatureSlotDownloadEvent, uint.MaxValue);
+            GetComponent<Button>().onClick.AddListener(() => StartCoroutine(HandleOnClicked()));
         }
                 
 		void Update()
@@ -314,10 +315,15 @@ namespace RENNOTIA.Client.JP
             {
                 if(LockContainer != null)
                 {
-                    // Clicks while the lock overlay is already animating are ignored.
-                    if (LockOverlay.myState == SlotIconInfoState.NotSet)
+                    // Clicks while the lock overlay is already animating are ignored. A level-locked
+                    // game also offers its unlock.
+                    if (LockOverlay.myState == SlotIconInfoState.In)
                     {
                         LockOverlay.HandleClick(bAmIFremont);
+                        if (LockOverlay.myUnlockType == SlotIconLockType.LevelUnlock)
+                        {
+                            this.Client.PopupManager.AddPopup(new SlotUnlockPopupRequest(new SlotUnlockData(new List<int> { data.Id }, lobbyController != null, null)));
+                        }
                     }
                 }
             }
@@ -351,6 +357,7 @@ namespace RENNOTIA.Client.JP
 
                     loader.AddRequest(new JPGameLoadRequest(((ISGClient)this.Client).Player.ID, slotInfo.ID));
                     loader.AddRequest(SGSlotGameLoadRequest.CreateInstance(slotInfo));
+                    Broadcast(new JPSlotLoadRequestEvent());
                 }
                 else
                 {

@@ -75,7 +75,7 @@ namespace RENNOTIA.Client.JP
         public void SlideInfoIn()
         {
             myState = SlotIconInfoState.SlidingIn;
-            currentCountdown = slideOutDuration;
+            currentCountdown = slideInDuration;
             bCountdownActive = true;
         }
 

@@ -103,7 +103,7 @@ namespace RENNOTIA.Client.JP
 
         public void HandleClick (bool isFremont){
 
-			if (myState == SlotIconInfoState.NotSet) {
+			if (myState == SlotIconInfoState.In) {
 				lockIcon.SetActive (false);
 				lockPressedIcon.SetActive (true);
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client.JP
@@ -40,16 +41,20 @@ namespace RENNOTIA.Client.JP
 		//---------------------------------------------------------------------
 		// Init
 		//---------------------------------------------------------------------
-		protected override void Awake()
+		public override IEnumerator Start()
 		{
-			base.Awake();
-
-			// Delegate ids are used only when the delegate already exists in Awake and holds at
-			// least one id.
-			if (PopupDelegate != null && PopupDelegate.PassedInSlotIDs.Count > 0)
+			yield return base.Start();
+			// The request sets the delegate once the view has loaded. Its ids, when it holds
+			// any, are the slots offered.
+			while (PopupDelegate == null)
+			{
+				yield return null;
+			}
+			if (PopupDelegate.PassedInSlotIDs.Count > 0)
 			{
 				inputSlotIDList = PopupDelegate.PassedInSlotIDs;
 				inLobby = PopupDelegate.InLobby;
+				inputSlotIDList.ForEach(GenerateSlotUnlockObjs);
 			}
 			// Without delegate ids, the icons are built from the level-up record.
 			if (inputSlotIDList == null || inputSlotIDList.Count == 0)

@@ -11,11 +11,13 @@ namespace RENNOTIA.Client.JP
 			: base(popupName, PopupPriority.Standard, JPPopupType.System, popupDelegate, false)
 		{
 			JPLevelUpRecord lur = this.Client.Records.LevelUp.Value;
-			if (lur.UnlockSlot != null)
+			// The delegate's slots when it names any, else the level-up record's.
+			int[] slotIDs = popupDelegate.PassedInSlotIDs.Count > 0 ? popupDelegate.PassedInSlotIDs.ToArray() : lur.UnlockSlot;
+			if (slotIDs != null)
 			{
-				for (int i = 0; i < lur.UnlockSlot.Length; i++)
+				for (int i = 0; i < slotIDs.Length; i++)
 				{
-					int slotID = lur.UnlockSlot[i];
+					int slotID = slotIDs[i];
 					JPSlotData tempSlot = new JPSlotData();
 					// Only ids known to the game list get their tier 1 icon added to
 					// AssetsInPopup, matching what SlotUnlockIconManager loads.

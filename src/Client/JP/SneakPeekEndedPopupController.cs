@@ -73,7 +73,7 @@ namespace RENNOTIA.Client.JP
 
         private void Start()
         {
-            base.Start();
+            StartCoroutine(base.Start());
             // The label uses the same check as Close, so "CONTINUE" appears exactly when Close
             // leaves the player in the slot.
             if (this.AllowToContinueWithCurrentSlot())

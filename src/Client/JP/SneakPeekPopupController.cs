@@ -50,7 +50,7 @@ namespace RENNOTIA.Client.JP
 
         private void Start()
         {
-            base.Start();
+            StartCoroutine(base.Start());
         }
 
         private void Update()

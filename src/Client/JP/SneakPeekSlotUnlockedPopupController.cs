@@ -47,7 +47,7 @@ namespace RENNOTIA.Client.JP
 
         private void Start()
         {
-            base.Start();
+            StartCoroutine(base.Start());
         }
     }
 }
