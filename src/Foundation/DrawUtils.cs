@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace RENNOTIA.Foundation
 {
     /// <summary>
@@ -36,6 +38,14 @@ namespace RENNOTIA.Foundation
         public static void StartRender()
         {
             gameRenderer.StartRender();
+        }
+
+        /// <summary>
+        /// Width over height of the screen drawn to.
+        /// </summary>
+        public static float GetAspectRatio()
+        {
+            return (float)Screen.width / (float)Screen.height;
         }
     }
 }

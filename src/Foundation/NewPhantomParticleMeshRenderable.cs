@@ -64,7 +64,7 @@ namespace RENNOTIA.Foundation
 
 		protected override void DoRebatch()
 		{
-			((UnityEngine.Renderer)this.Renderer).sharedMaterial = PhantomMaterialManager.Instance[this.Texture, Color.clear, this.Shader];
+			((UnityEngine.Renderer)this.Renderer).sharedMaterial = PhantomMaterialManager.Instance[this.Texture, UnityEngine.Color.clear, this.Shader];
 			this.Rebatch = false;
 		}
 

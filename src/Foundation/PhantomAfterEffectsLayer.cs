@@ -122,7 +122,7 @@ namespace RENNOTIA.Foundation
 			PhantomPoint newPoint = tempPoint.Clone();
 
 			PhantomAfterEffectsLayer newLayer = new PhantomAfterEffectsLayer();
-			newLayer.SetAfterEffectsDataManually(newInfoList, fNewDrawHeight, fNewDrawWidth,
+			newLayer.SetAfterEffectsDataManually(newInfoList, fNewDrawWidth, fNewDrawHeight,
 				texNewImage, texList, tileMapNew, animTileMapNew, bNewUsingTileMap, bNewHasAnimated, transNew, newPoint);
 
 			return newLayer;

@@ -17,5 +17,20 @@ namespace RENNOTIA.Foundation
             this.b = b;
             this.a = a;
         }
+
+        public PhantomColor Clone()
+        {
+            return this;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is PhantomColor c && c.r == r && c.g == g && c.b == b && c.a == a;
+        }
+
+        public override int GetHashCode()
+        {
+            return (r, g, b, a).GetHashCode();
+        }
     }
 }

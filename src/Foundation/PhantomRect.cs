@@ -18,5 +18,23 @@ namespace RENNOTIA.Foundation
             this.w = w;
             this.h = h;
         }
+
+        public PhantomPoint Center()
+        {
+            return new PhantomPoint(x + w / 2f, y + h / 2f);
+        }
+
+        public PhantomRect Clone()
+        {
+            return this;
+        }
+
+        /// <summary>
+        /// Edges count as inside.
+        /// </summary>
+        public bool Contains(PhantomPoint p)
+        {
+            return p.x >= x && p.x <= x + w && p.y >= y && p.y <= y + h;
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace RENNOTIA.Foundation
         private static Dictionary<AudioClip, List<PhantomSample>> loadedClips = new Dictionary<AudioClip, List<PhantomSample>>();
 
         private AudioClip clip;
+        private AudioSource source;
 
         /// <summary>
         /// null before LoadSound, when the bundle lacks the name, or once the clip is unloaded.
@@ -50,6 +51,25 @@ namespace RENNOTIA.Foundation
                 }
                 loadedClips[clip].Add(this);
             }
+        }
+
+        /// <summary>
+        /// Plays the clip at the sound-effect volume through an AudioSource of its own, made on
+        /// the first play; without a clip nothing plays.
+        /// </summary>
+        public void Play()
+        {
+            if (clip == null)
+            {
+                return;
+            }
+            if (!source)
+            {
+                source = new GameObject("PhantomSample " + clip.name).AddComponent<AudioSource>();
+            }
+            source.clip = clip;
+            source.volume = sfxVolume;
+            source.Play();
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation
@@ -5,11 +6,77 @@ namespace RENNOTIA.Foundation
     public static class PhantomUtil
     {
         /// <summary>
-        /// The game clock in milliseconds, from Time.time.
+        /// Seconds of Time.time that the game clock skips: the frame loop adds the time spent
+        /// paused, so the clock stands still while the application is paused.
+        /// </summary>
+        public static float timeOffset;
+
+        /// <summary>
+        /// The game clock in milliseconds, from Time.time less timeOffset.
         /// </summary>
         public static float PhantomGetTimeMS()
         {
-            return Time.time * 1000.0f;
+            return (Time.time - timeOffset) * 1000.0f;
+        }
+
+        public static PhantomRect CreateRectFromCenterCoord(float centerX, float centerY, float width, float height)
+        {
+            return new PhantomRect(centerX - width / 2f, centerY - height / 2f, width, height);
+        }
+
+        /// <summary>
+        /// The area that all the rects share; an empty rect (zero size) when they do not overlap.
+        /// </summary>
+        public static PhantomRect GetCommonAreaOfMultipleRectangles(PhantomArrayList<PhantomRect> rects)
+        {
+            PhantomRect common = rects[0];
+            for (int i = 1; i < rects.Count; i++)
+            {
+                float left = Mathf.Max(common.x, rects[i].x);
+                float top = Mathf.Max(common.y, rects[i].y);
+                float right = Mathf.Min(common.x + common.w, rects[i].x + rects[i].w);
+                float bottom = Mathf.Min(common.y + common.h, rects[i].y + rects[i].h);
+                common = new PhantomRect(left, top, Mathf.Max(0f, right - left), Mathf.Max(0f, bottom - top));
+            }
+            return common;
+        }
+
+        public static bool IsPointInRect(PhantomPoint p, PhantomRect rect)
+        {
+            return rect.Contains(p);
+        }
+
+        /// <summary>
+        /// An amount in cents as text: with thousands separators when bCommas, a "$" when
+        /// bDollarSign, and the cents when bShowCents (else whole dollars, cut down).
+        /// </summary>
+        public static string GetFormattedFromCents(long cents, bool bCommas, bool bDollarSign, bool bShowCents)
+        {
+            string format = (bCommas ? "#,0" : "0") + (bShowCents ? ".00" : string.Empty);
+            decimal amount = bShowCents ? cents / 100m : cents / 100;
+            return (bDollarSign ? "$" : string.Empty) + amount.ToString(format, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Credits with thousands separators: 12345 gives "12,345".
+        /// </summary>
+        public static string GetFormattedCreditsString(long credits)
+        {
+            return credits.ToString("#,0", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The mouse position in normalized screen space, y down.
+        /// </summary>
+        public static PhantomPoint GetCurrentMouseCoord()
+        {
+            Vector3 mouse = Input.mousePosition;
+            return new PhantomPoint(mouse.x / Screen.width, 1f - mouse.y / Screen.height);
+        }
+
+        public static bool IsMouseButtonUp()
+        {
+            return Input.GetMouseButtonUp(0);
         }
     }
 }

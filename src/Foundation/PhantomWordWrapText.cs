@@ -51,6 +51,8 @@ namespace RENNOTIA.Foundation
 		public void SetFont(PhantomFont font)
 		{
 			this.bNeedToReRenderText = true;
+			this.pFont = font;
+			this.iPixelLineHeight = font.GetMaxCharacterHeight();
 			this.pRectPosition_Sprite.SetFont(font);
 		}
 

@@ -36,7 +36,7 @@ namespace RENNOTIA.Foundation
 			{
 				index = UnityEngine.Random.Range(this.iMinNumber, this.iNumberItems);
 			}
-			while (index == this.iLastIndex && this.iNumberItems > 1);
+			while (index == this.iLastIndex && this.iNumberItems - this.iMinNumber > 1);
 			this.iLastIndex = index;
 			return this.iLastIndex;
 		}

@@ -21,6 +21,9 @@ namespace UnityEngine {
         public static bool GetKeyDown(KeyCode key) { return s_keysDown.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_keysUp.Contains(key); }
         public static bool GetMouseButtonUp(int button) { return s_buttonsUp.Contains(button); }
+        public static bool GetMouseButton(int button) { return s_buttons.Contains(button); }
+        /// In pixels from the bottom-left corner; the host sets it.
+        public static Vector3 mousePosition { get; set; }
         public static int touchCount { get { return s_touchCount; } }
 
         /// Host: presses (true) or releases (false) a key.
@@ -34,7 +37,7 @@ namespace UnityEngine {
             if (pressed ? held.Add(key) : held.Remove(key)) (pressed ? down : up).Add(key);
         }
         internal static void EndFrame() { s_keysDown.Clear(); s_keysUp.Clear(); s_buttonsDown.Clear(); s_buttonsUp.Clear(); }
-        internal static void Reset() { EndFrame(); s_keys.Clear(); s_buttons.Clear(); s_touchCount = 0; }
+        internal static void Reset() { EndFrame(); s_keys.Clear(); s_buttons.Clear(); s_touchCount = 0; mousePosition = new Vector3(); }
     }
 
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }

@@ -98,7 +98,8 @@ namespace RENNOTIA.Foundation.Slot
 				fMinDurationAtMaxSpeed -= overflowMS;
 				fMinDurationToSlowDown = minRequiredSlowDownTimeMS;
 				
-				if( fMinDurationAtMaxSpeed < 0 )
+				// Insta-spins ask for 1 ms phases, so there the max-speed phase is simply skipped.
+				if( fMinDurationAtMaxSpeed < 0 && !bInstaSpinsEnabled )
 				{
 					throw new Exception( "The given maxSpeed["
 										 + fNewMaxSpeedInDegreesPerSecond
@@ -166,7 +167,7 @@ namespace RENNOTIA.Foundation.Slot
 				currentSlowDownDegree = fCurrentDegree;
 				
 				finalSlowDownDistance = CalculateSlowDownDistance( fCurrentSpeed, fCurrentDegree, fDegreeToLandOn, fMinDurationToSlowDown );
-				pSprite_Control.QueueRotation( fTime, fMinDurationToSlowDown, startingSlowDownDegree, ( finalSlowDownDistance + startingSlowDownDegree ), PhantomSpriteInterpolationCurveTypes.SWAPPED_EXPONENTIAL, 4f, 1f );
+				pSprite_Control.QueueRotation( fTime, fMinDurationToSlowDown, startingSlowDownDegree + fDegreeOffset, ( finalSlowDownDistance + startingSlowDownDegree + fDegreeOffset ), PhantomSpriteInterpolationCurveTypes.SWAPPED_EXPONENTIAL, 4f, 1f );
 				
 				fDegreesTravelledLastSlowDownUpdate = 0.0f;
 				

@@ -44,11 +44,11 @@ namespace RENNOTIA.Foundation.Slot
 								if (a != "0")
 								{
 									num2 = num3;
-									result.Insert(result.Length - 3, ".");
+									result = result.Insert(result.Length - 3, ".");
 								}
 							}
 							result = result.Substring(0, result.Length - num2) + "k";
-							result.Insert(0, "$");
+							result = result.Insert(0, "$");
 						}
 						else
 						{
@@ -66,11 +66,11 @@ namespace RENNOTIA.Foundation.Slot
 							if (a != "0")
 							{
 								num4 = num5 + 2;
-								result.Insert(result.Length - 6, ".");
+								result = result.Insert(result.Length - 6, ".");
 							}
 						}
 						result = result.Substring(0, result.Length - num4) + "M";
-						result.Insert(0, "$");
+						result = result.Insert(0, "$");
 					}
 				}
 				else
@@ -94,7 +94,7 @@ namespace RENNOTIA.Foundation.Slot
 							if (a != "0")
 							{
 								num4 = num6;
-								result.Insert(result.Length - 3, ".");
+								result = result.Insert(result.Length - 3, ".");
 							}
 						}
 						result = result.Substring(0, result.Length - num4) + "k";
@@ -114,7 +114,7 @@ namespace RENNOTIA.Foundation.Slot
 						if (a != "0")
 						{
 							num4 = num7 + 2;
-							result.Insert(result.Length - 6, ".");
+							result = result.Insert(result.Length - 6, ".");
 						}
 					}
 					result = result.Substring(0, result.Length - num4) + "M";

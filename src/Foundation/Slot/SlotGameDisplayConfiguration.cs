@@ -151,14 +151,14 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual PhantomRect GetReelClipRect( int reel )
 		{
 			int rows = GetVisibleRowCount( reel );
-			PhantomPoint topLeft = GetSymbolMidPosition( 0, 1 );
-			PhantomPoint bottomRight = GetSymbolMidPosition( 4, rows );
+			PhantomPoint topLeft = GetSymbolMidPosition( reel, 1 );
+			PhantomPoint bottomRight = GetSymbolMidPosition( reel, rows );
 			topLeft.x -= GetSymbolWidth() / 2f;
 			topLeft.y -= GetSymbolHeight() / 2f;
 			bottomRight.x += GetSymbolWidth() / 2f;
 			bottomRight.y += GetSymbolHeight() / 2f;
 			
-			PhantomRect retRect = new PhantomRect( topLeft.x, topLeft.y, GetSymbolWidth(), GetSymbolHeight() );
+			PhantomRect retRect = new PhantomRect( topLeft.x, topLeft.y, bottomRight.x - topLeft.x, bottomRight.y - topLeft.y );
 			
 			return retRect;
 		}

@@ -1,0 +1,123 @@
+using UnityEngine;
+
+namespace RENNOTIA.Foundation
+{
+    /// <summary>
+    /// A button with a mouse-over rect and a draw rect, in normalized screen space. Update reads
+    /// the mouse: releasing the left button over an enabled, visible button is a click, handed to
+    /// buttonEventHandler with the button's event id.
+    /// </summary>
+    public class PhantomButton
+    {
+        public delegate void HandleButtonEvent(ButtonEvent e);
+
+        public HandleButtonEvent buttonEventHandler;
+
+        protected bool bVisible = true;
+        protected bool bEnabled = true;
+        protected bool bUseDisabledUVRect;
+        protected float m_fFadeLevel = 1f;
+        protected PhantomRect m_mouseOverRect;
+        protected PhantomRect m_buttonDrawRect;
+        protected PhantomRect m_disabledUVRect;
+        protected PhantomTexture m_Drawable;
+        protected int m_iEventID;
+
+        private bool bMousedOver;
+        private bool bClicked;
+        private bool bWasClicked;
+
+        public PhantomButton(PhantomRect moRect, PhantomRect drawRect)
+        {
+            m_mouseOverRect = moRect;
+            m_buttonDrawRect = drawRect;
+        }
+
+        public virtual void Update()
+        {
+            bWasClicked = false;
+            if (!bEnabled || !bVisible)
+            {
+                bMousedOver = false;
+                bClicked = false;
+                return;
+            }
+            PhantomPoint mouse = PhantomUtil.GetCurrentMouseCoord();
+            bMousedOver = PhantomUtil.IsPointInRect(mouse, m_mouseOverRect);
+            bClicked = bMousedOver && Input.GetMouseButton(0);
+            if (bMousedOver && PhantomUtil.IsMouseButtonUp())
+            {
+                bWasClicked = true;
+                if (buttonEventHandler != null)
+                {
+                    buttonEventHandler(new ButtonEvent { eventID = m_iEventID, p = mouse });
+                }
+            }
+        }
+
+        public virtual void SetEnabled(bool bEnable)
+        {
+            bEnabled = bEnable;
+        }
+
+        public void SetVisible(bool bVisibility)
+        {
+            bVisible = bVisibility;
+        }
+
+        public void SetEventID(int id)
+        {
+            m_iEventID = id;
+        }
+
+        /// <summary>
+        /// Moves both rects so the draw rect is centred on p.
+        /// </summary>
+        public void SetMidPosition(PhantomPoint p)
+        {
+            PhantomPoint centre = m_buttonDrawRect.Center();
+            m_mouseOverRect.x += p.x - centre.x;
+            m_mouseOverRect.y += p.y - centre.y;
+            m_buttonDrawRect.x += p.x - centre.x;
+            m_buttonDrawRect.y += p.y - centre.y;
+        }
+
+        public PhantomRect GetDrawRect()
+        {
+            return m_buttonDrawRect;
+        }
+
+        public bool IsBeingMousedOver()
+        {
+            return bMousedOver;
+        }
+
+        public bool IsBeingClicked()
+        {
+            return bClicked;
+        }
+
+        /// <summary>
+        /// True in the Update where the button was clicked.
+        /// </summary>
+        public bool WasClicked()
+        {
+            return bWasClicked;
+        }
+
+        public virtual void DrawFaded(float fFadeLevel)
+        {
+            RenderTransform renderTransform = new RenderTransform();
+            renderTransform.color.a = fFadeLevel;
+            if (bVisible && m_Drawable != null)
+            {
+                m_Drawable.Draw(m_buttonDrawRect, bEnabled || !bUseDisabledUVRect ? new PhantomRect(0f, 0f, 1f, 1f) : m_disabledUVRect, renderTransform);
+            }
+        }
+
+        public virtual void Draw()
+        {
+            DrawFaded(m_fFadeLevel);
+        }
+    }
+}

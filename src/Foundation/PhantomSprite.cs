@@ -1,0 +1,398 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RENNOTIA.Foundation
+{
+    /// <summary>
+    /// A drawable (texture, tile map, animating tile map or text) with a mid position, scale,
+    /// rotation in degrees (clockwise), fade and colour, and a queue of actions stamped with game
+    /// clock times (PhantomUtil.PhantomGetTimeMS). Update applies every action whose time has come
+    /// and drops it once its duration has passed, leaving the end value.
+    /// </summary>
+    public class PhantomSprite
+    {
+        private class QueuedAction
+        {
+            public PhantomSpriteQueuedActionTypes type;
+            public float start;
+            public float duration;
+            /// <summary>
+            /// NaN: taken from the sprite when the action starts.
+            /// </summary>
+            public float from;
+            public float to;
+            public PhantomPoint fromPoint;
+            public PhantomPoint toPoint;
+            public bool flag;
+            public PhantomSpriteInterpolationCurveTypes curve;
+            public float curveExponent;
+            public float curveWeight;
+        }
+
+        private PhantomTexture texture;
+        private AnimatingTileMap animatingTileMap;
+        private PhantomText text;
+
+        private PhantomPoint midPosition = new PhantomPoint(0.5f, 0.5f);
+        private PhantomColor color = new PhantomColor(1f, 1f, 1f, 1f);
+        private float fade = 1f;
+        private float scale = 1f;
+        private float xScale = 1f;
+        private float yScale = 1f;
+        private float rotation;
+        private bool visible = true;
+        private RenderTransform modifier;
+        private List<QueuedAction> actions = new List<QueuedAction>();
+
+        /// <summary>
+        /// Draws nothing; used as a timer for its action queue.
+        /// </summary>
+        public PhantomSprite()
+        {
+        }
+
+        public PhantomSprite(PhantomTexture texture)
+        {
+            this.texture = texture;
+        }
+
+        public PhantomSprite(AnimatingTileMap animatingTileMap)
+        {
+            this.animatingTileMap = animatingTileMap;
+        }
+
+        public PhantomSprite(string text, PhantomFont font)
+        {
+            this.text = new PhantomText(font);
+            this.text.SetText(text);
+        }
+
+        public void Update()
+        {
+            float now = PhantomUtil.PhantomGetTimeMS();
+            for (int i = 0; i < actions.Count; )
+            {
+                QueuedAction action = actions[i];
+                if (now < action.start)
+                {
+                    i++;
+                    continue;
+                }
+                float progress = action.duration <= 0f ? 1f : Mathf.Clamp01((now - action.start) / action.duration);
+                Apply(action, progress);
+                if (progress >= 1f)
+                {
+                    actions.RemoveAt(i);
+                }
+                else
+                {
+                    i++;
+                }
+            }
+            if (animatingTileMap != null)
+            {
+                animatingTileMap.Update();
+            }
+        }
+
+        private void Apply(QueuedAction action, float progress)
+        {
+            switch (action.type)
+            {
+                case PhantomSpriteQueuedActionTypes.FADE:
+                    if (float.IsNaN(action.from))
+                    {
+                        action.from = fade;
+                    }
+                    fade = Mathf.Lerp(action.from, action.to, progress);
+                    break;
+                case PhantomSpriteQueuedActionTypes.MOVE:
+                    midPosition = new PhantomPoint(Mathf.Lerp(action.fromPoint.x, action.toPoint.x, progress), Mathf.Lerp(action.fromPoint.y, action.toPoint.y, progress));
+                    break;
+                case PhantomSpriteQueuedActionTypes.SCALE:
+                    scale = Mathf.Lerp(action.from, action.to, progress);
+                    break;
+                case PhantomSpriteQueuedActionTypes.ROTATE:
+                    rotation = action.from + (action.to - action.from) * Curve(action, progress);
+                    break;
+                case PhantomSpriteQueuedActionTypes.SET_VISIBLE:
+                    visible = action.flag;
+                    break;
+                case PhantomSpriteQueuedActionTypes.START_ANIMATION:
+                    if (animatingTileMap != null)
+                    {
+                        animatingTileMap.StartAnimating();
+                    }
+                    break;
+                case PhantomSpriteQueuedActionTypes.STOP_ANIMATION:
+                    if (animatingTileMap != null)
+                    {
+                        animatingTileMap.StopAnimating();
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// EXPONENTIAL starts slow (progress to the power of the exponent), SWAPPED_EXPONENTIAL
+        /// ends slow (the mirror of it); the weight blends the curve with a straight line.
+        /// </summary>
+        private static float Curve(QueuedAction action, float progress)
+        {
+            float curved;
+            switch (action.curve)
+            {
+                case PhantomSpriteInterpolationCurveTypes.EXPONENTIAL:
+                    curved = Mathf.Pow(progress, action.curveExponent);
+                    break;
+                case PhantomSpriteInterpolationCurveTypes.SWAPPED_EXPONENTIAL:
+                    curved = 1f - Mathf.Pow(1f - progress, action.curveExponent);
+                    break;
+                default:
+                    return progress;
+            }
+            return progress + (curved - progress) * action.curveWeight;
+        }
+
+        private void Queue(PhantomSpriteQueuedActionTypes type, float start, float duration, float from, float to)
+        {
+            actions.Add(new QueuedAction { type = type, start = start, duration = duration, from = from, to = to });
+        }
+
+        public bool ActionsComplete()
+        {
+            return actions.Count == 0;
+        }
+
+        public void ClearActionsQueue()
+        {
+            actions.Clear();
+        }
+
+        /// <summary>
+        /// Does nothing but keep the queue busy until start + duration.
+        /// </summary>
+        public void QueueDummyAction(float start, float duration)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.DUMMY_ACTION, start, duration, 0f, 0f);
+        }
+
+        public void QueueFade(float when, float startFade, float endFade, float duration)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.FADE, when, duration, startFade, endFade);
+        }
+
+        /// <summary>
+        /// Fades from whatever the fade level is when the action starts.
+        /// </summary>
+        public void QueueFade(float when, float endFade, float duration)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.FADE, when, duration, float.NaN, endFade);
+        }
+
+        public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end });
+        }
+
+        /// <summary>
+        /// speed is in screen units per second; returns the move's duration in milliseconds.
+        /// </summary>
+        public float QueueMoveAtSpeed(float when, PhantomPoint start, PhantomPoint end, float speed)
+        {
+            float dx = end.x - start.x;
+            float dy = end.y - start.y;
+            float duration = Mathf.Sqrt(dx * dx + dy * dy) / speed * 1000f;
+            QueueMove(when, start, end, duration);
+            return duration;
+        }
+
+        public void QueueScale(float when, float startScale, float endScale, float duration)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.SCALE, when, duration, startScale, endScale);
+        }
+
+        public void QueueVisible(float when, bool bVisible)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.SET_VISIBLE, start = when, flag = bVisible });
+        }
+
+        public void QueueRotation(float when, float duration, float startDegrees, float endDegrees)
+        {
+            QueueRotation(when, duration, startDegrees, endDegrees, PhantomSpriteInterpolationCurveTypes.NONE, 1f, 1f);
+        }
+
+        public void QueueRotation(float when, float duration, float startDegrees, float endDegrees, PhantomSpriteInterpolationCurveTypes curve, float curveExponent, float curveWeight)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.ROTATE, start = when, duration = duration, from = startDegrees, to = endDegrees, curve = curve, curveExponent = curveExponent, curveWeight = curveWeight });
+        }
+
+        public void QueueStartAnimation(float when)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.START_ANIMATION, when, 0f, 0f, 0f);
+        }
+
+        public void QueueStopAnimation(float when)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.STOP_ANIMATION, when, 0f, 0f, 0f);
+        }
+
+        public AnimatingTileMap GetAnimatingTileMap()
+        {
+            return animatingTileMap;
+        }
+
+        public void SetMidPosition(PhantomPoint p)
+        {
+            midPosition = p;
+        }
+
+        public void SetMidPosition(float x, float y)
+        {
+            midPosition = new PhantomPoint(x, y);
+        }
+
+        public PhantomPoint GetMidPosition()
+        {
+            return midPosition;
+        }
+
+        public void SetColor(PhantomColor newColor)
+        {
+            color = newColor;
+        }
+
+        public void SetFadeLevel(float newFade)
+        {
+            fade = newFade;
+        }
+
+        public float GetFadeLevel()
+        {
+            return fade;
+        }
+
+        public void SetScale(float newScale)
+        {
+            scale = newScale;
+        }
+
+        public float GetScale()
+        {
+            return scale;
+        }
+
+        public void SetXScale(float newScale)
+        {
+            xScale = newScale;
+        }
+
+        public void SetYScale(float newScale)
+        {
+            yScale = newScale;
+        }
+
+        public void SetRotation(float degrees)
+        {
+            rotation = degrees;
+        }
+
+        public float GetRotation()
+        {
+            return rotation;
+        }
+
+        public void SetVisible(bool bVisible)
+        {
+            visible = bVisible;
+        }
+
+        public void SetText(string newText)
+        {
+            text.SetText(newText);
+        }
+
+        public void SetTextOrientation(int flags)
+        {
+            if (text != null)
+            {
+                text.SetOrientation(flags);
+            }
+        }
+
+        public void SetFont(PhantomFont font)
+        {
+            if (text != null)
+            {
+                text.SetFont(font);
+            }
+        }
+
+        public void KeepTextObjectBetweenScenes()
+        {
+            if (text != null)
+            {
+                text.KeepBetweenScenes();
+            }
+        }
+
+        /// <summary>
+        /// Combined with the sprite's own transform at every Draw; kept by reference.
+        /// </summary>
+        public void SetModifierRenderTransform(RenderTransform transform)
+        {
+            modifier = transform;
+        }
+
+        /// <summary>
+        /// Lets go of the drawable and the queue.
+        /// </summary>
+        public void nullPointers()
+        {
+            texture = null;
+            animatingTileMap = null;
+            text = null;
+            modifier = null;
+            actions.Clear();
+        }
+
+        public void Draw()
+        {
+            if (!visible || fade <= 0f)
+            {
+                return;
+            }
+            RenderTransform rt = new RenderTransform(rotation, color, scale);
+            rt.color.a *= fade;
+            rt.xScale = xScale;
+            rt.yScale = yScale;
+            if (modifier != null)
+            {
+                rt.rotate += modifier.rotate;
+                rt.color.r *= modifier.color.r;
+                rt.color.g *= modifier.color.g;
+                rt.color.b *= modifier.color.b;
+                rt.color.a *= modifier.color.a;
+                rt.globalScale *= modifier.globalScale;
+                rt.xScale *= modifier.xScale;
+                rt.yScale *= modifier.yScale;
+                rt.horizFlip = modifier.horizFlip;
+                rt.vertFlip = modifier.vertFlip;
+                rt.bAdditive = modifier.bAdditive;
+            }
+            if (texture != null)
+            {
+                texture.DrawMid(midPosition, rt);
+            }
+            else if (animatingTileMap != null)
+            {
+                animatingTileMap.DrawMid(midPosition.x, midPosition.y, animatingTileMap.GetCurrentFrame(), new PhantomRect(), rt);
+            }
+            else if (text != null)
+            {
+                text.SetAnchorPosition(midPosition.x, midPosition.y);
+                text.Draw(rt);
+            }
+        }
+    }
+}

@@ -1,0 +1,143 @@
+using System.Collections.Generic;
+
+namespace RENNOTIA.Foundation
+{
+    /// <summary>
+    /// A line of text in a PhantomFont, placed by its anchor and alignment flags (one horizontal
+    /// and one vertical flag, combined with |). Every live text is registered, so the frame loop
+    /// updates them together and a scene change drops those not kept.
+    /// </summary>
+    public class PhantomText
+    {
+        public const int PHANTOM_TEXT_ALIGN_LEFT = 1;
+        public const int PHANTOM_TEXT_ALIGN_CENTER = 2;
+        public const int PHANTOM_TEXT_ALIGN_RIGHT = 4;
+        public const int PHANTOM_TEXT_ALIGN_TOP = 8;
+        public const int PHANTOM_TEXT_ALIGN_MIDDLE = 16;
+        public const int PHANTOM_TEXT_ALIGN_BOTTOM = 32;
+
+        private static List<PhantomText> allTexts = new List<PhantomText>();
+
+        private PhantomFont font;
+        private string text = string.Empty;
+        private PhantomPoint anchor;
+        private int orientation = PHANTOM_TEXT_ALIGN_CENTER | PHANTOM_TEXT_ALIGN_MIDDLE;
+        private bool keepBetweenScenes;
+        private bool needsLayout = true;
+        /// <summary>
+        /// Centre of each character from the line's left edge, and the line's width, in
+        /// normalized screen units.
+        /// </summary>
+        private List<float> characterCentres = new List<float>();
+        private float width;
+
+        public PhantomText(PhantomFont font)
+        {
+            this.font = font;
+            allTexts.Add(this);
+        }
+
+        public static void Initialize()
+        {
+            allTexts.Clear();
+        }
+
+        /// <summary>
+        /// Forgets every text that is not kept between scenes.
+        /// </summary>
+        public static void DeInitialize()
+        {
+            allTexts.RemoveAll(t => !t.keepBetweenScenes);
+        }
+
+        public static void UpdateAllObjects()
+        {
+            foreach (PhantomText text in allTexts)
+            {
+                text.Layout();
+            }
+        }
+
+        public void SetText(string newText)
+        {
+            if (newText != text)
+            {
+                text = newText ?? string.Empty;
+                needsLayout = true;
+            }
+        }
+
+        public string GetText()
+        {
+            return text;
+        }
+
+        public void SetFont(PhantomFont newFont)
+        {
+            font = newFont;
+            needsLayout = true;
+        }
+
+        public void SetAnchorPosition(float x, float y)
+        {
+            anchor = new PhantomPoint(x, y);
+        }
+
+        public void SetOrientation(int flags)
+        {
+            orientation = flags;
+        }
+
+        public void KeepBetweenScenes()
+        {
+            keepBetweenScenes = true;
+        }
+
+        private void Layout()
+        {
+            if (!needsLayout)
+            {
+                return;
+            }
+            characterCentres.Clear();
+            width = 0f;
+            foreach (char c in text)
+            {
+                float advance = font.GetCharacterFullWidth(c) / font.GetPixelsPerScreenWidth();
+                characterCentres.Add(width + advance / 2f);
+                width += advance;
+            }
+            needsLayout = false;
+        }
+
+        /// <summary>
+        /// The line's width at scale 1, in normalized screen units.
+        /// </summary>
+        public float GetWidth()
+        {
+            Layout();
+            return width;
+        }
+
+        /// <summary>
+        /// Draws the characters around the anchor, scaled by the transform about it.
+        /// </summary>
+        public void Draw(RenderTransform transform)
+        {
+            Layout();
+            RenderTransform rt = transform ?? RenderTransform.Default;
+            float xScale = rt.globalScale * rt.xScale;
+            float height = font.GetMaxCharacterHeight() / font.GetPixelsPerScreenHeight() * rt.globalScale * rt.yScale;
+            float left = anchor.x - ((orientation & PHANTOM_TEXT_ALIGN_CENTER) != 0 ? width * xScale / 2f : (orientation & PHANTOM_TEXT_ALIGN_RIGHT) != 0 ? width * xScale : 0f);
+            float middle = anchor.y + ((orientation & PHANTOM_TEXT_ALIGN_TOP) != 0 ? height / 2f : (orientation & PHANTOM_TEXT_ALIGN_BOTTOM) != 0 ? -height / 2f : 0f);
+            for (int i = 0; i < text.Length; i++)
+            {
+                PhantomTexture glyph = font.GetGlyph(text[i]);
+                if (glyph != null)
+                {
+                    glyph.DrawMid(left + characterCentres[i] * xScale, middle, rt);
+                }
+            }
+        }
+    }
+}
