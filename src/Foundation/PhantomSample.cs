@@ -21,6 +21,7 @@ namespace RENNOTIA.Foundation
 
         private AudioClip clip;
         private AudioSource source;
+        private float volume = 1f;
 
         /// <summary>
         /// null before LoadSound, when the bundle lacks the name, or once the clip is unloaded.
@@ -54,10 +55,15 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
-        /// Plays the clip at the sound-effect volume through an AudioSource of its own, made on
-        /// the first play; without a clip nothing plays.
+        /// Plays the clip at its volume times the sound-effect volume through an AudioSource of
+        /// its own, made on the first play; without a clip nothing plays.
         /// </summary>
         public void Play()
+        {
+            Play(false);
+        }
+
+        public void Play(bool loop)
         {
             if (clip == null)
             {
@@ -68,8 +74,34 @@ namespace RENNOTIA.Foundation
                 source = new GameObject("PhantomSample " + clip.name).AddComponent<AudioSource>();
             }
             source.clip = clip;
-            source.volume = sfxVolume;
+            source.loop = loop;
+            source.volume = volume * sfxVolume;
             source.Play();
+        }
+
+        public void Stop()
+        {
+            if (source)
+            {
+                source.Stop();
+            }
+        }
+
+        public bool IsPlaying()
+        {
+            return source && source.isPlaying;
+        }
+
+        /// <summary>
+        /// The sample's own volume, 0 to 1, applied under the sound-effect volume at once.
+        /// </summary>
+        public void SetVolume(float newVolume)
+        {
+            volume = newVolume;
+            if (source)
+            {
+                source.volume = volume * sfxVolume;
+            }
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace RENNOTIA.Foundation
 {
     /// <summary>
-    /// A drawable (texture, tile map, animating tile map or text) with a mid position, scale,
+    /// A drawable (texture, tile map at its current tile, animating tile map or text) with a mid position, scale,
     /// rotation in degrees (clockwise), fade and colour, and a queue of actions stamped with game
     /// clock times (PhantomUtil.PhantomGetTimeMS). Update applies every action whose time has come
     /// and drops it once its duration has passed, leaving the end value.
@@ -27,9 +27,14 @@ namespace RENNOTIA.Foundation
             public PhantomSpriteInterpolationCurveTypes curve;
             public float curveExponent;
             public float curveWeight;
+            public bool started;
+            public PhantomTexture texture;
+            public PhantomSample sample;
         }
 
         private PhantomTexture texture;
+        private PhantomTileMap tileMap;
+        private int currentTile;
         private AnimatingTileMap animatingTileMap;
         private PhantomText text;
 
@@ -41,6 +46,7 @@ namespace RENNOTIA.Foundation
         private float yScale = 1f;
         private float rotation;
         private bool visible = true;
+        private bool additive;
         private RenderTransform modifier;
         private List<QueuedAction> actions = new List<QueuedAction>();
 
@@ -56,6 +62,11 @@ namespace RENNOTIA.Foundation
             this.texture = texture;
         }
 
+        public PhantomSprite(PhantomTileMap tileMap)
+        {
+            this.tileMap = tileMap;
+        }
+
         public PhantomSprite(AnimatingTileMap animatingTileMap)
         {
             this.animatingTileMap = animatingTileMap;
@@ -63,8 +74,54 @@ namespace RENNOTIA.Foundation
 
         public PhantomSprite(string text, PhantomFont font)
         {
-            this.text = new PhantomText(font);
-            this.text.SetText(text);
+            CreateFromText(text, font);
+        }
+
+        /// <summary>
+        /// The sprite draws this from now on instead of what it drew before.
+        /// </summary>
+        private void SetDrawable(PhantomTexture newTexture, PhantomTileMap newTileMap, AnimatingTileMap newAnimatingTileMap, PhantomText newText)
+        {
+            texture = newTexture;
+            tileMap = newTileMap;
+            animatingTileMap = newAnimatingTileMap;
+            text = newText;
+        }
+
+        public void CreateFromPhantomTexture(PhantomTexture newTexture)
+        {
+            SetDrawable(newTexture, null, null, null);
+        }
+
+        public void CreateFromTileMap(PhantomTileMap newTileMap)
+        {
+            SetDrawable(null, newTileMap, null, null);
+        }
+
+        public void CreateFromAnimatingTileMap(AnimatingTileMap newAnimatingTileMap)
+        {
+            SetDrawable(null, null, newAnimatingTileMap, null);
+        }
+
+        public void CreateFromText(string newText, PhantomFont font)
+        {
+            SetDrawable(null, null, null, new PhantomText(font));
+            text.SetText(newText);
+        }
+
+        public void SetPhantomTexture(PhantomTexture newTexture)
+        {
+            CreateFromPhantomTexture(newTexture);
+        }
+
+        public void SetPhantomTileMap(PhantomTileMap newTileMap)
+        {
+            CreateFromTileMap(newTileMap);
+        }
+
+        public void SetAnimatingTileMap(AnimatingTileMap newAnimatingTileMap)
+        {
+            CreateFromAnimatingTileMap(newAnimatingTileMap);
         }
 
         public void Update()
@@ -107,6 +164,11 @@ namespace RENNOTIA.Foundation
                     fade = Mathf.Lerp(action.from, action.to, progress);
                     break;
                 case PhantomSpriteQueuedActionTypes.MOVE:
+                    if (float.IsNaN(action.from))
+                    {
+                        action.fromPoint = midPosition;
+                        action.from = 0f;
+                    }
                     midPosition = new PhantomPoint(Mathf.Lerp(action.fromPoint.x, action.toPoint.x, progress), Mathf.Lerp(action.fromPoint.y, action.toPoint.y, progress));
                     break;
                 case PhantomSpriteQueuedActionTypes.SCALE:
@@ -130,7 +192,34 @@ namespace RENNOTIA.Foundation
                         animatingTileMap.StopAnimating();
                     }
                     break;
+                case PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION:
+                    currentTile = (int)action.from + Mathf.Min((int)(action.to - action.from), (int)(progress * (action.to - action.from + 1)));
+                    break;
+                case PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE:
+                    CreateFromPhantomTexture(action.texture);
+                    break;
+                case PhantomSpriteQueuedActionTypes.PLAY_SOUND:
+                    action.sample.Play(action.flag);
+                    break;
+                case PhantomSpriteQueuedActionTypes.STOP_SOUND:
+                    action.sample.Stop();
+                    break;
+                case PhantomSpriteQueuedActionTypes.FADE_IN_SOUND:
+                case PhantomSpriteQueuedActionTypes.FADE_OUT_SOUND:
+                    bool fadeIn = action.type == PhantomSpriteQueuedActionTypes.FADE_IN_SOUND;
+                    if (!action.started && fadeIn)
+                    {
+                        action.sample.SetVolume(action.from);
+                        action.sample.Play(action.flag);
+                    }
+                    action.sample.SetVolume(Mathf.Lerp(action.from, action.to, progress));
+                    if (progress >= 1f && !fadeIn && action.flag)
+                    {
+                        action.sample.Stop();
+                    }
+                    break;
             }
+            action.started = true;
         }
 
         /// <summary>
@@ -164,6 +253,11 @@ namespace RENNOTIA.Foundation
             return actions.Count == 0;
         }
 
+        public bool ActionsQueueEmpty()
+        {
+            return ActionsComplete();
+        }
+
         public void ClearActionsQueue()
         {
             actions.Clear();
@@ -188,6 +282,19 @@ namespace RENNOTIA.Foundation
         public void QueueFade(float when, float endFade, float duration)
         {
             Queue(PhantomSpriteQueuedActionTypes.FADE, when, duration, float.NaN, endFade);
+        }
+
+        public void QueueFadeFromCurrent(float when, float endFade, float duration)
+        {
+            QueueFade(when, endFade, duration);
+        }
+
+        /// <summary>
+        /// Moves from wherever the sprite is when the move starts.
+        /// </summary>
+        public void QueueMoveFromCurrentPosition(float when, PhantomPoint end, float duration)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, from = float.NaN, toPoint = end });
         }
 
         public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration)
@@ -235,6 +342,70 @@ namespace RENNOTIA.Foundation
         public void QueueStopAnimation(float when)
         {
             Queue(PhantomSpriteQueuedActionTypes.STOP_ANIMATION, when, 0f, 0f, 0f);
+        }
+
+        /// <summary>
+        /// Steps the tile map's tiles first to last at fps, leaving the last one shown.
+        /// </summary>
+        public void QueueTileMapAnimation(float when, int firstTile, int lastTile, float fps)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION, when, (lastTile - firstTile + 1) / fps * 1000f, firstTile, lastTile);
+        }
+
+        public void QueueChangeTexture(float when, PhantomTexture newTexture)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE, start = when, texture = newTexture });
+        }
+
+        public void QueuePlaySound(float when, PhantomSample sample)
+        {
+            QueuePlaySound(when, sample, false);
+        }
+
+        public void QueuePlaySound(float when, PhantomSample sample, bool loop)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.PLAY_SOUND, start = when, sample = sample, flag = loop });
+        }
+
+        public void QueueStopSound(float when, PhantomSample sample)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.STOP_SOUND, start = when, sample = sample });
+        }
+
+        /// <summary>
+        /// Starts the sample at startVolumePercent of full volume and raises it to full.
+        /// </summary>
+        public void QueueFadeInSound(float when, float duration, PhantomSample sample, bool loop, int startVolumePercent)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.FADE_IN_SOUND, start = when, duration = duration, sample = sample, flag = loop, from = startVolumePercent / 100f, to = 1f });
+        }
+
+        /// <summary>
+        /// Lowers the sample to silence, then stops it when bStop.
+        /// </summary>
+        public void QueueFadeOutSound(float when, float duration, PhantomSample sample, bool bStop)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.FADE_OUT_SOUND, start = when, duration = duration, sample = sample, flag = bStop, from = 1f, to = 0f });
+        }
+
+        public void SetCurrentTile(int tile)
+        {
+            currentTile = tile;
+        }
+
+        public int GetCurrentTile()
+        {
+            return currentTile;
+        }
+
+        public int GetNumberOfTiles()
+        {
+            return tileMap != null ? tileMap.GetNumFrames() : 0;
+        }
+
+        public void SetAdditive(bool bAdditive)
+        {
+            additive = bAdditive;
         }
 
         public AnimatingTileMap GetAnimatingTileMap()
@@ -349,9 +520,7 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public void nullPointers()
         {
-            texture = null;
-            animatingTileMap = null;
-            text = null;
+            SetDrawable(null, null, null, null);
             modifier = null;
             actions.Clear();
         }
@@ -366,6 +535,7 @@ namespace RENNOTIA.Foundation
             rt.color.a *= fade;
             rt.xScale = xScale;
             rt.yScale = yScale;
+            rt.bAdditive = additive;
             if (modifier != null)
             {
                 rt.rotate += modifier.rotate;
@@ -383,6 +553,10 @@ namespace RENNOTIA.Foundation
             if (texture != null)
             {
                 texture.DrawMid(midPosition, rt);
+            }
+            else if (tileMap != null)
+            {
+                tileMap.DrawMid(midPosition.x, midPosition.y, currentTile, rt);
             }
             else if (animatingTileMap != null)
             {
