@@ -4,7 +4,8 @@ using UnityEngine;
 namespace RENNOTIA.Foundation
 {
     /// <summary>
-    /// A drawable (texture, tile map at its current tile, animating tile map or text) with a mid position, scale,
+    /// A drawable (texture, tile map at its current tile, animating tile map, text or particle
+    /// system) with a mid position, scale,
     /// rotation in degrees (clockwise), fade and colour, and a queue of actions stamped with game
     /// clock times (PhantomUtil.PhantomGetTimeMS). Update applies every action whose time has come
     /// and drops it once its duration has passed, leaving the end value.
@@ -37,6 +38,7 @@ namespace RENNOTIA.Foundation
         private int currentTile;
         private AnimatingTileMap animatingTileMap;
         private PhantomText text;
+        private PhantomParticleSystem particleSystem;
 
         private PhantomPoint midPosition = new PhantomPoint(0.5f, 0.5f);
         private PhantomColor color = new PhantomColor(1f, 1f, 1f, 1f);
@@ -72,6 +74,11 @@ namespace RENNOTIA.Foundation
             this.animatingTileMap = animatingTileMap;
         }
 
+        public PhantomSprite(PhantomParticleSystem particleSystem)
+        {
+            this.particleSystem = particleSystem;
+        }
+
         public PhantomSprite(string text, PhantomFont font)
         {
             CreateFromText(text, font);
@@ -86,6 +93,7 @@ namespace RENNOTIA.Foundation
             tileMap = newTileMap;
             animatingTileMap = newAnimatingTileMap;
             text = newText;
+            particleSystem = null;
         }
 
         public void CreateFromPhantomTexture(PhantomTexture newTexture)
@@ -122,6 +130,12 @@ namespace RENNOTIA.Foundation
         public void SetAnimatingTileMap(AnimatingTileMap newAnimatingTileMap)
         {
             CreateFromAnimatingTileMap(newAnimatingTileMap);
+        }
+
+        public void SetParticleSystem(PhantomParticleSystem newParticleSystem)
+        {
+            SetDrawable(null, null, null, null);
+            particleSystem = newParticleSystem;
         }
 
         public void Update()
@@ -185,11 +199,25 @@ namespace RENNOTIA.Foundation
                     {
                         animatingTileMap.StartAnimating();
                     }
+                    if (particleSystem != null)
+                    {
+                        particleSystem.Start();
+                    }
                     break;
                 case PhantomSpriteQueuedActionTypes.STOP_ANIMATION:
                     if (animatingTileMap != null)
                     {
                         animatingTileMap.StopAnimating();
+                    }
+                    if (particleSystem != null)
+                    {
+                        particleSystem.Stop();
+                    }
+                    break;
+                case PhantomSpriteQueuedActionTypes.KILL_PARTICLES:
+                    if (particleSystem != null)
+                    {
+                        particleSystem.KillAll();
                     }
                     break;
                 case PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION:
@@ -342,6 +370,11 @@ namespace RENNOTIA.Foundation
         public void QueueStopAnimation(float when)
         {
             Queue(PhantomSpriteQueuedActionTypes.STOP_ANIMATION, when, 0f, 0f, 0f);
+        }
+
+        public void QueueKillParticles(float when)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.KILL_PARTICLES, when, 0f, 0f, 0f);
         }
 
         /// <summary>
@@ -566,6 +599,10 @@ namespace RENNOTIA.Foundation
             {
                 text.SetAnchorPosition(midPosition.x, midPosition.y);
                 text.Draw(rt);
+            }
+            else if (particleSystem != null)
+            {
+                particleSystem.Draw();
             }
         }
     }

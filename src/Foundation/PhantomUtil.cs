@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using UnityEngine;
 
@@ -63,6 +64,31 @@ namespace RENNOTIA.Foundation
         public static string GetFormattedCreditsString(long credits)
         {
             return credits.ToString("#,0", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Pennies as money: in full with cents unless bAbbreviate; abbreviated, whole dollars
+        /// under a thousand, then thousands ("k") and millions ("M") with up to decimals decimals
+        /// ($12,500.00 gives "12.5k" with one).
+        /// </summary>
+        public static string GetAbbreviatedMoneyStringFromPennies(long pennies, bool bAbbreviate, bool bDollarSign, int decimals)
+        {
+            long dollars = pennies / 100;
+            if (!bAbbreviate || dollars < 1000)
+            {
+                return GetFormattedFromCents(pennies, true, bDollarSign, !bAbbreviate);
+            }
+            bool millions = dollars >= 1000000;
+            decimal amount = Math.Round(dollars / (millions ? 1000000m : 1000m), decimals, MidpointRounding.ToZero);
+            return (bDollarSign ? "$" : string.Empty) + amount.ToString("0." + new string('#', decimals), CultureInfo.InvariantCulture) + (millions ? "M" : "k");
+        }
+
+        /// <summary>
+        /// The point t of the way from a to b (t 0 gives a, 1 gives b).
+        /// </summary>
+        public static PhantomPoint InterpolatePointsGlobally(PhantomPoint a, PhantomPoint b, float t)
+        {
+            return new PhantomPoint(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
         }
 
         /// <summary>
