@@ -4,7 +4,7 @@ namespace RENNOTIA.Foundation
     /// Plays the frames startFrame to endFrame of a tile map at fps, forwards or backwards. At the
     /// end it loops back to loopBackToFrame (after loopDelay milliseconds), turns round when
     /// pingPong, or stops: then it holds holdFrame of the animation if one is set (0 or more), else
-    /// shows staticFrame of the static tile map. A pause stops the clock of the animation.
+    /// shows staticFrame of the static tile map. While paused (bPaused) it does not step.
     /// </summary>
     public class AnimatingTileMap
     {
@@ -82,8 +82,7 @@ namespace RENNOTIA.Foundation
 
         public virtual AnimatingTileMap Clone()
         {
-            AnimatingTileMap copy = (AnimatingTileMap)MemberwiseClone();
-            return copy;
+            return (AnimatingTileMap)MemberwiseClone();
         }
 
         public virtual void StartAnimating()
@@ -104,22 +103,10 @@ namespace RENNOTIA.Foundation
             currentFrame = staticFrame;
         }
 
-        public void Pause()
+        public void SetPhantomTileMap(PhantomTileMap staticTileMap, PhantomTileMap animTileMap)
         {
-            if (!bPaused)
-            {
-                bPaused = true;
-                pausedStartTime = PhantomUtil.PhantomGetTimeMS();
-            }
-        }
-
-        public void Resume()
-        {
-            if (bPaused)
-            {
-                bPaused = false;
-                lastUpdateTime += PhantomUtil.PhantomGetTimeMS() - pausedStartTime;
-            }
+            staticSymbolTileMap = staticTileMap;
+            animationTileMap = animTileMap;
         }
 
         /// <summary>

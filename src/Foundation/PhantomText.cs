@@ -67,11 +67,6 @@ namespace RENNOTIA.Foundation
             }
         }
 
-        public string GetText()
-        {
-            return text;
-        }
-
         public void SetFont(PhantomFont newFont)
         {
             font = newFont;
@@ -108,15 +103,6 @@ namespace RENNOTIA.Foundation
                 width += advance;
             }
             needsLayout = false;
-        }
-
-        /// <summary>
-        /// The line's width at scale 1, in normalized screen units.
-        /// </summary>
-        public float GetWidth()
-        {
-            Layout();
-            return width;
         }
 
         /// <summary>

@@ -28,6 +28,15 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
+        /// Only the part subRect of the texture (0 to 1, y down) is drawn.
+        /// </summary>
+        public PhantomTexture(Texture2D texture, float drawWidth, float drawHeight, PhantomRect subRect)
+            : this(texture, drawWidth, drawHeight)
+        {
+            uvRect = new Rect(subRect.x, 1f - subRect.y - subRect.h, subRect.w, subRect.h);
+        }
+
+        /// <summary>
         /// A frame of the atlas jsonDirectory + jsonFilePath over texture. screenWidth and
         /// screenHeight are the pixel size of the screen the art was made for.
         /// </summary>
@@ -66,18 +75,14 @@ namespace RENNOTIA.Foundation
             return fDrawHeight;
         }
 
-        /// <summary>
-        /// Multiplies the draw size; tile maps fit irregular frames to one size with it.
-        /// </summary>
-        public void ScaleDrawSize(float xScale, float yScale)
-        {
-            fDrawWidth *= xScale;
-            fDrawHeight *= yScale;
-        }
-
         public void DrawMid(PhantomPoint mid, RenderTransform transform)
         {
             DrawMid(mid.x, mid.y, transform);
+        }
+
+        public void DrawMidXY(float x, float y, RenderTransform transform)
+        {
+            DrawMid(x, y, transform);
         }
 
         public void DrawMid(float x, float y, RenderTransform transform)
