@@ -1270,9 +1270,9 @@ namespace RENNOTIA.Foundation
                 clip.width * Screen.width,
                 clip.height * Screen.height);
 
-            // The position is snapped down to whole pixels, and the width is widened by the
-            // dropped fraction so the right edge is not cut.
-            Vector2 roundingDiff = new Vector2(PixelRect.x - Mathf.Floor(PixelRect.x), PixelRect.y - Mathf.Ceil(PixelRect.y));
+            // The position is snapped down to whole pixels, and the size is widened by the
+            // dropped fraction so the right and bottom edges are not cut.
+            Vector2 roundingDiff = new Vector2(PixelRect.x - Mathf.Floor(PixelRect.x), PixelRect.y - Mathf.Floor(PixelRect.y));
 
             PixelRect.x = Mathf.Floor(PixelRect.x);
             PixelRect.y = Mathf.Floor(PixelRect.y);

@@ -175,6 +175,7 @@ namespace RENNOTIA.Foundation
 			// then fails on entry 0.
 			if(drawableTexture.texture != null)
 			{
+				texture2DImage = drawableTexture.texture;
 				drawableTextures.Add(drawableTexture);
 			}
 		}
