@@ -5,7 +5,8 @@ namespace RENNOTIA.Foundation
     /// <summary>
     /// A button with a mouse-over rect and a draw rect, in normalized screen space. Update reads
     /// the mouse: releasing the left button over an enabled, visible button is a click, handed to
-    /// buttonEventHandler with the button's event id.
+    /// buttonEventHandler with the button's event id. Its sounds play when the button is pressed,
+    /// when it is released over it (the click) and when the mouse comes over it.
     /// </summary>
     public class PhantomButton
     {
@@ -23,6 +24,9 @@ namespace RENNOTIA.Foundation
         protected PhantomTexture m_Drawable;
         protected int m_iEventID;
 
+        private PhantomSample pSample_Press;
+        private PhantomSample pSample_Release;
+        private PhantomSample pSample_MouseOver;
         private bool bMousedOver;
         private bool bClicked;
         private bool bWasClicked;
@@ -43,16 +47,38 @@ namespace RENNOTIA.Foundation
                 return;
             }
             PhantomPoint mouse = PhantomUtil.GetCurrentMouseCoord();
+            bool wasOver = bMousedOver;
+            bool wasPressed = bClicked;
             bMousedOver = PhantomUtil.IsPointInRect(mouse, m_mouseOverRect);
             bClicked = bMousedOver && Input.GetMouseButton(0);
+            Play(!wasOver && bMousedOver ? pSample_MouseOver : !wasPressed && bClicked ? pSample_Press : null);
             if (bMousedOver && PhantomUtil.IsMouseButtonUp())
             {
                 bWasClicked = true;
+                Play(pSample_Release);
                 if (buttonEventHandler != null)
                 {
                     buttonEventHandler(new ButtonEvent { eventID = m_iEventID, p = mouse });
                 }
             }
+        }
+
+        private static void Play(PhantomSample sample)
+        {
+            if (sample != null)
+            {
+                sample.Play();
+            }
+        }
+
+        /// <summary>
+        /// Any of the three may be null for silence.
+        /// </summary>
+        public void SetEventSounds(PhantomSample press, PhantomSample release, PhantomSample mouseOver)
+        {
+            pSample_Press = press;
+            pSample_Release = release;
+            pSample_MouseOver = mouseOver;
         }
 
         public virtual void SetEnabled(bool bEnable)
