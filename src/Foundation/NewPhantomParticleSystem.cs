@@ -1,27 +1,34 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation
 {
     /// <summary>
-    /// A particle effect: the emitters it owns. Every system made is registered, and
-    /// UpdateAllObjects steps the emitters of all of them once a frame.
+    /// A particle effect: the emitters it owns. Every system made is registered (weakly, so systems
+    /// no one holds are let go), and UpdateAllObjects steps the emitters of all of them once a
+    /// frame.
     /// </summary>
     public class NewPhantomParticleSystem
     {
-        private static List<NewPhantomParticleSystem> allSystems = new List<NewPhantomParticleSystem>();
+        private static List<WeakReference<NewPhantomParticleSystem>> allSystems = new List<WeakReference<NewPhantomParticleSystem>>();
 
         public PhantomArrayList<NewPhantomParticleEmitter> emitters = new PhantomArrayList<NewPhantomParticleEmitter>();
 
         public NewPhantomParticleSystem()
         {
-            allSystems.Add(this);
+            allSystems.Add(new WeakReference<NewPhantomParticleSystem>(this));
         }
 
         public static void UpdateAllObjects()
         {
-            foreach (NewPhantomParticleSystem system in allSystems)
+            allSystems.RemoveAll(r => !r.TryGetTarget(out NewPhantomParticleSystem s));
+            foreach (WeakReference<NewPhantomParticleSystem> reference in allSystems)
             {
+                if (!reference.TryGetTarget(out NewPhantomParticleSystem system))
+                {
+                    continue;
+                }
                 for (int i = 0; i < system.emitters.Count; i++)
                 {
                     system.emitters[i].Update(system.emitters[i].offsetX, system.emitters[i].offsetY);

@@ -1,11 +1,13 @@
+using System;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Foundation
 {
     /// <summary>
     /// A line of text in a PhantomFont, placed by its anchor and alignment flags (one horizontal
-    /// and one vertical flag, combined with |). Every live text is registered, so the frame loop
-    /// updates them together and a scene change drops those not kept.
+    /// and one vertical flag, combined with |). Every live text is registered (weakly, so texts no
+    /// one holds are let go), so the frame loop lays them out together and a scene change drops
+    /// those not kept.
     /// </summary>
     public class PhantomText
     {
@@ -16,7 +18,7 @@ namespace RENNOTIA.Foundation
         public const int PHANTOM_TEXT_ALIGN_MIDDLE = 16;
         public const int PHANTOM_TEXT_ALIGN_BOTTOM = 32;
 
-        private static List<PhantomText> allTexts = new List<PhantomText>();
+        private static List<WeakReference<PhantomText>> allTexts = new List<WeakReference<PhantomText>>();
 
         private PhantomFont font;
         private string text = string.Empty;
@@ -34,7 +36,7 @@ namespace RENNOTIA.Foundation
         public PhantomText(PhantomFont font)
         {
             this.font = font;
-            allTexts.Add(this);
+            allTexts.Add(new WeakReference<PhantomText>(this));
         }
 
         public static void Initialize()
@@ -47,14 +49,18 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public static void DeInitialize()
         {
-            allTexts.RemoveAll(t => !t.keepBetweenScenes);
+            allTexts.RemoveAll(r => !r.TryGetTarget(out PhantomText t) || !t.keepBetweenScenes);
         }
 
         public static void UpdateAllObjects()
         {
-            foreach (PhantomText text in allTexts)
+            allTexts.RemoveAll(r => !r.TryGetTarget(out PhantomText t));
+            foreach (WeakReference<PhantomText> reference in allTexts)
             {
-                text.Layout();
+                if (reference.TryGetTarget(out PhantomText text))
+                {
+                    text.Layout();
+                }
             }
         }
 
