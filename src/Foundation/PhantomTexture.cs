@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation
@@ -19,6 +20,13 @@ namespace RENNOTIA.Foundation
         private Rect uvRect = new Rect(0f, 0f, 1f, 1f);
         private float fDrawWidth;
         private float fDrawHeight;
+
+        /// <summary>
+        /// How often each quad was drawn in the current frame: every draw of the same quad in a
+        /// frame needs a renderable of its own.
+        /// </summary>
+        private static Dictionary<string, int> drawsThisFrame = new Dictionary<string, int>();
+        private static int drawFrame = -1;
 
         public PhantomTexture(Texture2D texture, float drawWidth, float drawHeight)
         {
@@ -116,6 +124,15 @@ namespace RENNOTIA.Foundation
             float halfHeight = rect.h * screen.y / 2f;
             Color32 color = new Color(rt.color.r, rt.color.g, rt.color.b, rt.color.a);
             string id = texture.GetHashCode() + " " + uv + " " + halfWidth + "x" + halfHeight + " " + color;
+            if (Time.frameCount != drawFrame)
+            {
+                drawsThisFrame.Clear();
+                drawFrame = Time.frameCount;
+            }
+            int draws;
+            drawsThisFrame.TryGetValue(id, out draws);
+            drawsThisFrame[id] = draws + 1;
+            id += " #" + draws;
             PhantomQuadArrayMeshRenderable renderable = renderer.GetOrCreateQuadArray(null, id,
                 delegate(object info, out Texture2D tex, out Vector2[][] quads, out Rect[] uvRects, out Color32 tint, out Vector2 screenSize, ref Vector2? center)
                 {
