@@ -270,7 +270,7 @@ namespace RENNOTIA.Foundation
 							layers.Last().SetAsTexture(
 								(float)Convert.ToDouble( reader.GetAttribute("width"))/fScreenWidth, 
 								(float)Convert.ToDouble( reader.GetAttribute("height"))/fScreenHeight,
-								assetBundle, reader.GetAttribute("name"));
+								assetBundle, reader.GetAttribute("name"), resourcePrefix);
 						}
 					}
 					else if(reader.NodeType == XmlNodeType.Element && reader.Name == "Frame")
@@ -330,7 +330,7 @@ namespace RENNOTIA.Foundation
 							bool loops = Convert.ToBoolean( reader.GetAttribute("loops") );
 							bool hold = Convert.ToBoolean( reader.GetAttribute("hold") );
 							
-							layers.Last().SetAsTilemap(assetBundle, name, fScreenWidth, fScreenHeight, tileWidth, tileHeight, drawWidth, drawHeight, textureWidth, textureHeight, imageCount, columns, rows, border, startFrame, endFrame, loops, fps, hold);
+							layers.Last().SetAsTilemap(assetBundle, name, fScreenWidth, fScreenHeight, tileWidth, tileHeight, drawWidth, drawHeight, textureWidth, textureHeight, imageCount, columns, rows, border, startFrame, endFrame, loops, fps, hold, resourcePrefix);
 						}
 					}
 					else if(reader.NodeType == XmlNodeType.Element && reader.Name == "ClipRect")

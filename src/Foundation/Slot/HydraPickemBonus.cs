@@ -140,6 +140,7 @@ namespace RENNOTIA.Foundation.Slot {
 
 		public void DeInit() {
 			pSprite_DummyTimer.nullPointers();
+			mediaController.DeInit();
 		}
 	}
 }
