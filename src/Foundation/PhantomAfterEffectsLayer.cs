@@ -122,7 +122,7 @@ namespace RENNOTIA.Foundation
 			PhantomPoint newPoint = tempPoint.Clone();
 
 			PhantomAfterEffectsLayer newLayer = new PhantomAfterEffectsLayer();
-			newLayer.SetAfterEffectsDataManually(newInfoList, fNewDrawHeight, fNewDrawWidth,
+			newLayer.SetAfterEffectsDataManually(newInfoList, fNewDrawWidth, fNewDrawHeight,
 				texNewImage, texList, tileMapNew, animTileMapNew, bNewUsingTileMap, bNewHasAnimated, transNew, newPoint);
 
 			return newLayer;
@@ -175,6 +175,7 @@ namespace RENNOTIA.Foundation
 			// then fails on entry 0.
 			if(drawableTexture.texture != null)
 			{
+				texture2DImage = drawableTexture.texture;
 				drawableTextures.Add(drawableTexture);
 			}
 		}
