@@ -135,7 +135,7 @@ namespace RENNOTIA.Client
 		protected void UpdateHeartRate(ISGHeartbeat heartRate)
 		{
 			HeartRate = heartRate.HeartRate();
-			MaximumHeartRate = heartRate.MaxHeartRate();
+			MaxHeartBeat = heartRate.MaxHeartRate();
 			if (HeartRate > -1)
 			{
 				EnterState(HeartbeatState.active);
@@ -211,7 +211,7 @@ namespace RENNOTIA.Client
 
 		protected void UpdateMaxPulse()
 		{
-			// Example: MaxHeartBeat 0 with MaximumHeartRate 600 gives a full pulse in 600 s.
+			// Example: MaxHeartBeat 600 with MaximumHeartRate 300 gives a full pulse in 600 s.
 			MaxPulse = DateTime.Now.AddSeconds(Math.Max(MaxHeartBeat, MaximumHeartRate));
 		}
 

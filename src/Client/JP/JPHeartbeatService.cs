@@ -124,6 +124,7 @@ namespace RENNOTIA.Client.JP
                     {
                         LogException(err);
                     }
+                    completed = true;
                 });
 
             while (!completed)

@@ -47,6 +47,7 @@ namespace RENNOTIA.Client.JP
       // Two handlers are added in Awake and four in Start; OnDestroy removes all six.
       Client.Add<JPSlotLoadRequestEvent>(HandleSlotLoadRequest, uint.MaxValue);
 	  Client.Add<OldDowntownTransitionEvent>(HandleOldDowntownTransitionEvent, uint.MaxValue);      
+      Client.Broadcast(new JPLobbyLoadRequestEvent());
     }
 
 		public virtual void Start()
@@ -79,6 +80,8 @@ namespace RENNOTIA.Client.JP
 
 			// Popups are unpaused after the unlock popup, if any, has been queued.
 			Client.PopupManager.PausePopups(false);
+			Client.TournamentService.StartUpdates();
+			Client.Broadcast(new LobbyLoadedEvent());
 		}
 
 		private void HandleSlotLoadRequest (JPSlotLoadRequestEvent evt)

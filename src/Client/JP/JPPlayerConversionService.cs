@@ -85,6 +85,7 @@ namespace RENNOTIA.Client.JP
 
         protected virtual void HandleLobbyLoaded(LobbyLoadedEvent evt)
         {
+            PresentAward = Records.NewPlayer.Value.Enabled;
             if(PresentAward && !Collected)
             {
                 PopupManager.AddPopup(new JPDelegatedPopupRequest<IJPPlayerConversionPopupDelegate>("PlayerConversionPopupPanel", PopupPriority.High, JPPopupType.General, this, true));

@@ -5,7 +5,7 @@ namespace RENNOTIA.Client.JP
 {
     /// <summary>
     /// The tournament as the client shows it, read from the records' tournament feature. Each
-    /// update of that record raises UpdateTournamentEvent; countdowns run from the time of the
+    /// update of that record while the feature is enabled raises UpdateTournamentEvent; countdowns run from the time of the
     /// last update.
     /// </summary>
     public class JPTournamentDataModel : ITournamentState
@@ -34,7 +34,8 @@ namespace RENNOTIA.Client.JP
         private void HandleRecordChanged(JPTournamentDataRecord record)
         {
             Updated = DateTime.Now;
-            UpdateTournamentEvent.Invoke(this);
+            if (record.Enabled)
+                UpdateTournamentEvent.Invoke(this);
         }
 
         private double SecondsSinceUpdate { get { return (DateTime.Now - Updated).TotalSeconds; } }

@@ -132,6 +132,8 @@ namespace RENNOTIA.Client.JP
 			// The first poll waits one full RefreshInterval after start.
 			this.NextUpdate = DateTime.Now + TimeSpan.FromSeconds( this.RefreshInterval );
 
+			// Heard before the model, so a feature switched back on restores the model before it updates.
+			this.Client.Records.TournamentFeatureData.OnChanged.AddListener( this.JPTournamentDataRecord );
 			this.TournamentData = new JPTournamentDataModel();
 
 			this.TournamentData.UpdateTournamentEvent.AddListener( this.HandleTournamentDataUpdated );
