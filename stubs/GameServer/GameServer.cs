@@ -61,6 +61,11 @@ namespace RENNOTIA.Stubs
             listener.Close();
         }
 
+        /// <summary>The state kept for a player.</summary>
+        public Player Player(int id) {
+            lock (players) return players[id];
+        }
+
         async Task Serve(HttpListener current) {
             while (current.IsListening) {
                 HttpListenerContext context;
@@ -180,8 +185,11 @@ namespace RENNOTIA.Stubs
                 case "applovin/collect":
                     p.Credits += (long)data["applovin_reward"];
                     return Parts(p, "player");
+                case "features/heartbeat":
+                    if (r["post_data"] is JArray flags) p.Flags = flags.Select(f => (string)f).ToArray();
+                    return Parts(p, "player", "features", "config");
                 case "tapjoy/collect": // no offer wall stands behind the stand-in, so nothing is outstanding
-                case "features/heartbeat": return Parts(p, "player", "features", "config");
+                    return Parts(p, "player", "features", "config");
                 case "tournament/info": return Parts(p, "features");
                 case "tournament/collect": return CollectTournament(p);
                 case "promoslot/info": return Parts(p, "features");
@@ -257,8 +265,8 @@ namespace RENNOTIA.Stubs
                     ["next_collect"] = Math.Max(0, (long)(p.NextTimed - DateTime.UtcNow).TotalSeconds) },
                 ["new_player"] = new JObject { ["enabled"] = !p.NewPlayerCollected, ["gift_coin_amount"] = data["new_player"]["gift_coin_amount"] },
                 ["promo_slot"] = new JObject { ["enabled"] = promo > 0, ["unlock_xp"] = p.PromoXp, ["unlock_xp_target"] = data["promo"]["unlock_xp_target"],
-                    ["unlock_game_id"] = promo, ["seconds_remaining"] = (int)(DateTime.UtcNow.Date.AddDays(1) - DateTime.UtcNow).TotalSeconds,
-                    ["extra_data"] = new JObject { ["hours"] = data["promo"]["hours"] } },
+                    ["unlock_game_id"] = promo, ["seconds_remaining"] = (int)Math.Max(0, (p.PromoEnd - DateTime.UtcNow).TotalSeconds),
+                    ["extra_data"] = new JObject { ["hours"] = (int)(double)data["promo"]["hours"] } },
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
                 ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 } };
@@ -350,17 +358,18 @@ namespace RENNOTIA.Stubs
 
         #region Games, spins, awards
 
-        /// <summary>The day's promo game: the first locked one, playable until its experience target unlocks it (0: none).</summary>
+        /// <summary>The day's promo game: the first locked one, playable for the promo's hours (at most to the day's end) until its experience target unlocks it (0: none).</summary>
         int PromoGame(Player p) {
             if (p.PromoDay != DateTime.UtcNow.Date) {
                 p.PromoDay = DateTime.UtcNow.Date;
+                p.PromoEnd = new DateTime(Math.Min(p.PromoDay.AddDays(1).Ticks, DateTime.UtcNow.AddHours((double)data["promo"]["hours"]).Ticks));
                 p.PromoXp = 0;
             }
             return games.Select(g => (int)g["id"]).FirstOrDefault(id => !p.Unlocked.Contains(id));
         }
 
         bool Playable(Player p, int game) {
-            return p.Unlocked.Contains(game) || game == PromoGame(p);
+            return p.Unlocked.Contains(game) || (game == PromoGame(p) && DateTime.UtcNow < p.PromoEnd);
         }
 
         JObject Unlock(Player p, int game) {
@@ -483,7 +492,7 @@ namespace RENNOTIA.Stubs
         }
 
         long TournamentId() {
-            return (long)((DateTime.UtcNow - DateTime.UnixEpoch).TotalMinutes / (int)data["tournament"]["minutes"]);
+            return (long)((DateTime.UtcNow - DateTime.UnixEpoch).TotalMinutes / (double)data["tournament"]["minutes"]);
         }
 
         /// <summary>The player's oldest finished, unpaid tournament, else the running one: spins score their wins in it.</summary>
@@ -492,7 +501,7 @@ namespace RENNOTIA.Stubs
             long now = TournamentId(), id = p.Tournaments.Keys.Where(k => k < now && !p.TournamentsCollected.Contains(k)).DefaultIfEmpty(now).Min();
             var ranked = players.Values.Where(x => x.Tournaments.ContainsKey(id)).OrderByDescending(x => x.Tournaments[id][0]).ThenBy(x => x.Id).ToList();
             long pool = (long)t["base_prize"] + ranked.Sum(x => x.Tournaments[id][1]);
-            int mine = ranked.IndexOf(p), next = (int)((now + 1) * (int)t["minutes"] * 60 - (DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds);
+            int mine = ranked.IndexOf(p), next = (int)((now + 1) * (double)t["minutes"] * 60 - (DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds);
             var ranks = new JArray(ranked.Select((x, i) => new JObject { ["player_id"] = x.Id, ["user_id"] = x.Uuid, ["facebook_id"] = x.FacebookToken ?? "",
                 ["first_name"] = x.FirstName, ["score"] = x.Tournaments[id][0], ["contribution"] = x.Tournaments[id][1], ["platform"] = x.Platform, ["position"] = i + 1 }));
             return new JObject { ["enabled"] = true, ["id"] = id, ["completed"] = id < now, ["players"] = ranks, ["leaders"] = new JArray(ranks.Take(3)),

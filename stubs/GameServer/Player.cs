@@ -19,6 +19,7 @@ namespace RENNOTIA.Stubs
         public DateTime LastDaily, NextTimed, LastSession;
         public int ConsecutiveDays, DailySessions, WeeklySessions, LifetimeSessions, SessionDays;
         public bool NewPlayerCollected;
+        public string[] Flags = new string[0]; // the enabled features the client's last full heartbeat named
 
         // gifts: received gifts, friends' facebook ids already gifted / invited
         public List<JObject> Gifts = new List<JObject>();
@@ -29,7 +30,7 @@ namespace RENNOTIA.Stubs
         public HashSet<long> TournamentsCollected = new HashSet<long>();
 
         // promo slot: experience earned on the promo game of the day
-        public DateTime PromoDay;
+        public DateTime PromoDay, PromoEnd;
         public long PromoXp;
 
         // board game: position, rolls, spins toward the next roll, cards, token, level of each space

@@ -35,15 +35,15 @@ namespace RENNOTIA.Tests
         protected SGStartClientController Controller { get; private set; }
 
         /// <summary>
-        /// The shipped configuration, pointed at a game server stand-in of the test's own.
+        /// The shipped configuration, pointed at a game server stand-in of the test's own (with its data file, if given).
         /// </summary>
-        protected string ConfigurationWithServer()
+        protected string ConfigurationWithServer(string dataFile = null)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            Server = new GameServer();
+            Server = new GameServer(dataFile);
             Server.Start(port);
             return Resources.Load<TextAsset>("Configuration").text.Replace("http://127.0.0.1:8085", "http://127.0.0.1:" + port);
         }

@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+using RENNOTIA;
+using RENNOTIA.Client;
+using RENNOTIA.Client.JP;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    /// <summary>
+    /// The feature services through the started client and the game server stand-in.
+    /// </summary>
+    public class FeatureTests : TestHost
+    {
+        /// <summary>
+        /// The stand-in's data with a change, in a file of the test's own.
+        /// </summary>
+        private static string Data(Action<JObject> change)
+        {
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")));
+            change(data);
+            string file = Path.Combine(Path.GetTempPath(), "rennotia-data-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(file, data.ToString());
+            return file;
+        }
+
+        /// <summary>
+        /// From the start, a guest login on the login screen into the lobby.
+        /// </summary>
+        private static JPClient Lobby(string configuration)
+        {
+            Program.StartScene(new TextAsset(configuration), Program.StartRequests);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
+            Click("GuestButton");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null && GameObject.Find("LobbyLaunchLoader") == null, 600));
+            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+        }
+
+        /// <summary>
+        /// Clicks a button once it has been on the screen for half a second, as a person would.
+        /// </summary>
+        private static void Click(string name)
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 600), name);
+            EngineLoop.Run(15);
+            GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
+        }
+
+        [Fact]
+        public void NewPlayersLobbyShowsTheDailyBonusWhichCollectsOnce()
+        {
+            var client = Lobby(ConfigurationWithServer());
+            Click("SpinButton");
+            var bonus = client.Records.DailyBonusFeature.Value;
+            long expected = client.Records.Player.Credits + bonus.ConsecutiveDaysAmount + bonus.SpinResult;
+            Click("DailyBonusCollectButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == expected, 900));
+            Assert.False(client.Records.DailyBonusFeature.Value.CanCollect);
+
+            Exception error = null;
+            Run(client, ((IJPServerService)client.Server).DoSend<JPServerResponse>(new JPDailyBonusCollectRequest(client.Records.Player.ID), null, null, null, e => error = e));
+            Assert.IsType<SGServerErrorException>(error);
+            Assert.Equal(expected, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void TimedBonusCollectsOnlyWhenItsCountdownEnds()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["timed_bonus"]["interval"] = 2)));
+            long credits = client.Records.Player.Credits;
+            Click("TimedBonusButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + 5000, 300));
+
+            // Before its interval the button is counting down and a click sends nothing.
+            Click("TimedBonusButton");
+            Assert.Equal(credits + 5000, client.Records.Player.Credits);
+            EngineLoop.Run(45);
+            Click("TimedBonusButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + 10000, 300));
+        }
+    }
+}
