@@ -82,5 +82,50 @@ namespace RENNOTIA.Tests
             Click("TimedBonusButton");
             Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + 10000, 300));
         }
+
+        [Fact]
+        public void HeartbeatSendsTheEnabledServerFlags()
+        {
+            var configuration = ConfigurationWithServer(Data(d => { d["settings"]["heartbeatSpeed"] = 1; d["settings"]["heartbeatMax"] = 1; }));
+            var client = StartClient(configuration.Replace("\"MinimumHeartRate\": 30, \"MaximumHeartRate\": 300", "\"MinimumHeartRate\": 1, \"MaximumHeartRate\": 1"), LoginMethod.Guest);
+            var player = Server.Player(client.Records.Player.ID);
+
+            Assert.True(EngineLoop.RunUntil(() => player.Flags.Length > 0, 150));
+            Assert.Contains("daily_bonus", player.Flags);
+            Assert.Contains("timed_bonus_config", player.Flags);
+        }
+
+        [Fact]
+        public void SneakPeekCountsDownToItsEnd()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["promo"]["hours"] = 0.002)));
+            bool ended = false;
+            client.Add<SneakPeekEndedEvent>(e => ended = true);
+            var promo = client.SneakPeekFeatureService;
+            Assert.True(promo.IsPromoActive());
+            Assert.InRange(promo.GetPlayerPromoSecondsRemaining(), 1, 7);
+
+            Assert.True(EngineLoop.RunUntil(() => ended, 300));
+            Assert.Equal(0, promo.GetPlayerPromoSecondsRemaining());
+        }
+
+        [Fact]
+        public void FinishedTournamentShowsItsAwardWhichCollects()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["tournament"]["minutes"] = 0.05)));
+            var server = (IJPServerService)client.Server;
+            int id = client.Records.Player.ID;
+            // A spin, as the slot engine sends it, scores in the running tournament.
+            Run(client, server.DoSend<JPSpinResponse>(new JPSpinRequest(id, 1, 100, 500, 100, 0), null, null, null, null));
+            EngineLoop.Run(100);
+            Run(client, server.DoSend<JPServerResponse>(new JPTournamentInfoRequest(id), null, null, null, null));
+
+            Assert.True(client.TournamentService.TournamentData.AwardPending());
+            // The award popup waits in the queue behind the day's bonus.
+            Assert.Contains(client.PopupManager.PopupQueue, p => p.PopupName == "TournamentAwardPanel");
+            long credits = client.Records.Player.Credits, payout = client.Records.TournamentFeatureData.Value.PrizePayout;
+            Run(client, server.DoSend<JPServerResponse>(new JPTournamentCollectRequest(id), null, null, null, null));
+            Assert.Equal(credits + payout, client.Records.Player.Credits);
+        }
     }
 }
