@@ -187,6 +187,7 @@ namespace RENNOTIA.Stubs
                     return Parts(p, "player");
                 case "features/heartbeat":
                     if (r["post_data"] is JArray flags) p.Flags = flags.Select(f => (string)f).ToArray();
+                    Console.WriteLine("Heartbeat of player " + p.Id + (r["post_data"] is JArray ? ", flags: " + string.Join(",", p.Flags) : ""));
                     return Parts(p, "player", "features", "config");
                 case "tapjoy/collect": // no offer wall stands behind the stand-in, so nothing is outstanding
                     return Parts(p, "player", "features", "config");

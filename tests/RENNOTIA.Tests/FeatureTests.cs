@@ -127,5 +127,30 @@ namespace RENNOTIA.Tests
             Run(client, server.DoSend<JPServerResponse>(new JPTournamentCollectRequest(id), null, null, null, null));
             Assert.Equal(credits + payout, client.Records.Player.Credits);
         }
+
+        [Fact]
+        public void ClientBelowTheMinimumVersionGetsTheForceUpdatePopup()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["minimum_version"] = 2)));
+            var heartbeat = client.HeartbeatService;
+            Program.Set(heartbeat, "<Slots>k__BackingField", DispatchProxy.Create<IJPSlotGameService, SlotService>());
+            bool? update = null;
+            heartbeat.MinimumVersionCheck(u => update = u, e => throw e);
+
+            Assert.True(EngineLoop.RunUntil(() => update != null, 300));
+            Assert.True(update.Value);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("ForceUpdatePopup") != null, 300));
+        }
+
+        /// <summary>
+        /// The slot engine's service (missing) as far as the version check reads it: its assets' version.
+        /// </summary>
+        public class SlotService : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                return method.Name == "get_SlotAssetVersion" ? "1" : null;
+            }
+        }
     }
 }
