@@ -107,6 +107,8 @@ namespace RENNOTIA.Tests
 
             Assert.True(EngineLoop.RunUntil(() => ended, 300));
             Assert.Equal(0, promo.GetPlayerPromoSecondsRemaining());
+            // In the lobby its end comes as a drawer.
+            Assert.Contains(client.PopupManager.PopupQueue, p => p.PopupName == "DrawerPopup");
         }
 
         [Fact]
