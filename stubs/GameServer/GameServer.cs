@@ -263,7 +263,7 @@ namespace RENNOTIA.Stubs
             return new JObject {
                 ["daily_bonus"] = DailyBonus(p),
                 ["timed_bonus"] = new JObject { ["enabled"] = true, ["interval"] = data["timed_bonus"]["interval"], ["amount"] = data["timed_bonus"]["amount"],
-                    ["next_collect"] = Math.Max(0, (long)(p.NextTimed - DateTime.UtcNow).TotalSeconds) },
+                    ["next_collect"] = Math.Max(0, (long)Math.Ceiling((p.NextTimed - DateTime.UtcNow).TotalSeconds)) },
                 ["new_player"] = new JObject { ["enabled"] = !p.NewPlayerCollected, ["gift_coin_amount"] = data["new_player"]["gift_coin_amount"] },
                 ["promo_slot"] = new JObject { ["enabled"] = promo > 0, ["unlock_xp"] = p.PromoXp, ["unlock_xp_target"] = data["promo"]["unlock_xp_target"],
                     ["unlock_game_id"] = promo, ["seconds_remaining"] = (int)Math.Max(0, (p.PromoEnd - DateTime.UtcNow).TotalSeconds),
