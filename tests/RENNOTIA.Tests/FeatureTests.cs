@@ -17,13 +17,13 @@ namespace RENNOTIA.Tests
     public class FeatureTests : TestHost
     {
         /// <summary>
-        /// The stand-in's data with a change, in a file of the test's own.
+        /// The stand-in's data with a change, in a file of the test's own (removed with its data folder).
         /// </summary>
         private static string Data(Action<JObject> change)
         {
             var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")));
             change(data);
-            string file = Path.Combine(Path.GetTempPath(), "rennotia-data-" + Guid.NewGuid() + ".json");
+            string file = Path.Combine(Directory.CreateDirectory(EngineLoop.DataPath).FullName, "GameData.json");
             File.WriteAllText(file, data.ToString());
             return file;
         }
