@@ -17,7 +17,8 @@ namespace RENNOTIA.Tests
     {
         /// <summary>
         /// The program from its start to the lobby, logged in by the login screen's guest button;
-        /// the sneak peek popup that the lobby shows first is closed.
+        /// the popups that a new player's first lobby queues (daily bonus, new-player award, sneak
+        /// peek) are flushed.
         /// </summary>
         JPClient OpenLobby()
         {
@@ -25,9 +26,11 @@ namespace RENNOTIA.Tests
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
             Click("GuestButton");
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
-            ClickWhenShown("SneakPeekStartedCloseButton");
+            EngineLoop.Run(10);
+            var client = SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+            client.PopupManager.FlushPopups();
             EngineLoop.Run(5);
-            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+            return client;
         }
 
         static void Click(string name)

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+using RENNOTIA;
+using RENNOTIA.Client;
+using RENNOTIA.Client.JP;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    /// <summary>
+    /// The feature services through the started client and the game server stand-in.
+    /// </summary>
+    public class FeatureTests : TestHost
+    {
+        /// <summary>
+        /// The stand-in's data with a change, in a file of the test's own (removed with its data folder).
+        /// </summary>
+        private static string Data(Action<JObject> change)
+        {
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")));
+            change(data);
+            string file = Path.Combine(Directory.CreateDirectory(EngineLoop.DataPath).FullName, "GameData.json");
+            File.WriteAllText(file, data.ToString());
+            return file;
+        }
+
+        /// <summary>
+        /// From the start, a guest login on the login screen into the lobby.
+        /// </summary>
+        private static JPClient Lobby(string configuration)
+        {
+            Program.StartScene(new TextAsset(configuration), Program.StartRequests);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
+            Click("GuestButton");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null && GameObject.Find("LobbyLaunchLoader") == null, 600));
+            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+        }
+
+        /// <summary>
+        /// Clicks a button once it has been on the screen for half a second, as a person would.
+        /// </summary>
+        private static void Click(string name)
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 600), name);
+            EngineLoop.Run(15);
+            GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
+        }
+
+        [Fact]
+        public void NewPlayersLobbyShowsTheDailyBonusWhichCollectsOnce()
+        {
+            var client = Lobby(ConfigurationWithServer());
+            Click("SpinButton");
+            var bonus = client.Records.DailyBonusFeature.Value;
+            long expected = client.Records.Player.Credits + bonus.ConsecutiveDaysAmount + bonus.SpinResult;
+            Click("DailyBonusCollectButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == expected, 900));
+            Assert.False(client.Records.DailyBonusFeature.Value.CanCollect);
+
+            Exception error = null;
+            Run(client, ((IJPServerService)client.Server).DoSend<JPServerResponse>(new JPDailyBonusCollectRequest(client.Records.Player.ID), null, null, null, e => error = e));
+            Assert.IsType<SGServerErrorException>(error);
+            Assert.Equal(expected, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void TimedBonusCollectsOnlyWhenItsCountdownEnds()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["timed_bonus"]["interval"] = 2)));
+            long credits = client.Records.Player.Credits;
+            Click("TimedBonusButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + 5000, 300));
+
+            // Before its interval the button is counting down and a click sends nothing.
+            Click("TimedBonusButton");
+            Assert.Equal(credits + 5000, client.Records.Player.Credits);
+            EngineLoop.Run(45);
+            Click("TimedBonusButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + 10000, 300));
+        }
+
+        [Fact]
+        public void HeartbeatSendsTheEnabledServerFlags()
+        {
+            var configuration = ConfigurationWithServer(Data(d => { d["settings"]["heartbeatSpeed"] = 1; d["settings"]["heartbeatMax"] = 1; }));
+            var client = StartClient(configuration.Replace("\"MinimumHeartRate\": 30, \"MaximumHeartRate\": 300", "\"MinimumHeartRate\": 1, \"MaximumHeartRate\": 1"), LoginMethod.Guest);
+            var player = Server.Player(client.Records.Player.ID);
+
+            Assert.True(EngineLoop.RunUntil(() => player.Flags.Length > 0, 150));
+            Assert.Contains("daily_bonus", player.Flags);
+            Assert.Contains("timed_bonus_config", player.Flags);
+        }
+
+        [Fact]
+        public void SneakPeekCountsDownToItsEnd()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["promo"]["hours"] = 0.002)));
+            bool ended = false;
+            client.Add<SneakPeekEndedEvent>(e => ended = true);
+            var promo = client.SneakPeekFeatureService;
+            Assert.True(promo.IsPromoActive());
+            Assert.InRange(promo.GetPlayerPromoSecondsRemaining(), 1, 7);
+
+            Assert.True(EngineLoop.RunUntil(() => ended, 300));
+            Assert.Equal(0, promo.GetPlayerPromoSecondsRemaining());
+            // In the lobby its end comes as a drawer.
+            Assert.Contains(client.PopupManager.PopupQueue, p => p.PopupName == "DrawerPopup");
+        }
+
+        [Fact]
+        public void FinishedTournamentShowsItsAwardWhichCollects()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["tournament"]["minutes"] = 0.05)));
+            var server = (IJPServerService)client.Server;
+            int id = client.Records.Player.ID;
+            // A spin, as the slot engine sends it, scores in the running tournament.
+            Run(client, server.DoSend<JPSpinResponse>(new JPSpinRequest(id, 1, 100, 500, 100, 0), null, null, null, null));
+            EngineLoop.Run(100);
+            Run(client, server.DoSend<JPServerResponse>(new JPTournamentInfoRequest(id), null, null, null, null));
+
+            Assert.True(client.TournamentService.TournamentData.AwardPending());
+            // The award popup waits in the queue behind the day's bonus.
+            Assert.Contains(client.PopupManager.PopupQueue, p => p.PopupName == "TournamentAwardPanel");
+            long credits = client.Records.Player.Credits, payout = client.Records.TournamentFeatureData.Value.PrizePayout;
+            Run(client, server.DoSend<JPServerResponse>(new JPTournamentCollectRequest(id), null, null, null, null));
+            Assert.Equal(credits + payout, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void ClientBelowTheMinimumVersionGetsTheForceUpdatePopup()
+        {
+            var client = Lobby(ConfigurationWithServer(Data(d => d["minimum_version"] = 2)));
+            var heartbeat = client.HeartbeatService;
+            Program.Set(heartbeat, "<Slots>k__BackingField", DispatchProxy.Create<IJPSlotGameService, SlotService>());
+            bool? update = null;
+            heartbeat.MinimumVersionCheck(u => update = u, e => throw e);
+
+            Assert.True(EngineLoop.RunUntil(() => update != null, 300));
+            Assert.True(update.Value);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("ForceUpdatePopup") != null, 300));
+        }
+
+        /// <summary>
+        /// The slot engine's service (missing) as far as the version check reads it: its assets' version.
+        /// </summary>
+        public class SlotService : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                return method.Name == "get_SlotAssetVersion" ? "1" : null;
+            }
+        }
+    }
+}
