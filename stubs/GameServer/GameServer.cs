@@ -413,13 +413,18 @@ namespace RENNOTIA.Stubs
             return Parts(p, "player");
         }
 
-        /// <summary>Grants the store item of a receipt once; a receipt seen before answers ok without credits.</summary>
+        /// <summary>
+        /// Grants the store item of a receipt once: a Google Play receipt ("data", the order in base64, and its "signature")
+        /// signed by the billing stand-in with "billing_key" for this product; any other is refused. A receipt seen before answers ok without credits.
+        /// </summary>
         JObject Verify(Player p, JObject receipt) {
             string product = receipt == null ? null : (string)receipt["product_id"];
             var item = ((JObject)data["shops"]).Descendants().OfType<JObject>().FirstOrDefault(o => product != null && (string)o["product_id"] == product);
-            string proof = receipt == null ? "" : string.Concat(new[] { "data", "signature", "user_id", "purchase_token", "receipt", "transaction_id" }.Select(k => (string)receipt[k]));
-            if (item == null || proof == "") return Refuse(ERROR_VERIFY_PRODUCT);
-            if (receipts.Add(proof)) {
+            string order = "", signature = receipt == null ? null : (string)receipt["signature"];
+            try { order = Encoding.UTF8.GetString(Convert.FromBase64String((string)receipt["data"])); } catch (Exception) { }
+            string signed = Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes((string)data["billing_key"]), Encoding.UTF8.GetBytes(order)));
+            if (item == null || signature != signed || (string)JObject.Parse(order)["productId"] != product) return Refuse(ERROR_VERIFY_PRODUCT);
+            if (receipts.Add((string)JObject.Parse(order)["orderId"])) {
                 p.Credits += (long)item["credits"];
                 p.Purchases++;
             }

@@ -1,6 +1,8 @@
-// Stand-in for the Unibill billing SDK: no store here, so every purchase fails and nothing is owned, unless a test approves a purchase with Unibiller.ApprovePurchaseForTest.
+// Stand-in for the Unibill billing SDK: no store here, so a purchase is cancelled (a product it knows) or fails (one it does not) and nothing is owned, unless a test approves a purchase with Unibiller.ApprovePurchaseForTest; then it issues a signed Google Play receipt, which the game server stand-in checks.
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 
 namespace Unibill.Impl {
@@ -70,13 +72,16 @@ namespace Unibill {
 
     public static class Unibiller {
         static readonly Dictionary<string, PurchasableItem> s_items = new Dictionary<string, PurchasableItem>();
-        static readonly Dictionary<string, string> s_approved = new Dictionary<string, string>();
+        /// <summary>Key of the receipts' signature (HMAC-SHA256), known to the game server stand-in as "billing_key".</summary>
+        public const string SigningKey = "BILLING_STAND_IN_KEY";
+        static readonly HashSet<string> s_approved = new HashSet<string>();
         static readonly List<PurchasableItem> s_owned = new List<PurchasableItem>();
         static readonly List<UnibillError> s_errors = new List<UnibillError>();
 
         public static event Action<UnibillState> onBillerReady;
         public static event Action<PurchaseEvent> onPurchaseCompleteEvent;
         public static event Action<PurchaseFailedEvent> onPurchaseFailed;
+        public static event Action<PurchasableItem> onPurchaseCancelled;
         public static event Action<PurchasableItem> onPurchaseDeferred;
         public static event Action<PurchasableItem> onPurchaseRefunded;
         public static event Action<bool> onTransactionsRestored;
@@ -103,23 +108,28 @@ namespace Unibill {
             return s_items.TryGetValue(id, out item) ? item : null;
         }
 
-        /// <summary>For tests only: the next purchase of this product succeeds with this receipt.</summary>
-        public static void ApprovePurchaseForTest(string productId, string receipt) {
-            s_approved[productId] = receipt;
+        /// <summary>For tests only: the next purchase of this product is paid.</summary>
+        public static void ApprovePurchaseForTest(string productId) {
+            s_approved.Add(productId);
         }
 
-        /// <summary>Answers at once: onPurchaseCompleteEvent for a purchase a test approved, else onPurchaseFailed.</summary>
+        /// <summary>
+        /// Answers at once: onPurchaseCompleteEvent for a purchase a test approved, with a new receipt
+        /// {"json": the order, URL-escaped, "signature": its HMAC}; else onPurchaseCancelled for a known product, onPurchaseFailed for another.
+        /// </summary>
         public static void initiatePurchase(string productId, string developerPayload) {
-            PurchasableItem item = GetPurchasableItemById(productId) ?? new PurchasableItem(productId, PurchaseType.Consumable);
-            string receipt;
-            if (!s_approved.TryGetValue(productId, out receipt)) {
-                Debug.Log("Unibill: purchase of " + productId + " failed, no store here");
-                if (onPurchaseFailed != null)
-                    onPurchaseFailed(new PurchaseFailedEvent(item, PurchaseFailureReason.BillerConnectivityProblem, "no store"));
+            PurchasableItem item = GetPurchasableItemById(productId);
+            if (!s_approved.Remove(productId)) {
+                Debug.Log("Unibill: purchase of " + productId + " not paid, no store here");
+                if (item != null && onPurchaseCancelled != null) onPurchaseCancelled(item);
+                if (item == null && onPurchaseFailed != null)
+                    onPurchaseFailed(new PurchaseFailedEvent(new PurchasableItem(productId, PurchaseType.Consumable), PurchaseFailureReason.BillerConnectivityProblem, "no store"));
                 return;
             }
-            s_approved.Remove(productId);
-            item.receipt = receipt;
+            item = item ?? new PurchasableItem(productId, PurchaseType.Consumable);
+            string order = "{\"orderId\":\"" + Guid.NewGuid() + "\",\"productId\":\"" + productId + "\"}";
+            string signature = Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes(SigningKey), Encoding.UTF8.GetBytes(order)));
+            item.receipt = "{\"json\":\"" + Uri.EscapeDataString(order) + "\",\"signature\":\"" + signature + "\"}";
             if (item.PurchaseType == PurchaseType.NonConsumable && !s_owned.Contains(item))
                 s_owned.Add(item);
             Debug.Log("Unibill: purchased " + productId);

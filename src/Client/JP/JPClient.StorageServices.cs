@@ -327,6 +327,7 @@ namespace RENNOTIA.Client.JP
             Unibiller.onPurchaseCompleteEvent += HandleOnPurchaseComplete;
             Unibiller.onPurchaseDeferred += HandleOnPurchaseDeferred;
             Unibiller.onPurchaseFailed += HandleOnPurchaseFailed;
+            Unibiller.onPurchaseCancelled += HandleOnPurchaseCancelled;
         }
         /// <summary>
         /// Removes the purchase event listeners.
@@ -336,6 +337,16 @@ namespace RENNOTIA.Client.JP
             Unibiller.onPurchaseCompleteEvent -= HandleOnPurchaseComplete;
             Unibiller.onPurchaseDeferred -= HandleOnPurchaseDeferred;
             Unibiller.onPurchaseFailed -= HandleOnPurchaseFailed;
+            Unibiller.onPurchaseCancelled -= HandleOnPurchaseCancelled;
+        }
+        /// <summary>
+        /// Leaves the billing library's events when the client goes.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            Unibiller.onBillerReady -= HandleOnInitialized;
+            RemovePurchaseEventListeners();
+            base.Dispose(disposing);
         }
         # endregion
 

@@ -1,0 +1,56 @@
+using System;
+using RENNOTIA.Client;
+using RENNOTIA.Client.JP;
+using Unibill;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    public class StoreTests : TestHost
+    {
+        private JPClient LoggedInWithStore()
+        {
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
+            Assert.True(Unibiller.Initialised);
+            return client;
+        }
+
+        [Fact]
+        public void TheStoreShowsTheServersItemsAndAnUnpaidPurchaseLeavesTheCredits()
+        {
+            var client = LoggedInWithStore();
+            client.StoreService.ShowStore(JPStoreTypes.BuyCoins);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Buy4") != null, 300));
+            Assert.Equal("100,000 COINS $0.99", GameObject.Find("Buy1").GetComponentInChildren<Text>().text);
+
+            GameObject.Find("Buy1").GetComponent<Button>().onClick.Invoke();
+            EngineLoop.RunUntil(() => false, 30);
+            Assert.Equal("PURCHASE CANCELLED", GameObject.Find("Status").GetComponent<Text>().text);
+            Assert.False(client.PurchaseService.IsPurchasing);
+            Assert.Equal(1000000, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void APaidPurchaseIsVerifiedByTheServerAndCreditedOnceAndAForgedReceiptIsRefused()
+        {
+            var client = LoggedInWithStore();
+            bool complete = false;
+            client.PurchaseService.OnPurchaseComplete.AddListener(() => complete = true);
+            Unibiller.ApprovePurchaseForTest("coins_tier_2");
+            client.PurchaseService.InitiatePurchase(client.StoreService.GetItemBySKU("coins_tier_2"), JPStoreTypes.BuyCoins);
+            Assert.Equal("[{", PlayerPrefs.GetString("purchase_pending_items").Substring(0, 2));
+            Assert.True(EngineLoop.RunUntil(() => complete, 300));
+            EngineLoop.RunUntil(() => false, 30);
+            Assert.Equal(1550000, client.Records.Player.Credits);
+            Assert.Equal("[]", PlayerPrefs.GetString("purchase_pending_items"));
+
+            Exception error = null;
+            var forged = new JPVerifyPurchaseRequest(client.Records.Player.ID, new JPVerifyPurchaseData("coins_tier_4", "forged", "1"));
+            Run(client, ((IJPServerService)client.Server).DoSend<JPVerifyPurchaseResponse>(forged, null, null, null, e => error = e));
+            Assert.Equal(300, Assert.IsType<SGServerErrorException>(error).Error.Error);
+            Assert.Equal(1550000, client.Records.Player.Credits);
+        }
+    }
+}
