@@ -261,7 +261,7 @@ namespace RENNOTIA.Stubs
                     ["extra_data"] = new JObject { ["hours"] = data["promo"]["hours"] } },
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
-                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 } };
+                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 }, ["app_lovin"] = new JObject { ["enabled"] = true } };
         }
 
         JObject SessionJson(Player p) {

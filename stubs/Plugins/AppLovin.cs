@@ -1,4 +1,4 @@
-// Stand-in for the AppLovin ads plugin: no ad network here, so no ad ever loads; calls are logged.
+// Stand-in for the AppLovin ads plugin: no ad network here, so no ad loads unless a test makes a rewarded one ready (MakeRewardedAdReadyForTest); calls are logged.
 using UnityEngine;
 
 public static class AppLovin {
@@ -6,6 +6,12 @@ public static class AppLovin {
     public static bool Initialized { get; private set; }
     public static string RewardedVideoUsername { get; private set; }
     public static bool AdShown { get; private set; }
+    static long s_rewardReady;
+
+    /// <summary>For tests only: the next rewarded ad is ready, and watching it approves this reward.</summary>
+    public static void MakeRewardedAdReadyForTest(long reward) {
+        s_rewardReady = reward;
+    }
 
     public static void SetUnityAdListener(string gameObjectName) {
         ListenerName = gameObjectName;
@@ -54,10 +60,19 @@ public static class AppLovin {
     }
 
     public static bool IsIncentInterstitialReady() {
-        return false;
+        return s_rewardReady > 0;
     }
 
+    /// <summary>Plays the ready rewarded ad: the listener object hears the reward approved, then the ad hidden.</summary>
     public static void ShowRewardedInterstitial() {
-        Debug.Log("AppLovin: no rewarded ad to show");
+        GameObject listener = ListenerName == null ? null : GameObject.Find(ListenerName);
+        if (s_rewardReady <= 0 || listener == null) {
+            Debug.Log("AppLovin: no rewarded ad to show");
+            return;
+        }
+        long reward = s_rewardReady;
+        s_rewardReady = 0;
+        listener.SendMessage("onAppLovinEventReceived", "REWARDAPPROVEDINFO|" + reward + "|coins");
+        listener.SendMessage("onAppLovinEventReceived", "HIDDENREWARDED");
     }
 }

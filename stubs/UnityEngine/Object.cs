@@ -288,6 +288,14 @@ namespace UnityEngine {
 
 
         /// Finds an active object by name, or by a path "a/b/c" from a root object.
+        /// <summary>Calls the method of that name with the value on every component of this object that has one (native plugins answer this way).</summary>
+        public void SendMessage(string methodName, object value) {
+            foreach (var c in m_components.ToArray()) {
+                var m = World.FindMethod(c.GetType(), methodName, 1);
+                if (m != null) m.Invoke(c, new[] { value });
+            }
+        }
+
         public static GameObject Find(string name) {
             var parts = name.TrimStart('/').Split(new[] { '/' }, 2);
             foreach (var g in World.Objects.ToArray())
