@@ -261,7 +261,8 @@ namespace RENNOTIA.Stubs
                     ["extra_data"] = new JObject { ["hours"] = data["promo"]["hours"] } },
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
-                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 }, ["app_lovin"] = new JObject { ["enabled"] = true } };
+                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 }, ["app_lovin"] = new JObject { ["enabled"] = true },
+                ["send_gifts"] = new JObject { ["enabled"] = true } };
         }
 
         JObject SessionJson(Player p) {
@@ -472,7 +473,7 @@ namespace RENNOTIA.Stubs
                 var friend = players.Values.FirstOrDefault(x => x.FacebookToken == id);
                 if (friend != null && friend.Gifts.Count < (int)data["max_gifts_receivable"])
                     friend.Gifts.Add(new JObject { ["giver_first_name"] = p.FirstName, ["giver_facebook_id"] = p.FacebookToken ?? "", ["amount"] = data["gift_amount"],
-                        ["type"] = "coins", ["gift_index"] = friend.Gifts.Count, ["gifted_back"] = friend.Gifted.Contains(p.FacebookToken), ["collected"] = false });
+                        ["type"] = 0, ["gift_index"] = friend.Gifts.Count, ["gifted_back"] = friend.Gifted.Contains(p.FacebookToken), ["collected"] = false });
             }
             return Parts(p, "gift_data");
         }

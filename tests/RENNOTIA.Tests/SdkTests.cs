@@ -1,3 +1,4 @@
+using Facebook;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
@@ -31,6 +32,37 @@ namespace RENNOTIA.Tests
             Click("AppLovinButton");
             Assert.Equal(500, client.AppLovinService.PendingReward);
             Assert.Equal(1001000, client.Records.Player.Credits);
+        }
+    
+        [Fact]
+        public void AFacebookPlayerGiftsAFriendWhoAcceptsTheGiftFromTheGiftsPopup()
+        {
+            FB.SignInForTest("2001", "1001");
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Facebook);
+            Assert.Null(Controller.Exception);
+            int friend = client.Records.Player.ID;
+            Assert.Equal("2001", client.Records.Player.FacebookId);
+
+            client.LoginService.Logout();
+            FB.SignInForTest("1001", "2001");
+            SystemInfo.deviceUniqueIdentifier = "another-device";
+            Run(client, client.LoginService.DoLogin(LoginRequest(LoginMethod.Facebook)));
+            Assert.NotEqual(friend, client.Records.Player.ID);
+            Assert.Equal("2001", Assert.Single(client.FacebookService.playingFriendsModel.friendData).id);
+            client.FacebookService.GiftFriends(new[] { "2001" });
+            Assert.True(EngineLoop.RunUntil(() => client.FacebookService.GetAlreadyGiftedIds().Contains("2001"), 300));
+            EngineLoop.RunUntil(() => false, 30);
+
+            client.LoginService.Logout();
+            FB.SignInForTest("2001", "1001");
+            Run(client, client.LoginService.DoLogin(LoginRequest(LoginMethod.Facebook)));
+            Assert.Equal(friend, client.Records.Player.ID);
+            Assert.Equal(1, client.FacebookService.GetGiftsToCollectCount());
+            client.PopupManager.AddPopup(new JPPopupRequest("GiftsPopup", PopupPriority.Standard, JPPopupType.General));
+            Click("CollectGiftButton");
+            Assert.Equal(0, client.FacebookService.GetGiftsToCollectCount());
+            Assert.Equal(1001000, client.Records.Player.Credits);
+            FB.SignInForTest(null);
         }
     }
 }
