@@ -64,5 +64,18 @@ namespace RENNOTIA.Tests
             Assert.Equal(1001000, client.Records.Player.Credits);
             FB.SignInForTest(null);
         }
+    
+        [Fact]
+        public void ALoginOpensTheAnalyticsSessionWhoseEventsReachTheRecorderUntilLogout()
+        {
+            KontagentBinding.Events.Clear();
+            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
+            Assert.True(KontagentBinding.SessionStarted);
+            Assert.Equal(client.Records.Player.ID.ToString(), KontagentBinding.SenderId);
+            Assert.Equal("1", Assert.Single(KontagentBinding.Events, e => e.Key == "LoginLoginSuccess").Value["v"]);
+
+            client.LoginService.Logout();
+            Assert.False(KontagentBinding.SessionStarted);
+        }
     }
 }
