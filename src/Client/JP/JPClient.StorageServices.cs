@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using Unibill;
 using System;
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -646,6 +647,8 @@ namespace RENNOTIA.Client.JP
             // The coroutine runs on the client MonoBehaviour, because this service is not one.
             if (storedPendingItems != string.Empty)
             {
+                // Each receipt the server does not confirm is stored again by VerifyPendingPurchases.
+                ClearPendingItems();
                 (Client as ISGMonoBehaviour).StartCoroutine(VerifyPendingPurchases(storedPendingItems));
             }
         }
@@ -668,7 +671,11 @@ namespace RENNOTIA.Client.JP
                 (JPVerifyPurchaseResponse response) =>
                 {
                     Log(string.Format("{0} VerifyPendingPurchase succeeded - item id: {1}", LogTag, receipt.ProductId));
+                    // The purchase began in an earlier session: its item and store come from the store service.
+                    PurchaseItem = (Client as IJPClient).StoreService.GetItemBySKU(receipt.ProductId);
+                    PurchaseStore = (Client as IJPClient).StoreService.Stores.Values.FirstOrDefault(s => s.Items.Contains(PurchaseItem));
                     UpdateCredits();
+                    ClearPurchaseData();
                     done = true;
                 },
                 null,
