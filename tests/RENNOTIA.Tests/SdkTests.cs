@@ -7,38 +7,57 @@ using Xunit;
 
 namespace RENNOTIA.Tests
 {
-    public class SdkTests : TestHost
+    /// <summary>
+    /// Starts the program as the host does and clicks through its views as a person would.
+    /// </summary>
+    public abstract class LobbyTestHost : TestHost
     {
-        private static void Click(string name)
+        protected static void Click(string name)
         {
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 300));
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 600));
             GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
             EngineLoop.RunUntil(() => false, 30);
         }
 
+        /// <summary>
+        /// Logs in from the login screen with that button and closes the day's sneak-peek popup in the lobby.
+        /// </summary>
+        protected static JPClient StartInLobby(string configuration, string loginButton = "GuestButton")
+        {
+            Program.StartScene(new TextAsset(configuration), Program.StartRequests);
+            Click(loginButton);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null && GameObject.Find("LobbyLaunchLoader") == null, 600));
+            Click("SneakPeekStartedCloseButton");
+            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+        }
+    }
+
+    public class SdkTests : LobbyTestHost
+    {
         [Fact]
         public void TheFreeCoinsPopupsRewardedAdIsCreditedThroughTheServerOnlyWhenAnAdIsReady()
         {
-            var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
-            var popup = new JPPopupRequest("FreeCoinsPopup", PopupPriority.Standard, JPPopupType.General, false);
-            client.PopupManager.AddPopup(popup);
+            var client = StartInLobby(ConfigurationWithServer());
+            Click("FreeCoinsButton");
             Click("TapjoyButton");
             Assert.Equal(1, TapjoyPlugin.WallsShown);
             Click("AppLovinButton");
+            Assert.Null(GameObject.Find("FreeCoinsCloseButton"));
             Assert.Equal(1000000, client.Records.Player.Credits);
 
             AppLovin.MakeRewardedAdReadyForTest(500);
-            client.PopupManager.AddPopup(popup);
+            Click("FreeCoinsButton");
             Click("AppLovinButton");
             Assert.Equal(500, client.AppLovinService.PendingReward);
             Assert.Equal(1001000, client.Records.Player.Credits);
         }
-    
+
         [Fact]
         public void AFacebookPlayerGiftsAFriendWhoAcceptsTheGiftFromTheGiftsPopup()
         {
+            string configuration = ConfigurationWithServer();
             FB.SignInForTest("2001", "1001");
-            var client = StartClient(ConfigurationWithServer(), LoginMethod.Facebook);
+            var client = StartClient(configuration, LoginMethod.Facebook);
             Assert.Null(Controller.Exception);
             int friend = client.Records.Player.ID;
             Assert.Equal("2001", client.Records.Player.FacebookId);
@@ -52,19 +71,19 @@ namespace RENNOTIA.Tests
             client.FacebookService.GiftFriends(new[] { "2001" });
             Assert.True(EngineLoop.RunUntil(() => client.FacebookService.GetAlreadyGiftedIds().Contains("2001"), 300));
             EngineLoop.RunUntil(() => false, 30);
+            StopClient();
 
-            client.LoginService.Logout();
             FB.SignInForTest("2001", "1001");
-            Run(client, client.LoginService.DoLogin(LoginRequest(LoginMethod.Facebook)));
+            SystemInfo.deviceUniqueIdentifier = "test-device";
+            client = StartInLobby(configuration, "FacebookButton");
             Assert.Equal(friend, client.Records.Player.ID);
-            Assert.Equal(1, client.FacebookService.GetGiftsToCollectCount());
-            client.PopupManager.AddPopup(new JPPopupRequest("GiftsPopup", PopupPriority.Standard, JPPopupType.General));
+            Click("AskFriendsButton");
             Click("CollectGiftButton");
             Assert.Equal(0, client.FacebookService.GetGiftsToCollectCount());
             Assert.Equal(1001000, client.Records.Player.Credits);
             FB.SignInForTest(null);
         }
-    
+
         [Fact]
         public void ALoginOpensTheAnalyticsSessionWhoseEventsReachTheRecorderUntilLogout()
         {

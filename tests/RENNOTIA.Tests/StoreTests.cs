@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RENNOTIA.Tests
 {
-    public class StoreTests : TestHost
+    public class StoreTests : LobbyTestHost
     {
         private JPClient LoggedInWithStore(string configuration = null)
         {
@@ -21,16 +21,17 @@ namespace RENNOTIA.Tests
         [Fact]
         public void TheStoreShowsTheServersItemsAndAnUnpaidPurchaseLeavesTheCredits()
         {
-            var client = LoggedInWithStore();
-            client.StoreService.ShowStore(JPStoreTypes.BuyCoins);
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Buy4") != null, 300));
+            var client = StartInLobby(ConfigurationWithServer());
+            Click("BuyCoinsButton");
+            Assert.NotNull(GameObject.Find("Buy4"));
             Assert.Equal("100,000 COINS $0.99", GameObject.Find("Buy1").GetComponentInChildren<Text>().text);
 
-            GameObject.Find("Buy1").GetComponent<Button>().onClick.Invoke();
-            EngineLoop.RunUntil(() => false, 30);
+            Click("Buy1");
             Assert.Equal("PURCHASE CANCELLED", GameObject.Find("Status").GetComponent<Text>().text);
             Assert.False(client.PurchaseService.IsPurchasing);
             Assert.Equal(1000000, client.Records.Player.Credits);
+            Click("StoreCloseButton");
+            Assert.Null(GameObject.Find("StoreCloseButton"));
         }
 
         [Fact]
