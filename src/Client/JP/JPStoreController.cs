@@ -34,6 +34,7 @@ namespace RENNOTIA.Client.JP
 			JPStoreModel store = Client.StoreService.GetStore(StoreType);
 			if (store != null)
 			{
+				Broadcast(new StoreAnalyticsEvent(AnalyticsStoreEventType.Impression, store, null, null));
 				foreach (JPStoreItemModel item in store.Items)
 				{
 					Button button = (Instantiate(ItemPrefab.gameObject) as GameObject).GetComponent<Button>();
