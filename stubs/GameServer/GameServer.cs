@@ -270,8 +270,8 @@ namespace RENNOTIA.Stubs
                     ["extra_data"] = new JObject { ["hours"] = (int)(double)data["promo"]["hours"] } },
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
-                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 },
-                ["rate_me"] = data["rate_me"] };
+                ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 }, ["app_lovin"] = new JObject { ["enabled"] = true },
+                ["send_gifts"] = new JObject { ["enabled"] = true }, ["rate_me"] = data["rate_me"] };
         }
 
         JObject SessionJson(Player p) {
@@ -424,13 +424,18 @@ namespace RENNOTIA.Stubs
             return Parts(p, "player");
         }
 
-        /// <summary>Grants the store item of a receipt once; a receipt seen before answers ok without credits.</summary>
+        /// <summary>
+        /// Grants the store item of a receipt once: a Google Play receipt ("data", the order in base64, and its "signature")
+        /// signed by the billing stand-in with "billing_key" for this product; any other is refused. A receipt seen before answers ok without credits.
+        /// </summary>
         JObject Verify(Player p, JObject receipt) {
             string product = receipt == null ? null : (string)receipt["product_id"];
             var item = ((JObject)data["shops"]).Descendants().OfType<JObject>().FirstOrDefault(o => product != null && (string)o["product_id"] == product);
-            string proof = receipt == null ? "" : string.Concat(new[] { "data", "signature", "user_id", "purchase_token", "receipt", "transaction_id" }.Select(k => (string)receipt[k]));
-            if (item == null || proof == "") return Refuse(ERROR_VERIFY_PRODUCT);
-            if (receipts.Add(proof)) {
+            string order = "", signature = receipt == null ? null : (string)receipt["signature"];
+            try { order = Encoding.UTF8.GetString(Convert.FromBase64String((string)receipt["data"])); } catch (Exception) { }
+            string signed = Convert.ToBase64String(HMACSHA256.HashData(Encoding.UTF8.GetBytes((string)data["billing_key"]), Encoding.UTF8.GetBytes(order)));
+            if (item == null || signature != signed || (string)JObject.Parse(order)["productId"] != product) return Refuse(ERROR_VERIFY_PRODUCT);
+            if (receipts.Add((string)JObject.Parse(order)["orderId"])) {
                 p.Credits += (long)item["credits"];
                 p.Purchases++;
             }
@@ -478,7 +483,7 @@ namespace RENNOTIA.Stubs
                 var friend = players.Values.FirstOrDefault(x => x.FacebookToken == id);
                 if (friend != null && friend.Gifts.Count < (int)data["max_gifts_receivable"])
                     friend.Gifts.Add(new JObject { ["giver_first_name"] = p.FirstName, ["giver_facebook_id"] = p.FacebookToken ?? "", ["amount"] = data["gift_amount"],
-                        ["type"] = "coins", ["gift_index"] = friend.Gifts.Count, ["gifted_back"] = friend.Gifted.Contains(p.FacebookToken), ["collected"] = false });
+                        ["type"] = 0, ["gift_index"] = friend.Gifts.Count, ["gifted_back"] = friend.Gifted.Contains(p.FacebookToken), ["collected"] = false });
             }
             return Parts(p, "gift_data");
         }

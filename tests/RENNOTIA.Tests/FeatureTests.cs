@@ -28,32 +28,10 @@ namespace RENNOTIA.Tests
             return file;
         }
 
-        /// <summary>
-        /// From the start, a guest login on the login screen into the lobby.
-        /// </summary>
-        private static JPClient Lobby(string configuration)
-        {
-            Program.StartScene(new TextAsset(configuration), Program.StartRequests);
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
-            Click("GuestButton");
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null && GameObject.Find("LobbyLaunchLoader") == null, 600));
-            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
-        }
-
-        /// <summary>
-        /// Clicks a button once it has been on the screen for half a second, as a person would.
-        /// </summary>
-        private static void Click(string name)
-        {
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 600), name);
-            EngineLoop.Run(15);
-            GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
-        }
-
         [Fact]
         public void NewPlayersLobbyShowsTheDailyBonusWhichCollectsOnce()
         {
-            var client = Lobby(ConfigurationWithServer());
+            var client = OpenLobby(ConfigurationWithServer());
             Click("SpinButton");
             var bonus = client.Records.DailyBonusFeature.Value;
             long expected = client.Records.Player.Credits + bonus.ConsecutiveDaysAmount + bonus.SpinResult;
@@ -70,7 +48,7 @@ namespace RENNOTIA.Tests
         [Fact]
         public void TimedBonusCollectsOnlyWhenItsCountdownEnds()
         {
-            var client = Lobby(ConfigurationWithServer(Data(d => d["timed_bonus"]["interval"] = 2)));
+            var client = OpenLobby(ConfigurationWithServer(Data(d => d["timed_bonus"]["interval"] = 2)));
             long credits = client.Records.Player.Credits;
             Click("TimedBonusButton");
             Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + 5000, 300));
@@ -98,7 +76,7 @@ namespace RENNOTIA.Tests
         [Fact]
         public void SneakPeekCountsDownToItsEnd()
         {
-            var client = Lobby(ConfigurationWithServer(Data(d => d["promo"]["hours"] = 0.002)));
+            var client = OpenLobby(ConfigurationWithServer(Data(d => d["promo"]["hours"] = 0.002)));
             bool ended = false;
             client.Add<SneakPeekEndedEvent>(e => ended = true);
             var promo = client.SneakPeekFeatureService;
@@ -114,7 +92,7 @@ namespace RENNOTIA.Tests
         [Fact]
         public void FinishedTournamentShowsItsAwardWhichCollects()
         {
-            var client = Lobby(ConfigurationWithServer(Data(d => d["tournament"]["minutes"] = 0.05)));
+            var client = OpenLobby(ConfigurationWithServer(Data(d => d["tournament"]["minutes"] = 0.05)));
             var server = (IJPServerService)client.Server;
             int id = client.Records.Player.ID;
             // A spin, as the slot engine sends it, scores in the running tournament.
@@ -133,7 +111,7 @@ namespace RENNOTIA.Tests
         [Fact]
         public void ClientBelowTheMinimumVersionGetsTheForceUpdatePopup()
         {
-            var client = Lobby(ConfigurationWithServer(Data(d => d["minimum_version"] = 2)));
+            var client = OpenLobby(ConfigurationWithServer(Data(d => d["minimum_version"] = 2)));
             var heartbeat = client.HeartbeatService;
             Program.Set(heartbeat, "<Slots>k__BackingField", DispatchProxy.Create<IJPSlotGameService, SlotService>());
             bool? update = null;

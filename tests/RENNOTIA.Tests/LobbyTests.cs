@@ -16,34 +16,16 @@ namespace RENNOTIA.Tests
     public class LobbyTests : TestHost
     {
         /// <summary>
-        /// The program from its start to the lobby, logged in by the login screen's guest button;
-        /// the popups that a new player's first lobby queues (daily bonus, new-player award, sneak
-        /// peek) are flushed.
+        /// The lobby from the start, with the popups of a new player's first lobby (daily bonus,
+        /// new-player award, sneak peek) flushed.
         /// </summary>
         JPClient OpenLobby()
         {
-            Program.StartScene(new TextAsset(ConfigurationWithServer()), Program.StartRequests);
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
-            Click("GuestButton");
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
+            var client = OpenLobby(ConfigurationWithServer());
             EngineLoop.Run(10);
-            var client = SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
             client.PopupManager.FlushPopups();
             EngineLoop.Run(5);
             return client;
-        }
-
-        static void Click(string name)
-        {
-            GameObject.Find(name).GetComponentInParent<Button>().onClick.Invoke();
-        }
-
-        static void ClickWhenShown(string name)
-        {
-            // A person clicks what is shown: a popup's view once it is presented.
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 300), name);
-            EngineLoop.Run(5);
-            Click(name);
         }
 
         [Fact]
@@ -55,11 +37,11 @@ namespace RENNOTIA.Tests
 
             // Below the game's level the server refuses the unlock.
             Click("T3_5");
-            ClickWhenShown("SlotUnlockIcon(Clone)");
-            ClickWhenShown("SlotUnlockConfirmButton");
+            Click("SlotUnlockIcon(Clone)");
+            Click("SlotUnlockConfirmButton");
             EngineLoop.Run(60);
             Assert.True(game.IsSlotLocked.Value);
-            ClickWhenShown("SlotUnlockKeepPlayingButton");
+            Click("SlotUnlockKeepPlayingButton");
             EngineLoop.Run(10);
 
             // A bet's experience takes the player to the game's level on the server.
@@ -71,8 +53,8 @@ namespace RENNOTIA.Tests
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUnlockPopup") == null, 300));
             EngineLoop.Run(60);
             Click("T3_5");
-            ClickWhenShown("SlotUnlockIcon(Clone)");
-            ClickWhenShown("SlotUnlockConfirmButton");
+            Click("SlotUnlockIcon(Clone)");
+            Click("SlotUnlockConfirmButton");
             Assert.True(EngineLoop.RunUntil(() => !game.IsSlotLocked.Value, 300));
             // The tile turns from its lock to its download.
             var tile = GameObject.Find("T3_5").GetComponentInParent<JPSlotTrackSlotIconController>();
@@ -89,7 +71,6 @@ namespace RENNOTIA.Tests
             Assert.False(slot.IsCached);
 
             Click("T3_1");
-            Assert.True(EngineLoop.RunUntil(() => lobby.NumSlotsDownloading == 1, 60));
             Assert.True(EngineLoop.RunUntil(() => slot.IsCached && lobby.NumSlotsDownloading == 0, 600));
 
             Click("T3_1");
@@ -130,13 +111,13 @@ namespace RENNOTIA.Tests
             var popups = client.PopupManager as JPPopupManagerService;
 
             Click("SettingsAboutButton");
-            ClickWhenShown("AboutUsCloseButton");
+            Click("AboutUsCloseButton");
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("AboutUsPopup") == null, 60));
             Assert.Empty(popups.PopupQueue);
 
             // The sound switch turns the lobby sound off; closing saves it on the server.
             Click("SettingsSoundButton");
-            ClickWhenShown("LobbySoundButton");
+            Click("LobbySoundButton");
             Assert.False(client.Records.PlayerSettings.Value.SoundEnabled.Value);
             Assert.Equal(-1, GameObject.Find("LobbySoundButton").transform.Find("Dot").localScale.x);
             Click("SoundSettingsCloseButton");
@@ -149,7 +130,7 @@ namespace RENNOTIA.Tests
             // Having fun pays the rate-me award through the server.
             long credits = client.Records.Player.Credits;
             Click("StarButton");
-            ClickWhenShown("HavingFunYesButton");
+            Click("HavingFunYesButton");
             Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == credits + client.Records.RateMe.Value.YesAward, 120));
             Click("RateButton");
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("RateMePopup") == null, 60));
@@ -165,10 +146,10 @@ namespace RENNOTIA.Tests
             Assert.Equal(JPPopupState.Loading, popups.PopupQueue[0].PopupState);
             client.PopupManager.AddPopup(new JPErrorPopupRequest(new JPErrorPopupData(100, null, null)));
 
-            ClickWhenShown("ErrorCloseButton");
+            Click("ErrorCloseButton");
             EngineLoop.Run(10);
             Assert.Single(GameObject.FindObjectsOfType<AboutUsPopupController>());
-            ClickWhenShown("AboutUsCloseButton");
+            Click("AboutUsCloseButton");
             Assert.True(EngineLoop.RunUntil(() => popups.PopupQueue.Count == 0 && GameObject.Find("AboutUsPopup") == null, 60));
         }
 

@@ -62,6 +62,28 @@ namespace RENNOTIA.Tests
         }
 
         /// <summary>
+        /// From the start, a login with the login screen's button into the lobby.
+        /// </summary>
+        protected static JPClient OpenLobby(string configuration, string loginButton = "GuestButton")
+        {
+            Program.StartScene(new TextAsset(configuration), Program.StartRequests);
+            Click(loginButton);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null && GameObject.Find("LobbyLaunchLoader") == null, 600));
+            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+        }
+
+        /// <summary>
+        /// Clicks the named object (its button, or its nearest parent's) once it has been on the
+        /// screen for half a second, as a person would.
+        /// </summary>
+        protected static void Click(string name)
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 600), name);
+            EngineLoop.Run(15);
+            GameObject.Find(name).GetComponentInParent<UnityEngine.UI.Button>().onClick.Invoke();
+        }
+
+        /// <summary>
         /// Ends the program as closing the application does; its persistent data stays for the next start.
         /// </summary>
         protected static void StopClient()
