@@ -110,6 +110,14 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
+        /// One tile map for the still symbol and its animation.
+        /// </summary>
+        public void SetPhantomTileMap(PhantomTileMap tileMap)
+        {
+            SetPhantomTileMap(tileMap, tileMap);
+        }
+
+        /// <summary>
         /// Steps as many frames as have fallen due since the last step, so a slow frame rate does
         /// not slow the animation.
         /// </summary>

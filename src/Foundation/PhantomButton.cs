@@ -23,6 +23,10 @@ namespace RENNOTIA.Foundation
         protected PhantomRect m_disabledUVRect;
         protected PhantomTexture m_Drawable;
         protected int m_iEventID;
+        protected PhantomTexture m_MouseOverDrawable;
+        protected PhantomTexture m_PressedDrawable;
+        protected PhantomTexture m_DisabledDrawable;
+        private KeyCode keybind = KeyCode.None;
 
         private PhantomSample pSample_Press;
         private PhantomSample pSample_Release;
@@ -35,6 +39,46 @@ namespace RENNOTIA.Foundation
         {
             m_mouseOverRect = moRect;
             m_buttonDrawRect = drawRect;
+        }
+
+        /// <summary>
+        /// A button drawn from the atlas; the label rects name its label's part of the atlas.
+        /// </summary>
+        public PhantomButton(PhantomRect drawRect, PhantomRect disabledUVRect, PhantomTexture atlas, PhantomRect enabledLabelRect, PhantomRect disabledLabelRect)
+            : this(drawRect, drawRect)
+        {
+            m_Drawable = atlas;
+            m_disabledUVRect = disabledUVRect;
+        }
+
+        public PhantomButton(PhantomRect drawRect, PhantomRect disabledUVRect, PhantomTexture atlas, PhantomRect pressedRect, PhantomRect enabledLabelRect, PhantomRect disabledLabelRect)
+            : this(drawRect, disabledUVRect, atlas, enabledLabelRect, disabledLabelRect)
+        {
+        }
+
+        /// <summary>
+        /// A button with a texture for each look: normal, moused over, pressed and disabled.
+        /// </summary>
+        public PhantomButton(PhantomRect moRect, PhantomRect drawRect, PhantomTexture normal, PhantomTexture mouseOver, PhantomTexture pressed, PhantomTexture disabled)
+            : this(moRect, drawRect)
+        {
+            m_Drawable = normal;
+            m_MouseOverDrawable = mouseOver;
+            m_PressedDrawable = pressed;
+            m_DisabledDrawable = disabled;
+        }
+
+        /// <summary>
+        /// Releasing the key clicks the button as the mouse would.
+        /// </summary>
+        public void SetKeybind(KeyCode key)
+        {
+            keybind = key;
+        }
+
+        public bool GetEnabled()
+        {
+            return bEnabled;
         }
 
         public virtual void Update()
@@ -52,7 +96,7 @@ namespace RENNOTIA.Foundation
             bMousedOver = PhantomUtil.IsPointInRect(mouse, m_mouseOverRect);
             bClicked = bMousedOver && Input.GetMouseButton(0);
             Play(!wasOver && bMousedOver ? pSample_MouseOver : !wasPressed && bClicked ? pSample_Press : null);
-            if (bMousedOver && PhantomUtil.IsMouseButtonUp())
+            if (bMousedOver && PhantomUtil.IsMouseButtonUp() || keybind != KeyCode.None && Input.GetKeyUp(keybind))
             {
                 bWasClicked = true;
                 Play(pSample_Release);
@@ -135,9 +179,19 @@ namespace RENNOTIA.Foundation
         {
             RenderTransform renderTransform = new RenderTransform();
             renderTransform.color.a = fFadeLevel;
-            if (bVisible && m_Drawable != null)
+            Draw(renderTransform);
+        }
+
+        /// <summary>
+        /// Draws the look of the button's state (its own texture for it, when it has one).
+        /// </summary>
+        public void Draw(RenderTransform renderTransform)
+        {
+            PhantomTexture drawable = !bEnabled && m_DisabledDrawable != null ? m_DisabledDrawable : bClicked && m_PressedDrawable != null ? m_PressedDrawable
+                : bMousedOver && m_MouseOverDrawable != null ? m_MouseOverDrawable : m_Drawable;
+            if (bVisible && drawable != null)
             {
-                m_Drawable.Draw(m_buttonDrawRect, bEnabled || !bUseDisabledUVRect ? new PhantomRect(0f, 0f, 1f, 1f) : m_disabledUVRect, renderTransform);
+                drawable.Draw(m_buttonDrawRect, bEnabled || !bUseDisabledUVRect ? new PhantomRect(0f, 0f, 1f, 1f) : m_disabledUVRect, renderTransform);
             }
         }
 

@@ -93,6 +93,31 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
+        /// A sample plays on one channel here; the channel is the first.
+        /// </summary>
+        public bool IsPlaying(int channel)
+        {
+            return IsPlaying();
+        }
+
+        /// <summary>
+        /// Fades the sample out over durationMS and stops it.
+        /// </summary>
+        public void SetFadeOut(float durationMS)
+        {
+            SetFadeOut(durationMS, 100, 0);
+        }
+
+        /// <summary>
+        /// Fades from startVolumePercent to nothing in the given number of steps over durationMS;
+        /// with no frames to step through here, the sample stops.
+        /// </summary>
+        public void SetFadeOut(float durationMS, int startVolumePercent, int steps)
+        {
+            Stop();
+        }
+
+        /// <summary>
         /// The sample's own volume, 0 to 1, applied under the sound-effect volume at once.
         /// </summary>
         public void SetVolume(float newVolume)

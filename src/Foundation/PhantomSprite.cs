@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -53,33 +54,60 @@ namespace RENNOTIA.Foundation
         private List<QueuedAction> actions = new List<QueuedAction>();
 
         /// <summary>
+        /// Every sprite, held weakly, so the slot steps their queues each frame (those no one holds
+        /// are let go).
+        /// </summary>
+        private static List<WeakReference<PhantomSprite>> allSprites = new List<WeakReference<PhantomSprite>>();
+
+        /// <summary>
         /// Draws nothing; used as a timer for its action queue.
         /// </summary>
         public PhantomSprite()
         {
+            allSprites.Add(new WeakReference<PhantomSprite>(this));
+        }
+
+        /// <summary>
+        /// Steps the action queue of every sprite once.
+        /// </summary>
+        public static void UpdateAllObjects()
+        {
+            allSprites.RemoveAll(r => !r.TryGetTarget(out PhantomSprite s));
+            foreach (WeakReference<PhantomSprite> reference in allSprites.ToArray())
+            {
+                if (reference.TryGetTarget(out PhantomSprite sprite))
+                {
+                    sprite.Update();
+                }
+            }
         }
 
         public PhantomSprite(PhantomTexture texture)
+            : this()
         {
             this.texture = texture;
         }
 
         public PhantomSprite(PhantomTileMap tileMap)
+            : this()
         {
             this.tileMap = tileMap;
         }
 
         public PhantomSprite(AnimatingTileMap animatingTileMap)
+            : this()
         {
             this.animatingTileMap = animatingTileMap;
         }
 
         public PhantomSprite(PhantomParticleSystem particleSystem)
+            : this()
         {
             this.particleSystem = particleSystem;
         }
 
         public PhantomSprite(string text, PhantomFont font)
+            : this()
         {
             CreateFromText(text, font);
         }
@@ -342,6 +370,14 @@ namespace RENNOTIA.Foundation
             return duration;
         }
 
+        /// <summary>
+        /// From the sprite's position as it stands when the move is queued.
+        /// </summary>
+        public float QueueMoveAtSpeed(float when, PhantomPoint end, float speed)
+        {
+            return QueueMoveAtSpeed(when, GetMidPosition(), end, speed);
+        }
+
         public void QueueScale(float when, float startScale, float endScale, float duration)
         {
             Queue(PhantomSpriteQueuedActionTypes.SCALE, when, duration, startScale, endScale);
@@ -504,6 +540,11 @@ namespace RENNOTIA.Foundation
         public float GetRotation()
         {
             return rotation;
+        }
+
+        public bool GetVisible()
+        {
+            return visible;
         }
 
         public void SetVisible(bool bVisible)

@@ -22,6 +22,7 @@ namespace RENNOTIA.Foundation
 
         private PhantomFont font;
         private string text = string.Empty;
+        private PhantomColor color = new PhantomColor(1f, 1f, 1f, 1f);
         private PhantomPoint anchor;
         private int orientation = PHANTOM_TEXT_ALIGN_CENTER | PHANTOM_TEXT_ALIGN_MIDDLE;
         private bool keepBetweenScenes;
@@ -84,6 +85,26 @@ namespace RENNOTIA.Foundation
             anchor = new PhantomPoint(x, y);
         }
 
+        public void SetAnchorPosition(PhantomPoint p)
+        {
+            SetAnchorPosition(p.x, p.y);
+        }
+
+        public void SetCenterAligned()
+        {
+            orientation = orientation & ~(PHANTOM_TEXT_ALIGN_LEFT | PHANTOM_TEXT_ALIGN_RIGHT) | PHANTOM_TEXT_ALIGN_CENTER;
+        }
+
+        public void SetMiddleAligned()
+        {
+            orientation = orientation & ~(PHANTOM_TEXT_ALIGN_TOP | PHANTOM_TEXT_ALIGN_BOTTOM) | PHANTOM_TEXT_ALIGN_MIDDLE;
+        }
+
+        public void SetColor(PhantomColor newColor)
+        {
+            color = newColor;
+        }
+
         public void SetOrientation(int flags)
         {
             orientation = flags;
@@ -96,7 +117,7 @@ namespace RENNOTIA.Foundation
 
         private void Layout()
         {
-            if (!needsLayout)
+            if (!needsLayout || font == null)
             {
                 return;
             }
@@ -114,8 +135,17 @@ namespace RENNOTIA.Foundation
         /// <summary>
         /// Draws the characters around the anchor, scaled by the transform about it.
         /// </summary>
+        public void Draw()
+        {
+            Draw(null);
+        }
+
         public void Draw(RenderTransform transform)
         {
+            if (font == null)
+            {
+                return;
+            }
             Layout();
             RenderTransform rt = transform ?? RenderTransform.Default;
             float xScale = rt.globalScale * rt.xScale;

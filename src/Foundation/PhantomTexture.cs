@@ -36,6 +36,22 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
+        /// The whole texture, drawn over the whole screen.
+        /// </summary>
+        public PhantomTexture(Texture2D texture)
+            : this(texture, 1f, 1f)
+        {
+        }
+
+        /// <summary>
+        /// Textures draw through the GameRenderer that DrawUtils holds.
+        /// </summary>
+        public static void SetGameRenderer(GameRenderer renderer)
+        {
+            DrawUtils.SetGameRenderer(renderer);
+        }
+
+        /// <summary>
         /// Only the part subRect of the texture (0 to 1, y down) is drawn.
         /// </summary>
         public PhantomTexture(Texture2D texture, float drawWidth, float drawHeight, PhantomRect subRect)
@@ -86,6 +102,16 @@ namespace RENNOTIA.Foundation
         public void DrawMid(PhantomPoint mid, RenderTransform transform)
         {
             DrawMid(mid.x, mid.y, transform);
+        }
+
+        public void DrawMid(PhantomPoint mid)
+        {
+            DrawMid(mid.x, mid.y, null);
+        }
+
+        public void DrawMid(float x, float y)
+        {
+            DrawMid(x, y, null);
         }
 
         public void DrawMidXY(float x, float y, RenderTransform transform)

@@ -25,6 +25,11 @@ namespace RENNOTIA.Foundation
             return new PhantomRect(centerX - width / 2f, centerY - height / 2f, width, height);
         }
 
+        public static PhantomRect CreateRectFromCenterCoord(PhantomPoint center, float width, float height)
+        {
+            return CreateRectFromCenterCoord(center.x, center.y, width, height);
+        }
+
         /// <summary>
         /// The area that all the rects share; an empty rect (zero size) when they do not overlap.
         /// </summary>

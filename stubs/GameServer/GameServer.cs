@@ -92,14 +92,14 @@ namespace RENNOTIA.Stubs
         }
 
         /// <summary>
-        /// The catalogue's client bundle (a slot bundle under /slots/, named without ".unity3d") of that name and version: a zip of the files named by its assets
+        /// The catalogue's client bundle (a slot bundle under /slots/; a name may end in ".unity3d") of that name and version: a zip of the files named by its assets
         /// ("&lt;asset&gt;.*"; none found: no bundle), LZMA-coded as the client reads it (5 coder property bytes, the 8-byte length, the data).
         /// </summary>
         static byte[] Bundle(string root, string path) {
             var m = Regex.Match(path, @"/([^/]+?)(?:\.unity3d)?\.(\d+)\.lzma$");
             string catalogue = Path.Combine(root, "manifest.json");
             var bundle = !m.Success || !File.Exists(catalogue) ? null : (JObject.Parse(File.ReadAllText(catalogue))[path.StartsWith("/slots/") ? "sb" : "cb"] ?? new JArray())
-                .FirstOrDefault(b => (string)b["n"] == Uri.UnescapeDataString(m.Groups[1].Value) && (string)b["v"] == m.Groups[2].Value);
+                .FirstOrDefault(b => ((string)b["n"]).Replace(".unity3d", "") == Uri.UnescapeDataString(m.Groups[1].Value) && (string)b["v"] == m.Groups[2].Value);
             if (bundle == null) return null;
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))

@@ -120,7 +120,7 @@ namespace UnityEngine {
             return s_fields[type] = list;
         }
 
-        /// Fields of types Unity does not serialize keep the clone's own initial value.
+        /// Fields of types Unity does not serialize (multidimensional arrays among them) keep the clone's own initial value.
         public static void CopyFields(object to, object from, Dictionary<Object, Object> map) {
             foreach (var f in Fields(from.GetType())) {
                 var v = Copy(f.GetValue(from), map);
@@ -138,7 +138,7 @@ namespace UnityEngine {
                 if (t.IsValueType || f.GetValue(o) != null) continue;
                 object v = null;
                 if (t == typeof(string)) v = "";
-                else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
+                else if (t.IsArray && t.GetArrayRank() == 1) v = Array.CreateInstance(t.GetElementType(), 0);
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
                 else if (Serializable(t)) {
                     v = Activator.CreateInstance(t, true);
@@ -160,7 +160,7 @@ namespace UnityEngine {
                     CopyFields(c, e, map);
                     return c;
                 }
-                case Array a: {
+                case Array a when a.Rank == 1: {
                     var c = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
                     for (int i = 0; i < a.Length; i++) { var x = Copy(a.GetValue(i), map); c.SetValue(x == Skip ? a.GetValue(i) : x, i); }
                     return c;

@@ -15,34 +15,6 @@ namespace RENNOTIA.Tests
 {
     public class LobbyTests : TestHost
     {
-        /// <summary>
-        /// The program from its start to the lobby, logged in by the login screen's guest button;
-        /// the sneak peek popup that the lobby shows first is closed.
-        /// </summary>
-        JPClient OpenLobby()
-        {
-            Program.StartScene(new TextAsset(ConfigurationWithServer()), Program.StartRequests);
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
-            Click("GuestButton");
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
-            ClickWhenShown("SneakPeekStartedCloseButton");
-            EngineLoop.Run(5);
-            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
-        }
-
-        static void Click(string name)
-        {
-            GameObject.Find(name).GetComponentInParent<Button>().onClick.Invoke();
-        }
-
-        static void ClickWhenShown(string name)
-        {
-            // A person clicks what is shown: a popup's view once it is presented.
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 300), name);
-            EngineLoop.Run(5);
-            Click(name);
-        }
-
         [Fact]
         public void LockedIconClickUnlocksTheGameThroughTheUnlockPopup()
         {

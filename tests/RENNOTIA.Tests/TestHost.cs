@@ -8,6 +8,7 @@ using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -77,6 +78,34 @@ namespace RENNOTIA.Tests
             Program.Set(request, "_loginMethod", method);
             Program.Set(request, "m_weight", 1);
             return request;
+        }
+
+        /// <summary>
+        /// The program from its start to the lobby, logged in by the login screen's guest button;
+        /// the sneak peek popup that the lobby shows first is closed.
+        /// </summary>
+        protected JPClient OpenLobby()
+        {
+            Program.StartScene(new TextAsset(ConfigurationWithServer()), Program.StartRequests);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
+            Click("GuestButton");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
+            ClickWhenShown("SneakPeekStartedCloseButton");
+            EngineLoop.Run(5);
+            return SGSingleton<SGGlobals>.Instance.GetClient<JPClient>();
+        }
+
+        protected static void Click(string name)
+        {
+            GameObject.Find(name).GetComponentInParent<Button>().onClick.Invoke();
+        }
+
+        protected static void ClickWhenShown(string name)
+        {
+            // A person clicks what is shown: a popup's view once it is presented.
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 300), name);
+            EngineLoop.Run(5);
+            Click(name);
         }
 
         /// <summary>

@@ -68,4 +68,61 @@ namespace RENNOTIA.Foundation.Slot {
         SHOWING_HEAT_METER,
         FINISH_SHOWING_FREE_SPINS_TRIGGERED,
     }
+
+    /// <summary>
+    /// The reel layouts; each has its own payline shapes and screen positions.
+    /// </summary>
+    public enum SlotTypes {
+        OBDEREL_5X3,
+    }
+
+    public enum SoundTypes {
+        INTRO,
+        LARGE_JACKPOT,
+        LEVER_PULL,
+        REEL_STOP,
+        SMALL_JACKPOT,
+    }
+
+    public enum ReelSpinDirections {
+        FORWARDS,
+        BACKWARDS,
+    }
+
+    public enum SymbolStates {
+        IDLE,
+        ANIMATING,
+        INVISIBLE,
+    }
+
+    public enum WinningLineTypes {
+        STANDARD_PAYLINE,
+        SCATTER,
+        SPECIFIC_SYMBOLS,
+    }
+
+    /// <summary>
+    /// What the slot draws: the game (RUNNING), spinning reels, a bonus or the paycharts.
+    /// </summary>
+    public enum RenderStates {
+        RUNNING,
+        REELS_SPINNING,
+        SHOWING_BONUS,
+        SHOWING_PAYCHARTS,
+    }
+
+    /// <summary>
+    /// Requests handed to SlotGame.FireAction by the dashboard and the client.
+    /// </summary>
+    public enum SlotActions {
+        SPIN,
+        MAX_BET,
+        PLAY_REPEAT_BET,
+        BET_ONE_CREDIT,
+        BET_ONE_LESS_CREDIT,
+        SHOW_PAYCHART,
+        SHOW_NEXT_PAYCHART,
+        SHOW_PREVIOUS_PAYCHART,
+        CLOSE_PAYCHARTS,
+    }
 }

@@ -128,4 +128,150 @@ namespace RENNOTIA.Foundation.Slot {
 			this.eventType = SlotEventTypes.CLEAR_WINNING_LINES;
 		}
 	}
+
+	/// <summary>
+	/// A spin starts, with its lines, bets and whether it was free.
+	/// </summary>
+	public class SlotEventSpinStarted : SlotEvent {
+		public long linesBet;
+		public int numberOfPaylines;
+		public long betPerLine;
+		public long maxBetPerLine;
+		public long totalBet;
+		public long maxBet;
+		public bool bFreeSpin;
+		public long featureBet;
+		public int linesPerBet;
+
+		public SlotEventSpinStarted(long linesBet, int numberOfPaylines, long betPerLine, long maxBetPerLine, long totalBet, long maxBet, bool bFreeSpin, long featureBet, int linesPerBet) {
+			this.eventType = SlotEventTypes.SPIN_STARTED;
+			this.linesBet = linesBet;
+			this.numberOfPaylines = numberOfPaylines;
+			this.betPerLine = betPerLine;
+			this.maxBetPerLine = maxBetPerLine;
+			this.totalBet = totalBet;
+			this.maxBet = maxBet;
+			this.bFreeSpin = bFreeSpin;
+			this.featureBet = featureBet;
+			this.linesPerBet = linesPerBet;
+		}
+	}
+
+	public class SlotEventLinePay : SlotEvent {
+		public int symbolRank;
+		public int symbolCount;
+		public bool bDoingFreeSpins;
+
+		public SlotEventLinePay(int symbolRank, int symbolCount, bool bDoingFreeSpins) {
+			this.eventType = SlotEventTypes.LINE_PAY;
+			this.symbolRank = symbolRank;
+			this.symbolCount = symbolCount;
+			this.bDoingFreeSpins = bDoingFreeSpins;
+		}
+	}
+
+	public class SlotEventScatterPay : SlotEvent {
+		public int symbolCount;
+		public bool bDoingFreeSpins;
+		public long credits;
+
+		public SlotEventScatterPay(int symbolCount, bool bDoingFreeSpins, long credits) {
+			this.eventType = SlotEventTypes.SCATTER_PAY;
+			this.symbolCount = symbolCount;
+			this.bDoingFreeSpins = bDoingFreeSpins;
+			this.credits = credits;
+		}
+	}
+
+	/// <summary>
+	/// A spin's win is paid: its credits, the bet, the denomination and the kind of spin.
+	/// </summary>
+	public class SlotEventPayout : SlotEvent {
+		public int gameType;
+		public long creditsPaid;
+		public long creditsBet;
+		public int denom;
+		public bool bDreamWorld;
+		public bool bDoingFreeSpins;
+		public bool bPaidForSpin;
+
+		public SlotEventPayout(long credits, long betAmount, int denom, bool bDreamWorld, bool bDoingFreeSpins, bool bPaidForSpin)
+			: this(0, credits, betAmount, denom, bDreamWorld, bDoingFreeSpins, bPaidForSpin) {
+		}
+
+		public SlotEventPayout(int gameType, long credits, long betAmount, int denom, bool bDreamWorld, bool bDoingFreeSpins, bool bPaidForSpin) {
+			this.eventType = SlotEventTypes.PAYOUT;
+			this.gameType = gameType;
+			this.creditsPaid = credits;
+			this.creditsBet = betAmount;
+			this.denom = denom;
+			this.bDreamWorld = bDreamWorld;
+			this.bDoingFreeSpins = bDoingFreeSpins;
+			this.bPaidForSpin = bPaidForSpin;
+		}
+	}
+
+	public class SlotEventShowWinningLine : SlotEvent {
+		public PhantomArrayList<WinningLineInfo> lines;
+		public int lineIndex;
+		public bool bShowAll;
+
+		public SlotEventShowWinningLine(PhantomArrayList<WinningLineInfo> lines, int lineIndex, bool bShowAll) {
+			this.eventType = SlotEventTypes.SHOW_WINNING_LINE;
+			this.lines = lines;
+			this.lineIndex = lineIndex;
+			this.bShowAll = bShowAll;
+		}
+	}
+
+	/// <summary>
+	/// A game's own event, by id, with an amount.
+	/// </summary>
+	public class SlotEventSlotSpecialEvent : SlotEvent {
+		public int specialEventID;
+		public int increment;
+
+		public SlotEventSlotSpecialEvent(int specialEventID, int increment) {
+			this.eventType = SlotEventTypes.SLOT_SPECIAL_EVENT;
+			this.specialEventID = specialEventID;
+			this.increment = increment;
+		}
+	}
+
+	public class SlotEventBonusStarted : SlotEvent {
+		public bool bHideHUDItems;
+		public int bonusID;
+
+		public SlotEventBonusStarted(bool bHideHUDItems) {
+			this.eventType = SlotEventTypes.BONUS_STARTED;
+			this.bHideHUDItems = bHideHUDItems;
+		}
+	}
+
+	public class SlotEventBonusEnded : SlotEvent {
+		public SlotEventBonusEnded() {
+			this.eventType = SlotEventTypes.BONUS_ENDED;
+		}
+	}
+
+	public class SlotEventFreeSpinsStarted : SlotEvent {
+		public SlotEventFreeSpinsStarted() {
+			this.eventType = SlotEventTypes.FREE_SPINS_STARTED;
+		}
+	}
+
+	public class SlotEventFreeSpinsEnded : SlotEvent {
+		public long creditsWon;
+		public int denom;
+		public bool bDreamWorld;
+		public int freeSpinsID;
+
+		public SlotEventFreeSpinsEnded(long creditsWon, int denom, bool bDreamWorld, int freeSpinsID) {
+			this.eventType = SlotEventTypes.FREE_SPINS_ENDED;
+			this.creditsWon = creditsWon;
+			this.denom = denom;
+			this.bDreamWorld = bDreamWorld;
+			this.freeSpinsID = freeSpinsID;
+		}
+	}
 }

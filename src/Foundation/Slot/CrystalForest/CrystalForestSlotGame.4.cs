@@ -185,7 +185,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 		{
 			// Case buttons follow the input lock only while rendering is running. In other states
 			// their enabled flag is left as it was.
-			if (m_eRenderState == RenderState.RUNNING)
+			if (m_eRenderState == RenderStates.RUNNING)
 				SetCaseButtonsEnabled(!bInputDisabled);
 				
 			RenderReelPlateButtons();
@@ -682,7 +682,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 
 			if (fCreditsForSymbol > 0)
 			{
-				pWinningLineInfo.winningLineType = WinningLineTypes.NORMAL_PAYLINE;
+				pWinningLineInfo.winningLineType = WinningLineTypes.STANDARD_PAYLINE;
 				pWinningLineInfo.paylineIndex = payline;
                 // The cast to long drops any fraction left by the float multipliers.
                 pWinningLineInfo.creditsWon = (long)(fCreditsForSymbol * GetMultiplierForPayout() * m_iPowerMultiplier);
@@ -736,7 +736,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 					{
 						// Only the first five-symbol normal payline triggers the check, and
 						// NeedToShowFiveOfAKind decides whether the animation runs.
-						if (currentWinningLines[s].winningLineType == WinningLineTypes.NORMAL_PAYLINE && currentWinningLines[s].winningSymbolCount == 5)
+						if (currentWinningLines[s].winningLineType == WinningLineTypes.STANDARD_PAYLINE && currentWinningLines[s].winningSymbolCount == 5)
 						{
 							needToShowFiveOfAKind = NeedToShowFiveOfAKind();
 							break;

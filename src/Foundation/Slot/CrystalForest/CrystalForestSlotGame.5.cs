@@ -683,7 +683,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
                     else
                     {
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_iCredits += increment; 
+                        m_iCredits += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
 
@@ -764,7 +764,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
                     else
                     {
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_i64FreeSpinWinAmount += increment; 
+                        m_i64FreeSpinWinAmount += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
 
