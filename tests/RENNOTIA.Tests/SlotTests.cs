@@ -55,6 +55,17 @@ namespace RENNOTIA.Tests
             Assert.True(EngineLoop.RunUntil(() => !client.Slots.Interface.IsSpinning, 600));
         }
 
+        /// <summary>
+        /// Draws the free-spin trigger (one in 477 on a spin that won nothing) or not, once, as
+        /// the reels of the next spin land.
+        /// </summary>
+        void DrawFreeSpins(bool trigger)
+        {
+            bool drawn = false;
+            int seed = Enumerable.Range(0, 100000).First(s => { UnityEngine.Random.InitState(s); return UnityEngine.Random.Range(0, 477) == 0 == trigger; });
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => { if (!drawn) UnityEngine.Random.InitState(seed); drawn = true; });
+        }
+
         [Fact]
         public void ForcedStopsPayTheirLineIntoTheCreditsAndTheServerHasTheSpin()
         {
@@ -66,6 +77,86 @@ namespace RENNOTIA.Tests
             Assert.Equal(credits - bet + 500, game.m_iCredits);
             Assert.Equal(500, game.m_iWinAmount);
             Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
+
+            // A losing spin takes the bet only.
+            DrawFreeSpins(false);
+            Spin(13, 107, 71, 59, 6);
+            Assert.Equal(credits - 2 * bet + 500, game.m_iCredits);
+            Assert.Equal(0, game.m_iWinAmount);
+            Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void FreeSpinsPlayOnTheFreeSpinStripsAndPayTheirWinAfterwards()
+        {
+            OpenCrystalForest();
+            long credits = game.m_iCredits, bet = client.Slots.Interface.TotalBet;
+            int freeSpinsUpdates = 0;
+            client.Slots.Interface.OnIsDoingFreeSpinsUpdated.AddListener(free => freeSpinsUpdates++);
+            DrawFreeSpins(true);
+            game.iCheatSymbols = new[] { 13, 107, 71, 59, 6 };
+            game.bShouldNextSpinBeCheat = true;
+            Click("SpinButton");
+            Assert.True(EngineLoop.RunUntil(() => game.m_bDoingFreeSpins, 600));
+            // Free-spin symbols (14 and up) on the free-spin strips.
+            Assert.Equal(new[] { 16, 88, 88, 67, 36 }, game.slotReels.Select(r => r.GetNumberOfStops()));
+            Assert.True(game.slotReels.All(r => r.iReelStrip.All(symbol => symbol >= 14)));
+
+            Assert.True(EngineLoop.RunUntil(() => !client.Slots.Interface.IsSpinning, 6000));
+            Assert.Equal(2, freeSpinsUpdates);
+            Assert.Equal(new[] { 16, 110, 110, 60, 32 }, game.slotReels.Select(r => r.GetNumberOfStops()));
+            Assert.Equal(credits - bet + game.m_i64FreeSpinWinAmount, game.m_iCredits);
+            Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void BetsStayWithinThePlayersAmountsAndLinesStayAtAll()
+        {
+            OpenCrystalForest();
+            var slot = client.Slots.Interface;
+            Assert.True(slot.IsMinBet);
+            for (int i = 0; i < 5; i++)
+                Click("IncrementBetButton");
+            Assert.True(slot.IsMaxBet);
+            Assert.Equal(client.Records.Player.BetAmounts.Last() * 25, slot.TotalBet);
+            for (int i = 0; i < 5; i++)
+                Click("DecrementBetButton");
+            Assert.Equal(100 * 25, slot.TotalBet);
+            // CrystalForest always plays its 25 lines.
+            game.DoBetOneLessPayline();
+            Assert.Equal(25, game.m_iPaylinesBetCount);
+
+            // Too few credits for the bet: no spin.
+            bool refused = false;
+            slot.OnInsufficentFunds.AddListener(s => refused = true);
+            slot.InsertMoney(100);
+            Click("SpinButton");
+            Assert.True(refused);
+            Assert.Equal(GameStates.PLACING_BETS, game.m_eGameState);
+            Assert.Equal(100, game.m_iCredits);
+        }
+
+        [Fact]
+        public void WeightedDrawAndReelStops()
+        {
+            var table = new PhantomWeightTable();
+            table.Add(7, 1);
+            table.Add(8, 0);
+            table.Add(9, 3);
+            var draws = Enumerable.Range(0, 4000).Select(i => table.GetRandomID()).ToList();
+            Assert.DoesNotContain(8, draws);
+            Assert.InRange(draws.Count(d => d == 9), 2800, 3200);
+
+            var reel = new SlotReel();
+            reel.InitReelStrip(new[] { 1, 2, 3, 4, 5 }, 4);
+            Assert.Equal(4, reel.GetNumberOfStops());
+            reel.SpinReel(1000f, 500f, 3, ReelSpinDirections.FORWARDS);
+            Assert.False(reel.Update(1200f));
+            Assert.True(reel.IsSpinning());
+            Assert.True(reel.Update(1500f));
+            Assert.False(reel.IsSpinning());
+            // The rows shown follow the stop round the strip.
+            Assert.Equal(new[] { 4, 1, 2, 3 }, Enumerable.Range(0, 4).Select(reel.GetReelSymbol));
         }
     }
 }
