@@ -137,6 +137,26 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
+        public void PaychartsOpenAndCloseAndCashingOutReturnsToTheLobby()
+        {
+            OpenCrystalForest();
+            var bar = GameObject.Find("BotBar");
+            Click("InfoButton");
+            Assert.Equal(RenderStates.SHOWING_PAYCHARTS, game.m_eRenderState);
+            Assert.False(bar.activeSelf);
+            Click("PaychartNextButton");
+            Assert.Equal(1, game.m_iCurrentPaychartIndex);
+            Click("PaychartReturnButton");
+            Assert.Equal(RenderStates.RUNNING, game.m_eRenderState);
+            Assert.True(bar.activeSelf);
+
+            client.Slots.Interface.CashOut();
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
+            Assert.Null(GameObject.Find("CrystalForest"));
+            Assert.False(client.Slots.IsPlayingSlot);
+        }
+
+        [Fact]
         public void WeightedDrawAndReelStops()
         {
             var table = new PhantomWeightTable();

@@ -99,6 +99,7 @@ namespace RENNOTIA.Client.JP
 			{
 				Destroy(loader);
 				request.OnException.Invoke(new SGException("The slot " + slotName + " has no view in its bundle."));
+				Broadcast(new LobbyRequest(false, true));
 				yield break;
 			}
 			slotObject = (GameObject)Instantiate(prefab);
