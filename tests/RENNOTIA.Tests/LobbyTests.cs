@@ -15,19 +15,6 @@ namespace RENNOTIA.Tests
 {
     public class LobbyTests : TestHost
     {
-        /// <summary>
-        /// The lobby from the start, with the popups of a new player's first lobby (daily bonus,
-        /// new-player award, sneak peek) flushed.
-        /// </summary>
-        JPClient OpenLobby()
-        {
-            var client = OpenLobby(ConfigurationWithServer());
-            EngineLoop.Run(10);
-            client.PopupManager.FlushPopups();
-            EngineLoop.Run(5);
-            return client;
-        }
-
         [Fact]
         public void LockedIconClickUnlocksTheGameThroughTheUnlockPopup()
         {

@@ -8,6 +8,7 @@ using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -80,7 +81,7 @@ namespace RENNOTIA.Tests
         {
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 600), name);
             EngineLoop.Run(15);
-            GameObject.Find(name).GetComponentInParent<UnityEngine.UI.Button>().onClick.Invoke();
+            GameObject.Find(name).GetComponentInParent<Button>().onClick.Invoke();
         }
 
         /// <summary>
@@ -99,6 +100,19 @@ namespace RENNOTIA.Tests
             Program.Set(request, "_loginMethod", method);
             Program.Set(request, "m_weight", 1);
             return request;
+        }
+
+        /// <summary>
+        /// The lobby from the start, with the popups of a new player's first lobby (daily bonus,
+        /// new-player award, sneak peek) flushed.
+        /// </summary>
+        protected JPClient OpenLobby()
+        {
+            var client = OpenLobby(ConfigurationWithServer());
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
+            EngineLoop.Run(5);
+            return client;
         }
 
         /// <summary>
