@@ -84,6 +84,18 @@ namespace RENNOTIA.Tests
             Assert.Equal(credits - 2 * bet + 500, game.m_iCredits);
             Assert.Equal(0, game.m_iWinAmount);
             Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
+
+            // The game's own button (its key): max bet on every line, and the spin.
+            game.iCheatSymbols = new[] { 15, 70, 29, 22, 14 };
+            game.bShouldNextSpinBeCheat = true;
+            Input.SetKey(KeyCode.Space, true);
+            EngineLoop.Frame();
+            Input.SetKey(KeyCode.Space, false);
+            EngineLoop.Frame();
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS && !client.Slots.Interface.IsSpinning, 600));
+            Assert.Equal(500 * 25, client.Slots.Interface.TotalBet);
+            Assert.Equal(5 * 500, game.m_iWinAmount);
+            Assert.Equal(client.Records.Player.Credits, game.m_iCredits);
         }
 
         [Fact]

@@ -182,14 +182,21 @@ namespace RENNOTIA.Client.JP
 
 		/// <summary>
 		/// Reports the spin (its bet and win) to the server; the answer brings the player's
-		/// credits.
+		/// credits (a level's award among them), which become the slot's.
 		/// </summary>
 		private void HandleDoSubmitSpin(ISGSlotGameInterface slot, UnityAction<bool> onSubmitted)
 		{
 			SGSlotGameInterface spin = (SGSlotGameInterface)slot;
 			JPSpinRequest request = new JPSpinRequest(Client.Records.Player.ID, slot.Info.ID, spin.SpinBet, spin.SpinWon, slot.BetPerLine, Client.Records.Player.LifetimeSpins);
 			StartCoroutine(((IJPServerService)Client.Server).DoSend<JPSpinResponse>(request, null,
-				response => OnSpinSubmitted.Invoke(slot, response, onSubmitted), null,
+				response =>
+				{
+					if (response != null && response.IsValidSpin)
+					{
+						InsertMoney(Client.Records.Player.Credits);
+					}
+					OnSpinSubmitted.Invoke(slot, response, onSubmitted);
+				}, null,
 				ex => OnSpinSubmitFailed.Invoke(slot, onSubmitted, ex)));
 		}
 
