@@ -187,6 +187,7 @@ namespace RENNOTIA.Client.JP
 		private void HandleDoSubmitSpin(ISGSlotGameInterface slot, UnityAction<bool> onSubmitted)
 		{
 			SGSlotGameInterface spin = (SGSlotGameInterface)slot;
+			Log("Spin on slot " + slot.Info.ID + ": bet " + spin.SpinBet + ", won " + spin.SpinWon);
 			JPSpinRequest request = new JPSpinRequest(Client.Records.Player.ID, slot.Info.ID, spin.SpinBet, spin.SpinWon, slot.BetPerLine, Client.Records.Player.LifetimeSpins);
 			StartCoroutine(((IJPServerService)Client.Server).DoSend<JPSpinResponse>(request, null,
 				response =>
