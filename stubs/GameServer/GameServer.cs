@@ -93,7 +93,7 @@ namespace RENNOTIA.Stubs
 
         /// <summary>
         /// The catalogue's client bundle (a slot bundle under /slots/; a name may end in ".unity3d") of that name and version: a zip of the files named by its assets
-        /// ("&lt;asset&gt;.*"; none found: no bundle), LZMA-coded as the client reads it (5 coder property bytes, the 8-byte length, the data).
+        /// ("&lt;asset&gt;.*", an asset's name may start with its folder; none found: no bundle), LZMA-coded as the client reads it (5 coder property bytes, the 8-byte length, the data).
         /// </summary>
         static byte[] Bundle(string root, string path) {
             var m = Regex.Match(path, @"/([^/]+?)(?:\.unity3d)?\.(\d+)\.lzma$");
@@ -104,7 +104,8 @@ namespace RENNOTIA.Stubs
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
                 foreach (var asset in bundle["a"] ?? new JArray()) {
-                    var files = Directory.GetFiles(root, (string)asset["n"] + ".*");
+                    string name = (string)asset["n"];
+                    var files = Directory.GetFiles(Path.Combine(root, Path.GetDirectoryName(name)), Path.GetFileName(name) + ".*");
                     if (files.Length == 0) return null;
                     foreach (var file in files)
                         archive.CreateEntryFromFile(file, Path.GetFileName(file));
