@@ -452,23 +452,17 @@ namespace RENNOTIA.Foundation.Slot
 			return System.Array.IndexOf(m_iBetPerLineAmounts, m_iBetPerLine);
 		}
 
+		/// <summary>
+		/// The bet per line is the lowest of the amounts (the bar's bet buttons change only it).
+		/// </summary>
 		public bool IsMinBet()
 		{
-			return GetBetPerLineIndex() <= 0 && m_iPaylinesBetCount <= 1 || GetBetPerLineIndex() <= 0 && m_iPaylinesBetCount == m_iNumberOfPaylines && !CanChangePaylines();
+			return GetBetPerLineIndex() <= 0;
 		}
 
 		public bool IsMaxBet()
 		{
-			return m_iBetPerLine >= m_iMaxBetPerLine && m_iPaylinesBetCount >= m_iNumberOfPaylines;
-		}
-
-		private bool CanChangePaylines()
-		{
-			long lines = m_iPaylinesBetCount;
-			DoBetOneLessPayline();
-			bool changed = lines != m_iPaylinesBetCount;
-			m_iPaylinesBetCount = lines;
-			return changed;
+			return m_iBetPerLine >= m_iMaxBetPerLine;
 		}
 
 		public bool OkToChangeBet()
