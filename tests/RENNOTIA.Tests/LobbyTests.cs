@@ -19,11 +19,11 @@ namespace RENNOTIA.Tests
         public void LockedIconClickUnlocksTheGameThroughTheUnlockPopup()
         {
             var client = OpenLobby();
-            var game = client.GameListService.gameListClient[5];
+            var game = client.GameListService.gameListClient[6];
             Assert.True(game.IsSlotLocked.Value);
 
             // Below the game's level the server refuses the unlock.
-            Click("T3_5");
+            Click("T3_6");
             Click("SlotUnlockIcon(Clone)");
             Click("SlotUnlockConfirmButton");
             EngineLoop.Run(60);
@@ -39,12 +39,12 @@ namespace RENNOTIA.Tests
 
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUnlockPopup") == null, 300));
             EngineLoop.Run(60);
-            Click("T3_5");
+            Click("T3_6");
             Click("SlotUnlockIcon(Clone)");
             Click("SlotUnlockConfirmButton");
             Assert.True(EngineLoop.RunUntil(() => !game.IsSlotLocked.Value, 300));
             // The tile turns from its lock to its download.
-            var tile = GameObject.Find("T3_5").GetComponentInParent<JPSlotTrackSlotIconController>();
+            var tile = GameObject.Find("T3_6").GetComponentInParent<JPSlotTrackSlotIconController>();
             Assert.False(tile.LockContainer.activeSelf);
             Assert.True(tile.DownloadContainer.activeSelf);
         }

@@ -19,8 +19,9 @@ namespace RENNOTIA.Tests
         CrystalForestSlotGame game;
 
         /// <summary>
-        /// From the lobby into CrystalForest (game 5, which opens at level 2): a bet's experience
-        /// on the server, the unlock popup, the tile's download, then the tile opens the slot.
+        /// From the lobby into CrystalForest (game 5, free from level 1): the tile's download, then
+        /// the tile opens the slot. The player is at level 2 first (a bet's experience on the
+        /// server), so that the spins here level nobody up.
         /// </summary>
         void OpenCrystalForest()
         {
@@ -29,13 +30,6 @@ namespace RENNOTIA.Tests
             int id = client.Records.Player.ID;
             string key = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(salt + id + 5000 + 0 + 0)));
             Server.Answer("/spin/" + id + "/1", new JObject { ["creditsBet"] = 5000, ["creditsWon"] = 0, ["lineBet"] = 100, ["key"] = key }.ToString());
-            Click("T3_5");
-            Click("SlotUnlockIcon(Clone)");
-            Click("SlotUnlockConfirmButton");
-            Assert.True(EngineLoop.RunUntil(() => !client.GameListService.gameListClient[5].IsSlotLocked.Value, 300));
-            Click("SlotUnlockKeepPlayingButton");
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUnlockPopup") == null, 300));
-            EngineLoop.Run(30);
             Click("T3_5");
             Assert.True(EngineLoop.RunUntil(() => SGSlotGameDefinitions.Instance[5].IsCached, 600));
             EngineLoop.Run(30);
