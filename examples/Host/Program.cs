@@ -6,6 +6,7 @@
 //                 (a few frames: a swipe; many: a drag)
 //   slide NAME V  set the slider on the object named NAME to V, then release it
 //   key CODE      press a key (UnityEngine.KeyCode) for one frame
+//   screen W H    the device's screen is W by H pixels
 //   tap           press and release the mouse button (a tap)
 //   touches N     N fingers on the screen for one frame
 //   pause, resume the application goes to the background and comes back
@@ -64,6 +65,11 @@ public static class Program
                 foreach (var handler in slider.GetComponents<IPointerUpHandler>())
                     handler.OnPointerUp(new PointerEventData(EventSystem.current));
                 EngineLoop.Frame();
+                break;
+            case "screen":
+                var size = words[1].Split(' ');
+                Screen.width = int.Parse(size[0]);
+                Screen.height = int.Parse(size[1]);
                 break;
             case "key":
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), true);

@@ -143,8 +143,11 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
-        public void PaychartsOpenAndCloseAndCashingOutReturnsToTheLobby()
+        public void PaychartsAndTheSidebarOpenAndCloseAndCashingOutReturnsToTheLobby()
         {
+            // A 4:3 screen, where the sidebar shows its tabs (wider ones keep it open without).
+            Screen.width = 1024;
+            Screen.height = 768;
             OpenCrystalForest();
             var bar = GameObject.Find("BotBar");
             Click("InfoButton");
@@ -155,6 +158,16 @@ namespace RENNOTIA.Tests
             Click("PaychartReturnButton");
             Assert.Equal(RenderStates.RUNNING, game.m_eRenderState);
             Assert.True(bar.activeSelf);
+
+            // The sidebar holds the tournament's content; its tab opens and closes it.
+            var sidebar = GameObject.Find("Sidebar").GetComponent<Animator>();
+            Assert.NotNull(GameObject.Find("TournamentSidebarContent"));
+            Click("TournamentSidebarTab");
+            Assert.True(sidebar.GetBool("OpenSidebar"));
+            Click("TournamentSidebarTab");
+            Assert.False(sidebar.GetBool("OpenSidebar"));
+            Screen.width = 1280;
+            Screen.height = 720;
 
             client.Slots.Interface.CashOut();
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
