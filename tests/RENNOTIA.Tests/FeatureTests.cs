@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Newtonsoft.Json.Linq;
 using RENNOTIA;
 using RENNOTIA.Client;
@@ -109,28 +108,17 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
-        public void ClientBelowTheMinimumVersionGetsTheForceUpdatePopup()
+        public void ClientBelowTheMinimumVersionGetsTheForceUpdatePopupInsteadOfTheSlot()
         {
             var client = OpenLobby(ConfigurationWithServer(Data(d => d["minimum_version"] = 2)));
-            var heartbeat = client.HeartbeatService;
-            Program.Set(heartbeat, "<Slots>k__BackingField", DispatchProxy.Create<IJPSlotGameService, SlotService>());
-            bool? update = null;
-            heartbeat.MinimumVersionCheck(u => update = u, e => throw e);
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
+            Click("T3_1");
+            Assert.True(EngineLoop.RunUntil(() => SGSlotGameDefinitions.Instance[1].IsCached, 600));
+            Click("T3_1");
 
-            Assert.True(EngineLoop.RunUntil(() => update != null, 300));
-            Assert.True(update.Value);
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("ForceUpdatePopup") != null, 300));
-        }
-
-        /// <summary>
-        /// The slot engine's service (missing) as far as the version check reads it: its assets' version.
-        /// </summary>
-        public class SlotService : DispatchProxy
-        {
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                return method.Name == "get_SlotAssetVersion" ? "1" : null;
-            }
+            Assert.False(client.Slots.IsPlayingSlot);
         }
     }
 }

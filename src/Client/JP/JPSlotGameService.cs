@@ -73,6 +73,19 @@ namespace RENNOTIA.Client.JP
 		{
 			request.OnStarted.Invoke();
 			slotInfo = request.SlotInfo;
+			// The server's minimum version for the slot's assets: a client below it gets the
+			// force-update popup instead of the slot.
+			bool? forceUpdate = null;
+			Client.HeartbeatService.MinimumVersionCheck(update => forceUpdate = update, e => forceUpdate = false);
+			while (forceUpdate == null)
+			{
+				yield return null;
+			}
+			if (forceUpdate.Value)
+			{
+				request.OnException.Invoke(new SGException("The client is below the server's minimum version."));
+				yield break;
+			}
 			IJPSlotGameServiceSlotModel model = GetSlotGameInfo(slotInfo.ID);
 			JPAssetServiceLoadRequest views = new JPAssetServiceLoadRequest();
 			if (model != null)
