@@ -1,7 +1,7 @@
 // The host: plays Unity's part. It builds the object that the startup scene would hold, runs
 // frames, and passes a person's input read from standard input, one command a line:
 //   frames N      run N frames
-//   click NAME    click the object named NAME: its button, or its nearest parent's
+//   click NAME    click the object named NAME: its button (or toggle), or its nearest parent's
 //   drag NAME DX N  press on the object named NAME, move DX pixels across N frames, release
 //                 (a few frames: a swipe; many: a drag)
 //   slide NAME V  set the slider on the object named NAME to V, then release it
@@ -44,10 +44,13 @@ public static class Program
             case "click":
                 var target = GameObject.Find(words[1]);
                 var button = target == null ? null : target.GetComponentInParent<Button>();
-                if (button == null)
-                    Console.Error.WriteLine("No button named " + words[1]);
-                else
+                var toggle = target == null ? null : target.GetComponentInParent<Toggle>();
+                if (button != null)
                     button.onClick.Invoke();
+                else if (toggle != null)
+                    toggle.isOn = !toggle.isOn;
+                else
+                    Console.Error.WriteLine("No button named " + words[1]);
                 EngineLoop.Frame();
                 break;
             case "drag":
