@@ -76,6 +76,33 @@ namespace RENNOTIA.Foundation.Slot
 			return 0;
 		}
 		
+		/// <summary>
+		/// Each payline's row on each reel, as the reels number them.
+		/// </summary>
+		public int[][] GetPaylineShapes()
+		{
+			int[][] shapes = new int[ GetNumberOfPaylines() ][];
+			for ( int payline = 0; payline < shapes.Length; payline++ )
+			{
+				shapes[ payline ] = new int[ paylineShapes.GetLength( 1 ) ];
+				for ( int reel = 0; reel < shapes[ payline ].Length; reel++ )
+				{
+					shapes[ payline ][ reel ] = paylineShapes[ payline, reel ];
+				}
+			}
+			return shapes;
+		}
+		
+		public PhantomColor[] GetPaylineColors()
+		{
+			PhantomColor[] colors = new PhantomColor[ paylineColors.Size() ];
+			for ( int i = 0; i < colors.Length; i++ )
+			{
+				colors[ i ] = paylineColors[ i ];
+			}
+			return colors;
+		}
+		
 		public int[] GetPaylineShapeForMathModel( int payline )
 		{
 			return paylineShapesZeroBased[ payline ];
