@@ -93,6 +93,57 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
+        /// A sample plays on one channel here; the channel is the first.
+        /// </summary>
+        public bool IsPlaying(int channel)
+        {
+            return IsPlaying();
+        }
+
+        /// <summary>
+        /// Fades the sample out over durationMS and stops it.
+        /// </summary>
+        public void SetFadeOut(float durationMS)
+        {
+            SetFadeOut(durationMS, 100, 0);
+        }
+
+        /// <summary>
+        /// Fades from startVolumePercent to nothing in the given number of steps over durationMS;
+        /// with no frames to step through here, the sample stops.
+        /// </summary>
+        public void SetFadeOut(float durationMS, int startVolumePercent, int steps)
+        {
+            Stop();
+        }
+
+        /// <summary>
+        /// Fades in to endVolumePercent in the given number of steps over durationMS; with no
+        /// frames to step through here, the sample plays at that volume.
+        /// </summary>
+        public void SetFadeIn(float durationMS, int endVolumePercent, int steps)
+        {
+            SetVolume(endVolumePercent / 100f);
+            Play();
+        }
+
+        /// <summary>
+        /// How far the sample has played, in ms (0 when it is not playing).
+        /// </summary>
+        public int GetCurrentPosMS()
+        {
+            return IsPlaying() ? (int)(source.time * 1000f) : 0;
+        }
+
+        /// <summary>
+        /// The clip's length in ms (0 without a clip).
+        /// </summary>
+        public float GetSampleLength()
+        {
+            return clip != null ? clip.length * 1000f : 0f;
+        }
+
+        /// <summary>
         /// The sample's own volume, 0 to 1, applied under the sound-effect volume at once.
         /// </summary>
         public void SetVolume(float newVolume)

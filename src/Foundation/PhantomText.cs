@@ -22,6 +22,7 @@ namespace RENNOTIA.Foundation
 
         private PhantomFont font;
         private string text = string.Empty;
+        private PhantomColor color = new PhantomColor(1f, 1f, 1f, 1f);
         private PhantomPoint anchor;
         private int orientation = PHANTOM_TEXT_ALIGN_CENTER | PHANTOM_TEXT_ALIGN_MIDDLE;
         private bool keepBetweenScenes;
@@ -32,6 +33,7 @@ namespace RENNOTIA.Foundation
         /// </summary>
         private List<float> characterCentres = new List<float>();
         private float width;
+        private float maxWidth;
 
         public PhantomText(PhantomFont font)
         {
@@ -84,9 +86,37 @@ namespace RENNOTIA.Foundation
             anchor = new PhantomPoint(x, y);
         }
 
+        public void SetAnchorPosition(PhantomPoint p)
+        {
+            SetAnchorPosition(p.x, p.y);
+        }
+
+        public void SetCenterAligned()
+        {
+            orientation = orientation & ~(PHANTOM_TEXT_ALIGN_LEFT | PHANTOM_TEXT_ALIGN_RIGHT) | PHANTOM_TEXT_ALIGN_CENTER;
+        }
+
+        public void SetMiddleAligned()
+        {
+            orientation = orientation & ~(PHANTOM_TEXT_ALIGN_TOP | PHANTOM_TEXT_ALIGN_BOTTOM) | PHANTOM_TEXT_ALIGN_MIDDLE;
+        }
+
+        public void SetColor(PhantomColor newColor)
+        {
+            color = newColor;
+        }
+
         public void SetOrientation(int flags)
         {
             orientation = flags;
+        }
+
+        /// <summary>
+        /// A line wider than maxWidth (normalized screen units) is squeezed to fit it.
+        /// </summary>
+        public void SetDrawWithinWidth(float newMaxWidth)
+        {
+            maxWidth = newMaxWidth;
         }
 
         public void KeepBetweenScenes()
@@ -96,7 +126,7 @@ namespace RENNOTIA.Foundation
 
         private void Layout()
         {
-            if (!needsLayout)
+            if (!needsLayout || font == null)
             {
                 return;
             }
@@ -114,11 +144,24 @@ namespace RENNOTIA.Foundation
         /// <summary>
         /// Draws the characters around the anchor, scaled by the transform about it.
         /// </summary>
+        public void Draw()
+        {
+            Draw(null);
+        }
+
         public void Draw(RenderTransform transform)
         {
+            if (font == null)
+            {
+                return;
+            }
             Layout();
             RenderTransform rt = transform ?? RenderTransform.Default;
             float xScale = rt.globalScale * rt.xScale;
+            if (maxWidth > 0f && width * xScale > maxWidth)
+            {
+                xScale = maxWidth / width;
+            }
             float height = font.GetMaxCharacterHeight() / font.GetPixelsPerScreenHeight() * rt.globalScale * rt.yScale;
             float left = anchor.x - ((orientation & PHANTOM_TEXT_ALIGN_CENTER) != 0 ? width * xScale / 2f : (orientation & PHANTOM_TEXT_ALIGN_RIGHT) != 0 ? width * xScale : 0f);
             float middle = anchor.y + ((orientation & PHANTOM_TEXT_ALIGN_TOP) != 0 ? height / 2f : (orientation & PHANTOM_TEXT_ALIGN_BOTTOM) != 0 ? -height / 2f : 0f);

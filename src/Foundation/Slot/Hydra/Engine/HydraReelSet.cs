@@ -95,12 +95,22 @@ namespace RENNOTIA.Foundation.Slot
 			return count;
 		}
 
-		public int GetTotalNumberOfSymbolsOnReels(int symbol)
+		/// <summary>
+		/// The symbol's count on the visible rows, the wilds with it when they are counted.
+		/// </summary>
+		public int GetTotalNumberOfSymbolsOnReels(int symbol, bool bCountWilds)
 		{
 			int count = 0;
 			for (int reel = 0; reel < GetNumberOfReels(); reel++)
 			{
-				count += GetNumberOfSymbolsOnReel(reel, symbol);
+				for (int row = 1; row <= GetNumberOfVisibleRowsForReel(reel); row++)
+				{
+					HydraSymbol cell = GetHydraSymbolImage(reel, row);
+					if (cell.GetIndex() == symbol || (bCountWilds && cell.IsWild()))
+					{
+						count++;
+					}
+				}
 			}
 			return count;
 		}
@@ -326,7 +336,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		private WinningLineInfo GetScatterLine(HydraSymbol scatter, long totalBet)
 		{
-			int count = GetTotalNumberOfSymbolsOnReels(scatter.GetIndex());
+			int count = GetTotalNumberOfSymbolsOnReels(scatter.GetIndex(), false);
 			if (scatter.GetSymbolPay(count) <= 0)
 			{
 				return null;
@@ -412,9 +422,16 @@ namespace RENNOTIA.Foundation.Slot
 			return line;
 		}
 
-		public void EndPaylineCycle()
+		/// <summary>
+		/// Stops showing the winning lines; with bClearLines they are forgotten too.
+		/// </summary>
+		public void EndPaylineCycle(bool bClearLines = false)
 		{
 			iCurrentWinningLineIndex = 0;
+			if (bClearLines)
+			{
+				pWinningLines.Clear();
+			}
 			if (pPaylineRenderer != null)
 			{
 				pPaylineRenderer.Reset();

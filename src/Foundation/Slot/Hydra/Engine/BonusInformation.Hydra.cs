@@ -1,0 +1,16 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// The Hydra games' part of a task: the tasks that it brings with it (a free-spin award's
+	/// click-to-continue), queued right after it.
+	/// </summary>
+	public partial class BonusInformation
+	{
+		public PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
+
+		public PhantomArrayList<BonusInformation> GetTaskQueue()
+		{
+			return m_TaskQueue;
+		}
+	}
+}

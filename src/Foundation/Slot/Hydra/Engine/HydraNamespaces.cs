@@ -1,0 +1,2 @@
+// Namespaces that the Hydra files name in a using directive and take nothing from.
+namespace Luxe { }
