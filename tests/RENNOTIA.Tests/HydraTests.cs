@@ -12,11 +12,12 @@ namespace RENNOTIA.Tests
         /// <summary>
         /// BettyBoop's slot as its bundle's prefab makes it, loaded, with credits to bet.
         /// </summary>
-        static BettyBoopSlotGame OpenBettyBoop()
+        static BettyBoopSlotGame OpenBettyBoop(PhantomMathModel math = null)
         {
             EngineLoop.Reset();
             var slot = (GameObject)Object.Instantiate(Resources.Load<GameObject>("BettyBoop"));
             var game = slot.GetComponent<BettyBoopSlotGame>();
+            game.mathModel = math ?? game.mathModel;
             Assert.True(EngineLoop.RunUntil(() => game.bDoneLoadingAssets, 300));
             game.m_iCredits = 100000;
             return game;
@@ -76,6 +77,40 @@ namespace RENNOTIA.Tests
                 // The trigger's pays and the free spins' go to the credits when they end.
                 Assert.True(game.m_i64FreeSpinWinAmount > 0);
                 Assert.Equal(100000 - 25 + game.m_i64FreeSpinWinAmount, game.m_iCredits);
+            }
+            finally
+            {
+                HydraReelSlotGame.bInstaSpinsEnabled = false;
+            }
+        }
+
+        /// <summary>
+        /// BettyBoop's math with all the wheel's weight on wedge 7 (10 times the Cheers credits).
+        /// </summary>
+        class WheelOnWedgeSeven : BettyBoop96Percent
+        {
+            public override void InitWeightTables()
+            {
+                base.InitWeightTables();
+                pwtWheelStops = new PhantomWeightTable();
+                pwtWheelStops.Add(7, 1);
+            }
+        }
+
+        [Fact]
+        public void FiveWheelSymbolsSpinTheWheelToTheMathsStopAndPayItsMultipleOfTheCheersCredits()
+        {
+            var game = OpenBettyBoop(new WheelOnWedgeSeven());
+            HydraReelSlotGame.bInstaSpinsEnabled = true;
+            try
+            {
+                int bonuses = 0;
+                SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses++);
+                // Five wheel symbols (11) and no line: 50 Cheers credits, times 10 on wedge 7.
+                SpinTo(game, 37, 37, 43, 35, 42);
+                Assert.Equal(2, bonuses);
+                Assert.Equal(100000 - 25 + 500, game.m_iCredits);
+                Assert.Equal(500, game.m_iWinAmount);
             }
             finally
             {
