@@ -565,6 +565,14 @@ namespace RENNOTIA.Foundation
             }
         }
 
+        public void SetDrawWithinWidth(float maxWidth)
+        {
+            if (text != null)
+            {
+                text.SetDrawWithinWidth(maxWidth);
+            }
+        }
+
         public void SetFont(PhantomFont font)
         {
             if (text != null)

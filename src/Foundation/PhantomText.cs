@@ -33,6 +33,7 @@ namespace RENNOTIA.Foundation
         /// </summary>
         private List<float> characterCentres = new List<float>();
         private float width;
+        private float maxWidth;
 
         public PhantomText(PhantomFont font)
         {
@@ -110,6 +111,14 @@ namespace RENNOTIA.Foundation
             orientation = flags;
         }
 
+        /// <summary>
+        /// A line wider than maxWidth (normalized screen units) is squeezed to fit it.
+        /// </summary>
+        public void SetDrawWithinWidth(float newMaxWidth)
+        {
+            maxWidth = newMaxWidth;
+        }
+
         public void KeepBetweenScenes()
         {
             keepBetweenScenes = true;
@@ -149,6 +158,10 @@ namespace RENNOTIA.Foundation
             Layout();
             RenderTransform rt = transform ?? RenderTransform.Default;
             float xScale = rt.globalScale * rt.xScale;
+            if (maxWidth > 0f && width * xScale > maxWidth)
+            {
+                xScale = maxWidth / width;
+            }
             float height = font.GetMaxCharacterHeight() / font.GetPixelsPerScreenHeight() * rt.globalScale * rt.yScale;
             float left = anchor.x - ((orientation & PHANTOM_TEXT_ALIGN_CENTER) != 0 ? width * xScale / 2f : (orientation & PHANTOM_TEXT_ALIGN_RIGHT) != 0 ? width * xScale : 0f);
             float middle = anchor.y + ((orientation & PHANTOM_TEXT_ALIGN_TOP) != 0 ? height / 2f : (orientation & PHANTOM_TEXT_ALIGN_BOTTOM) != 0 ? -height / 2f : 0f);

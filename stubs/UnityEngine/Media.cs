@@ -58,6 +58,7 @@ namespace UnityEngine {
         [field: SerializeField] public bool loop { get; set; }
         [field: SerializeField] public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get { return !double.IsNaN(m_start) && clip && (loop || Time.s_time - m_start < clip.length); } }
+        public float time { get { return double.IsNaN(m_start) ? 0f : (float)(Time.s_time - m_start); } }
         public void Play() { m_start = Time.s_time; }
         public void Stop() { m_start = double.NaN; }
         public void Pause() { Stop(); }

@@ -3,7 +3,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// <summary>
 	/// One task of a spin's task queue: a payout, free spins or a bonus round.
 	/// </summary>
-	public class BonusInformation
+	public partial class BonusInformation
 	{
 		public BonusRoundTasks eTaskType = BonusRoundTasks.NONE;
 		public int iUniqueID;
@@ -22,7 +22,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// <summary>
 	/// A win shown on the reels: a payline, a scatter or the symbols of a bonus.
 	/// </summary>
-	public class WinningLineInfo
+	public partial class WinningLineInfo
 	{
 		public WinningLineTypes winningLineType;
 		public int paylineIndex;

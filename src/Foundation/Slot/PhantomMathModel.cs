@@ -6,7 +6,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// A game's math: the map from reel-strip codes to symbol images, and the pay table of each
 	/// symbol image by the number of symbols in a run (1 to 5).
 	/// </summary>
-	public class PhantomMathModel
+	public partial class PhantomMathModel
 	{
 		public const int MAX_SYMBOL_COUNT = 64;
 
@@ -19,8 +19,16 @@ namespace RENNOTIA.Foundation.Slot
 			InitMathVars();
 		}
 
+		/// <summary>
+		/// Reads the math text once a game has set the loader (the constructor's call comes
+		/// before that).
+		/// </summary>
 		public virtual void InitMathVars()
 		{
+			if (mathLoader != null)
+			{
+				InitFromMathLoader();
+			}
 		}
 
 		public void SetSymbolImageIndices(int[] indices)
