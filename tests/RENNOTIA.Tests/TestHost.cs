@@ -8,6 +8,7 @@ using RENNOTIA;
 using RENNOTIA.Client;
 using RENNOTIA.Client.JP;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -99,6 +100,27 @@ namespace RENNOTIA.Tests
             Program.Set(request, "_loginMethod", method);
             Program.Set(request, "m_weight", 1);
             return request;
+        }
+
+        /// <summary>
+        /// The lobby from the start, with the popups of a new player's first lobby (daily bonus,
+        /// new-player award, sneak peek) flushed.
+        /// </summary>
+        protected JPClient OpenLobby()
+        {
+            var client = OpenLobby(ConfigurationWithServer());
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
+            EngineLoop.Run(5);
+            return client;
+        }
+
+        protected static void ClickWhenShown(string name)
+        {
+            // A person clicks what is shown: a popup's view once it is presented.
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null, 300), name);
+            EngineLoop.Run(5);
+            Click(name);
         }
 
         /// <summary>
