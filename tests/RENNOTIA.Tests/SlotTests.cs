@@ -84,6 +84,18 @@ namespace RENNOTIA.Tests
             Assert.Equal(credits - 2 * bet + 500, game.m_iCredits);
             Assert.Equal(0, game.m_iWinAmount);
             Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
+
+            // The game's own button (its key): max bet on every line, and the spin.
+            game.iCheatSymbols = new[] { 15, 70, 29, 22, 14 };
+            game.bShouldNextSpinBeCheat = true;
+            Input.SetKey(KeyCode.Space, true);
+            EngineLoop.Frame();
+            Input.SetKey(KeyCode.Space, false);
+            EngineLoop.Frame();
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS && !client.Slots.Interface.IsSpinning, 600));
+            Assert.Equal(500 * 25, client.Slots.Interface.TotalBet);
+            Assert.Equal(5 * 500, game.m_iWinAmount);
+            Assert.Equal(client.Records.Player.Credits, game.m_iCredits);
         }
 
         [Fact]
@@ -134,6 +146,26 @@ namespace RENNOTIA.Tests
             Assert.True(refused);
             Assert.Equal(GameStates.PLACING_BETS, game.m_eGameState);
             Assert.Equal(100, game.m_iCredits);
+        }
+
+        [Fact]
+        public void PaychartsOpenAndCloseAndCashingOutReturnsToTheLobby()
+        {
+            OpenCrystalForest();
+            var bar = GameObject.Find("BotBar");
+            Click("InfoButton");
+            Assert.Equal(RenderStates.SHOWING_PAYCHARTS, game.m_eRenderState);
+            Assert.False(bar.activeSelf);
+            Click("PaychartNextButton");
+            Assert.Equal(1, game.m_iCurrentPaychartIndex);
+            Click("PaychartReturnButton");
+            Assert.Equal(RenderStates.RUNNING, game.m_eRenderState);
+            Assert.True(bar.activeSelf);
+
+            client.Slots.Interface.CashOut();
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Lobby") != null, 600));
+            Assert.Null(GameObject.Find("CrystalForest"));
+            Assert.False(client.Slots.IsPlayingSlot);
         }
 
         [Fact]
