@@ -1,4 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using RENNOTIA.Client;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.BettyBoopOriginalIP;
@@ -7,7 +13,7 @@ using Xunit;
 
 namespace RENNOTIA.Tests
 {
-    public class HydraTests
+    public class HydraTests : TestHost
     {
         /// <summary>
         /// BettyBoop's slot as its bundle's prefab makes it, loaded, with credits to bet.
@@ -15,7 +21,7 @@ namespace RENNOTIA.Tests
         static BettyBoopSlotGame OpenBettyBoop(PhantomMathModel math = null)
         {
             EngineLoop.Reset();
-            var slot = (GameObject)Object.Instantiate(Resources.Load<GameObject>("BettyBoop"));
+            var slot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("BettyBoop"));
             var game = slot.GetComponent<BettyBoopSlotGame>();
             game.mathModel = math ?? game.mathModel;
             Assert.True(EngineLoop.RunUntil(() => game.bDoneLoadingAssets, 300));
@@ -31,6 +37,46 @@ namespace RENNOTIA.Tests
             game.DoSpin();
             Assert.Equal((GameStates.SPINNING_REELS, RenderStates.REELS_SPINNING), (game.m_eGameState, game.m_eRenderState));
             Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS, 3000));
+        }
+
+        /// <summary>
+        /// From the lobby into BettyBoop (game 33, which opens at level 58): bets' experience on the
+        /// server, the unlock popup, the tile's download, then the tile opens the slot; a spin from
+        /// the bottom bar on forced stops pays its line into the credits and the server has it.
+        /// </summary>
+        [Fact]
+        public void BettyBoopOpensFromItsLobbyTileAndSpinsFromTheBottomBar()
+        {
+            var client = OpenLobby();
+            string salt = (string)JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")))["request_key_salt"];
+            int id = client.Records.Player.ID;
+            for (int spins = 0; spins < 17; spins++)
+            {
+                string key = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(salt + id + 1000000 + 1000000 + spins)));
+                Server.Answer("/spin/" + id + "/1", new JObject { ["creditsBet"] = 1000000, ["creditsWon"] = 1000000, ["lineBet"] = 100, ["key"] = key }.ToString());
+            }
+            Click("T3_33");
+            ClickWhenShown("SlotUnlockIcon(Clone)");
+            ClickWhenShown("SlotUnlockConfirmButton");
+            Assert.True(EngineLoop.RunUntil(() => !client.GameListService.gameListClient[33].IsSlotLocked.Value, 300));
+            ClickWhenShown("SlotUnlockKeepPlayingButton");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUnlockPopup") == null, 300));
+            EngineLoop.Run(30);
+            Click("T3_33");
+            Assert.True(EngineLoop.RunUntil(() => SGSlotGameDefinitions.Instance[33].IsCached, 600));
+            EngineLoop.Run(30);
+            Click("T3_33");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUIBotBar") != null, 600));
+            var game = GameObject.Find("BettyBoop").GetComponent<BettyBoopSlotGame>();
+
+            long credits = game.m_iCredits, bet = client.Slots.Interface.TotalBet;
+            var set = game.pListReelSets.At(0);
+            set.CheatAllReels(new[] { 34, 20, 26, 19, 20 }.Select(s => new[] { s }).ToArray());
+            set.SetReelsToCheat();
+            Click("SpinButton");
+            Assert.True(EngineLoop.RunUntil(() => !client.Slots.Interface.IsSpinning, 600));
+            Assert.Equal(credits - bet + 150 * game.m_iBetPerLine, game.m_iCredits);
+            Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
         }
 
         [Fact]

@@ -405,21 +405,15 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Shows the next winning line (from the first again after the last).
+		/// Shows a winning line: the boxes over its symbols.
 		/// </summary>
-		public WinningLineInfo ShowNextWinningLine()
+		public void ShowWinningLine(WinningLineInfo line)
 		{
-			if (pWinningLines.Size() == 0)
-			{
-				return null;
-			}
-			WinningLineInfo line = pWinningLines[iCurrentWinningLineIndex % pWinningLines.Size()];
-			iCurrentWinningLineIndex = (iCurrentWinningLineIndex + 1) % pWinningLines.Size();
+			iCurrentWinningLineIndex = pWinningLines.IndexOf(line);
 			if (pPaylineRenderer != null)
 			{
 				pPaylineRenderer.CreatePayline(line);
 			}
-			return line;
 		}
 
 		/// <summary>

@@ -251,6 +251,17 @@ namespace RENNOTIA.Foundation.Slot
 			CheckPayoutStatus();
 		}
 
+		/// <summary>
+		/// The winning line that the payout shows is drawn by the active reel set.
+		/// </summary>
+		public override void SetAllWinningSymbolsToAnimate()
+		{
+			if (m_iCurrentWinningLineIndex < currentWinningLines.Size())
+			{
+				GetActiveReelSet().ShowWinningLine(currentWinningLines[m_iCurrentWinningLineIndex]);
+			}
+		}
+
 		public virtual void ClearOverlaysAndSetSymbolTypes() { }
 		public virtual bool OkayToDoSkillStop() { return m_eGameState == GameStates.SPINNING_REELS; }
 
