@@ -2,6 +2,7 @@ using System.Linq;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Egypt;
 using RENNOTIA.Foundation.Slot.EyeOfTheDragon;
+using RENNOTIA.Foundation.Slot.JadeElephant;
 using RENNOTIA.Foundation.Slot.WildZone;
 using UnityEngine;
 using Xunit;
@@ -44,6 +45,13 @@ namespace RENNOTIA.Tests
             // Rows 1, 2 and 3 show symbols 1, 2 and 3 on every reel: lines 2, 1 and 3 pay five of them.
             Assert.Equal(500 + 300 + 200, Spin(game, 0, 0, 0, 0, 0));
             Assert.Equal(0, Spin(game, 0, 4, 0, 0, 0));
+        }
+
+        [Fact]
+        public void JadeElephantLoadsItsBundlesAndPaysThePlainestStrips()
+        {
+            JadeElephantSlotGame game = Open<JadeElephantSlotGame>("JadeElephant");
+            Assert.Equal(500 + 300 + 200, Spin(game, 0, 0, 0, 0, 0));
         }
 
         [Fact]

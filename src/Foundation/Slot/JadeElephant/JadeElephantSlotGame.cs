@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.JadeElephant
 {
-    public partial class JadeElephantSlotGame : OBDERELFiveReelSlotGame
+    public partial class JadeElephantSlotGame : ClassicSlotGame
     {
         /// <summary>
         /// Coroutine that loads every asset for this game from two bundles, one after the other:
