@@ -12,7 +12,8 @@ namespace RENNOTIA.Foundation.Slot.JadeElephant
         /// <summary>The help screen's buttons, by slot in pTexture_HelpButtons.</summary>
         public enum GAME_HELP_BUTTON_DIRECTION { INDEX_BACK, INDEX_RETURN, INDEX_FORWARD }
 
-        // Nine symbols are named; the tenth slot (reel spin sample "ReelSpin12") has no art.
+        // The reel spin samples loop over this count and load slots 0 to 9, so it is 10; symbols 0
+        // to 8 are named, and the tenth has no art.
         public const int JADE_ELEPHANT_SYMBOL_COUNT = 10;
         // The plates are 800 x 600 on 1024-wide sheets (0.78125 x 0.5859375).
         public const int SCREEN_WIDTH = 800;
