@@ -27,6 +27,11 @@ namespace RENNOTIA.Foundation
             return this;
         }
 
+        public PhantomPoint Add(PhantomPoint p)
+        {
+            return new PhantomPoint(x + p.x, y + p.y);
+        }
+
         /// <summary>
         /// The point turned about center by radians, clockwise on the y-down screen.
         /// </summary>

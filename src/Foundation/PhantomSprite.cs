@@ -383,6 +383,27 @@ namespace RENNOTIA.Foundation
             Queue(PhantomSpriteQueuedActionTypes.SCALE, when, duration, startScale, endScale);
         }
 
+        /// <summary>
+        /// Grows from startScale to peakScale by firstPeak, then bounces on endScale, each
+        /// overshoot half the one before, to rest on endScale at end.
+        /// </summary>
+        public void QueueScaleBounce(float start, float end, float firstPeak, float startScale, float endScale, float peakScale, int bounces)
+        {
+            QueueScale(start, startScale, peakScale, firstPeak - start);
+            float step = (end - firstPeak) / (2 * bounces - 1);
+            float when = firstPeak;
+            for (int i = 0; i < bounces; i++, peakScale = endScale + (peakScale - endScale) * 0.5f)
+            {
+                QueueScale(when, peakScale, endScale, step);
+                when += step;
+                if (i < bounces - 1)
+                {
+                    QueueScale(when, endScale, endScale + (peakScale - endScale) * 0.5f, step);
+                    when += step;
+                }
+            }
+        }
+
         public void QueueVisible(float when, bool bVisible)
         {
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.SET_VISIBLE, start = when, flag = bVisible });

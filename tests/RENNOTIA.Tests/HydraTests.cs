@@ -8,6 +8,7 @@ using RENNOTIA.Client;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.BettyBoopOriginalIP;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel;
 using UnityEngine;
 using Xunit;
 
@@ -29,7 +30,7 @@ namespace RENNOTIA.Tests
             return game;
         }
 
-        static void SpinTo(BettyBoopSlotGame game, params int[] stops)
+        static void SpinTo(HydraReelSlotGame game, params int[] stops)
         {
             var set = game.pListReelSets.At(game.m_bDoingFreeSpins ? 1 : 0);
             set.CheatAllReels(stops.Select(s => new[] { s }).ToArray());
@@ -88,6 +89,20 @@ namespace RENNOTIA.Tests
             Assert.Equal(new[] { 9, 3, 10, 0, 7 }, Enumerable.Range(0, 5).Select(r => game.pListReelSets.At(0).GetSymbolImageIndex(r, 1)));
             Assert.Equal(100000 - 25 + 150, game.m_iCredits);
             Assert.Equal(150, game.m_iWinAmount);
+        }
+
+        [Fact]
+        public void AHanselGretelSpinOnForcedStopsPaysItsLine()
+        {
+            EngineLoop.Reset();
+            var game = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("HanselGretel"))).GetComponent<HanselGretelSlotGame>();
+            Assert.True(EngineLoop.RunUntil(() => game.bDoneLoadingAssets, 300));
+            game.m_iCredits = 100000;
+            // The top row shows four of Hansel's red drops (8), 20 a credit bet per line; the line on
+            // rows 3, 3, 2, 3, 3 three of Gretel's (10), 10.
+            SpinTo(game, 0, 1, 0, 1, 5);
+            Assert.Equal(new[] { 8, 8, 8, 8, 14 }, Enumerable.Range(0, 5).Select(r => game.pListReelSets.At(0).GetSymbolImageIndex(r, 1)));
+            Assert.Equal(100000 - 25 + 30, game.m_iCredits);
         }
 
         static BettyBoop96Percent LoadMath()

@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot
 	public class HydraBaseAssetMap : AssetMap
 	{
 		public PhantomTexture pTexture_whiteBox, pTexture_coloredBox, paylineDrawable, payboxDrawable;
-		public PhantomSample pSample_Click, pSample_help, pSample_helpNext, pSample_helpPrevious, pSample_helpReturnToGame, pSample_reelstop;
+		public PhantomSample pSample_Click, pSample_ClickToStart, pSample_help, pSample_helpNext, pSample_helpPrevious, pSample_helpReturnToGame, pSample_reelstop;
 
 		public HydraBaseAssetMap(Atlas atlas) : base(atlas) { }
 
@@ -23,6 +23,7 @@ namespace RENNOTIA.Foundation.Slot
 			paylineDrawable = GetPhantomTextureFromJSON("payline");
 			payboxDrawable = GetPhantomTextureFromJSON("paybox");
 			pSample_Click = GetPhantomSample("Click");
+			pSample_ClickToStart = GetPhantomSample("ClickToStart");
 			pSample_help = GetPhantomSample("help");
 			pSample_helpNext = GetPhantomSample("helpNext");
 			pSample_helpPrevious = GetPhantomSample("helpPrevious");

@@ -530,6 +530,11 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void RenderGameLogoAndInfoBanners() { }
 		public virtual void RenderGameOverlay() { }
 		public void RenderPaylineOverlayLayer() { }
+		public void RenderChangeBetWarningInterface() { }
+		public void UpdateSymbolsLayer() { }
+		public void UpdatePaylineLayer() { }
+		public void UpdatePaylineOverlayLayer() { }
+		public void UpdateGameLogoAndInfoBanners() { }
 		public void RenderCreditAndBetInformation() { }
 		public void RenderDashboardInformationText() { }
 		public void RenderSkittles() { }

@@ -25,6 +25,7 @@ namespace RENNOTIA.Foundation.Slot
 		private bool bStopping;
 		private float fStopTime;
 		private float fSpinSpeed = 0.004f;
+		private bool bVisible = true;
 
 		public HydraSlotReel(int reelIndex, HydraSymbol[] symbols, int[] reelStrip, int visibleRows, PhantomRect clipRect)
 		{
@@ -46,6 +47,19 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomRect GetClipRect() { return rectClip; }
 		public HydraSymbol GetReelSymbol(int row) { return pCells[row]; }
 		public HydraSymbol GetHydraSymbolOnRow(int row) { return pCells[row]; }
+
+		/// <summary>
+		/// The strip position shown in a row.
+		/// </summary>
+		public int GetReelPositionWithOffset(int row)
+		{
+			return iFinalReelStop + row - 1;
+		}
+
+		public void SetVisible()
+		{
+			bVisible = true;
+		}
 
 		public int GetSymbolIDAtReelStop(int stop)
 		{
@@ -152,6 +166,10 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void Draw()
 		{
+			if (!bVisible)
+			{
+				return;
+			}
 			DrawUtils.SetClipRect(rectClip);
 			for (int row = 0; row < pCells.Length; row++)
 			{

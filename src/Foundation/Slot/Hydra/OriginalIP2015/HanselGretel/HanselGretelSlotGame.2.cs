@@ -341,7 +341,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
 					int iSymbolLanded = pTempReel.GetSymbolIDAtReelStop(pTempReel.GetReelPositionWithOffset(j));
 					// A counter shows where a morphing symbol sits on the row. The exception is
 					// the candy bonus when the shown symbol differs from the one at the reel stop.
-					if(pTempReel.GetMorphingSymbolOnRow(j) != null && !(GetCurrentBonusID() == HanselGretelBonusID.CANDY_BONUS && GetCurrentBonusID() == HanselGretelBonusID.CANDY_BONUS && pTempSym.GetIndex() != iSymbolLanded))
+					if(pTempReel.GetMorphingSymbolOnRow(j) != null && !(GetCurrentBonusID() == (int)HanselsGretelsBonusTypes.HANSEL_SYMBOL_SWITCH && GetCurrentBonusID() == (int)HanselsGretelsBonusTypes.HANSEL_SYMBOL_SWITCH && pTempSym.GetIndex() != iSymbolLanded))
 					{
 						// The tile index equals the remaining spin count, so tile 3 shows a count
 						// of 3.

@@ -41,11 +41,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                 // A new whee starts only if the sample at the current index has stopped. Reel 1
                 // must still be spinning with no adjustment made and Hansel in its row 0. Reel 3
                 // does the same for Gretel.
-                if (!assetMap_HanselGretelSlotGame.pSamples_HanselWheeeeee[rwr_HanselWhee.GetCurrentIndex()].IsPlaying() && GetMainReelSet().GetReel(1).IsSpinning() && !GetMainReelSet().GetReel(1).bHasMadeReelAdjustment && GetMainReelSet().GetReel(1).GetReelSymbol(0).GetIndex() == (int)HanselsGretelsEnums.SYM_HANSEL)
+                if (!assetMap_HanselGretelSlotGame.pSamples_HanselWheeeeee[rwr_HanselWhee.GetCurrentIndex()].IsPlaying() && GetMainReelSet().GetReel(1).IsSpinning() && !GetMainReelSet().GetReel(1).bHasMadeReelAdjustment && GetMainReelSet().GetReel(1).GetReelSymbol(0).GetIndex() == HanselGretelSymbols.HANSEL)
                 {
                     assetMap_HanselGretelSlotGame.pSamples_HanselWheeeeee[rwr_HanselWhee.GetNextIndex()].Play();
                 }
-                if (!assetMap_HanselGretelSlotGame.pSamples_GretelWheeeeee[rwr_GretelWhee.GetCurrentIndex()].IsPlaying() && GetMainReelSet().GetReel(3).IsSpinning() && !GetMainReelSet().GetReel(3).bHasMadeReelAdjustment && GetMainReelSet().GetReel(3).GetReelSymbol(0).GetIndex() == (int)HanselsGretelsEnums.SYM_GRETEL)
+                if (!assetMap_HanselGretelSlotGame.pSamples_GretelWheeeeee[rwr_GretelWhee.GetCurrentIndex()].IsPlaying() && GetMainReelSet().GetReel(3).IsSpinning() && !GetMainReelSet().GetReel(3).bHasMadeReelAdjustment && GetMainReelSet().GetReel(3).GetReelSymbol(0).GetIndex() == HanselGretelSymbols.GRETEL)
                 {
                     assetMap_HanselGretelSlotGame.pSamples_GretelWheeeeee[rwr_GretelWhee.GetNextIndex()].Play();
                 }
@@ -88,7 +88,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                 {
                     // Reel 1 gets a full-reel border when its row 1 shows the look-right hunter.
                     // Reel 3 does the same for the witch nail input symbol.
-                    if (GetFreeReelSet().GetSymbolImageIndex(i, 1) == (int)HanselsGretelsEnums.SYM_LOOK_RIGHT_HUNTER)
+                    if (GetFreeReelSet().GetSymbolImageIndex(i, 1) == HanselGretelSymbols.LOOK_RIGHT_HUNTER)
                     {
                         if (!bInstaSpinsEnabled)
                         {
@@ -105,7 +105,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                 }
                 if (i == 3)
                 {
-                    if (GetFreeReelSet().GetSymbolImageIndex(i, 1) == (int)HanselsGretelsEnums.SYM_WITCH_NAIL_INPUT)
+                    if (GetFreeReelSet().GetSymbolImageIndex(i, 1) == HanselGretelSymbols.WITCH_NAIL_INPUT)
                     {
                         if (!bInstaSpinsEnabled)
                         {
@@ -195,7 +195,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                             }
                             if (!bHaveToSwitchSymbols)
                             {
-                                SwitchAllHanselsToSymbol((int)HanselsGretelsEnums.SYM_HANSEL_WILD);
+                                SwitchAllHanselsToSymbol(HanselGretelSymbols.HANSEL_WILD);
                             }
                         }
                         else
@@ -209,7 +209,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                             }
                             if (!bHaveToSwitchSymbols)
                             {
-                                SwitchAllGretelsToSymbol((int)HanselsGretelsEnums.SYM_GRETEL_WILD);
+                                SwitchAllGretelsToSymbol(HanselGretelSymbols.GRETEL_WILD);
                             }
                         }
                     }
@@ -356,7 +356,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                 {
                     // Both special reels are made visible again and their nudge queues and flags
                     // are cleared, so the next spin starts without leftover nudge animation.
-                    GetFreeReelSet().GetReel((int)HanselsGretelsEnums.REEL_HUNTER).SetVisible();
+                    GetFreeReelSet().GetReel(HanselGretelSymbols.REEL_HUNTER).SetVisible();
                     pSprite_HunterNudgeAnim.ClearActionsQueue();
                     for(int i = 0; i < 5; i++)
                     {
@@ -364,7 +364,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                     }
                     b_HunterNudged = false;
 
-                    GetFreeReelSet().GetReel((int)HanselsGretelsEnums.REEL_WITCH).SetVisible();
+                    GetFreeReelSet().GetReel(HanselGretelSymbols.REEL_WITCH).SetVisible();
                     pSprite_WitchNudgeAnim.ClearActionsQueue();
                     for (int i = 0; i < 5; i++)
                     {
@@ -547,7 +547,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                     }
 
                     //payline tints for bonus line symbol overlays.
-                    if (pListReelSets[iReelSetRender].GetSymbolImageIndex(1, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[1]) >= (int)HanselsGretelsEnums.SYM_LOOK_RIGHT_HUNTER && pListReelSets[iReelSetRender].GetSymbolImageIndex(1, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[1]) <= (int)HanselsGretelsEnums.SYM_LOOK_DOWN_HUNTER)
+                    if (pListReelSets[iReelSetRender].GetSymbolImageIndex(1, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[1]) >= HanselGretelSymbols.LOOK_RIGHT_HUNTER && pListReelSets[iReelSetRender].GetSymbolImageIndex(1, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[1]) <= HanselGretelSymbols.LOOK_DOWN_HUNTER)
                     {
                         if (pSprite_HunterPayAnim.ActionsComplete())
                         {
@@ -572,7 +572,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                         DrawUtils.UnSetClipRect();
                     }
 
-                    if (pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].winningSymbolCount > 3 && pListReelSets[iReelSetRender].GetSymbolImageIndex(3, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[3]) >= (int)HanselsGretelsEnums.SYM_WITCH_NAIL_INPUT && pListReelSets[iReelSetRender].GetSymbolImageIndex(3, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[3]) <= (int)HanselsGretelsEnums.SYM_WITCH_SPIT)
+                    if (pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].winningSymbolCount > 3 && pListReelSets[iReelSetRender].GetSymbolImageIndex(3, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[3]) >= HanselGretelSymbols.WITCH_NAIL_INPUT && pListReelSets[iReelSetRender].GetSymbolImageIndex(3, pListReelSets[iReelSetRender].GetPaylineShape(pListReelSets[iReelSetRender].GetCurrentWinningLines()[pListReelSets[iReelSetRender].GetCurrentWinningLineIndex()].paylineIndex)[3]) <= HanselGretelSymbols.WITCH_SPIT)
                     {
                         if (pSprite_WitchPayAnim.ActionsComplete())
                         {
@@ -641,11 +641,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
             //bonus symbol landing animations.
             for (i = 0; i < pSprites_BonusLandAnim.Length; i++)
             {
-                if (GetNumberOfSymbolsOnReel(iReelSetRender, i, (int)HanselsGretelsEnums.SYM_BONUS) > 0)
+                if (GetNumberOfSymbolsOnReel(iReelSetRender, i, HanselGretelSymbols.BONUS) > 0)
                 {
                     // The reel's current Y offset is added so the landing animation follows the
                     // reel as it moves.
-                    pSprites_BonusLandAnim[i].SetMidPosition(GetMainReelSet().GetSymbolMidPosition(i, GetMainReelSet().GetSymbolRowOnReel(i, (int)HanselsGretelsEnums.SYM_BONUS)).Add(new PhantomPoint(0.0f, GetMainReelSet().GetReel(i).fCurrentYOffset)));
+                    pSprites_BonusLandAnim[i].SetMidPosition(GetMainReelSet().GetSymbolMidPosition(i, GetMainReelSet().GetSymbolRowOnReel(i, HanselGretelSymbols.BONUS)).Add(new PhantomPoint(0.0f, GetMainReelSet().GetReel(i).fCurrentYOffset)));
                     if (!pSprites_BonusLandAnim[i].ActionsComplete())
                     {
                         DrawUtils.SetClipRect(GetMainReelSet().GetClipRectForReel(i));
@@ -669,12 +669,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
 
             //sticky Hansel/Gretel reel symbol move locations
             midPos = GetMainReelSet().GetSymbolMidPosition(1, i_HanselRow);
-            pSprite_HanselLandThreeTall.SetMidPositionXY(midPos.x, midPos.y + fHanselReelYPos);
-            pSprite_Hansel.SetMidPositionXY(midPos.x, midPos.y + fHanselReelYPos);
+            pSprite_HanselLandThreeTall.SetMidPosition(midPos.x, midPos.y + fHanselReelYPos);
+            pSprite_Hansel.SetMidPosition(midPos.x, midPos.y + fHanselReelYPos);
 
             midPos = GetMainReelSet().GetSymbolMidPosition(3, i_GretelRow);
-            pSprite_GretelLandThreeTall.SetMidPositionXY(midPos.x, midPos.y + fGretelReelYPos);
-            pSprite_Gretel.SetMidPositionXY(midPos.x, midPos.y + fGretelReelYPos);
+            pSprite_GretelLandThreeTall.SetMidPosition(midPos.x, midPos.y + fGretelReelYPos);
+            pSprite_Gretel.SetMidPosition(midPos.x, midPos.y + fGretelReelYPos);
 
             //render symbols on the BKG for a second, if its not done we have to do the clip rect thing.
             if (!m_bDoingFreeSpins)
@@ -749,13 +749,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
                 // height per i, so one edge stays fixed. For example, with height 100, i = 0 spans
                 // 300 around the center and i = 1 spans 200 centered 50 up, sharing the same upper
                 // edge. At i = 3 the height is zero.
-                PhantomRect recGretelEater = new PhantomRect().CreateRectFromCenterCoord(posGretelEater.x, posGretelEater.y, 1.0f, f_SymbolHeight * ((float)3.0f) - ((float)i) * f_SymbolHeight);
+                PhantomRect recGretelEater = PhantomUtil.CreateRectFromCenterCoord(posGretelEater.x, posGretelEater.y, 1.0f, f_SymbolHeight * ((float)3.0f) - ((float)i) * f_SymbolHeight);
                 DrawUtils.SetClipRect(recGretelEater);
                 pSprites_GretelEater[i].Draw();
                 DrawUtils.UnSetClipRect();
                 
                 PhantomPoint posHanselEater = pSprites_HanselEater[i].GetMidPosition().Add(new PhantomPoint(0.0f, -1.0f * f_SymbolHeight * 0.5f * i));
-                PhantomRect recHanselEater = new PhantomRect().CreateRectFromCenterCoord(posHanselEater.x, posHanselEater.y, 1.0f, f_SymbolHeight * ((float)3.0f) - ((float)i) * f_SymbolHeight);
+                PhantomRect recHanselEater = PhantomUtil.CreateRectFromCenterCoord(posHanselEater.x, posHanselEater.y, 1.0f, f_SymbolHeight * ((float)3.0f) - ((float)i) * f_SymbolHeight);
                 DrawUtils.SetClipRect(recHanselEater);
                 pSprites_HanselEater[i].Draw();
                 DrawUtils.UnSetClipRect();
