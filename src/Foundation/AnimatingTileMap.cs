@@ -35,8 +35,8 @@ namespace RENNOTIA.Foundation
         {
         }
 
-        public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, float framesPerSecond, bool loops)
-            : this(tileMap, tileMap, start, start, end, framesPerSecond, loops, 0f, -1, start)
+        public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, float framesPerSecond = 16f, bool isLooping = false)
+            : this(tileMap, tileMap, start, start, end, framesPerSecond, isLooping, 0f, -1, start)
         {
         }
 

@@ -355,7 +355,12 @@ namespace RENNOTIA.Foundation
 
         public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration)
         {
-            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end });
+            QueueMove(when, start, end, duration, PhantomSpriteInterpolationCurveTypes.NONE, 1f, 1f);
+        }
+
+        public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration, PhantomSpriteInterpolationCurveTypes curve, float curveExponent, float curveWeight)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end, curve = curve, curveExponent = curveExponent, curveWeight = curveWeight });
         }
 
         /// <summary>

@@ -212,14 +212,14 @@ namespace RENNOTIA.Foundation.Slot {
 	}
 
 	public class SlotEventShowWinningLine : SlotEvent {
-		public PhantomArrayList<WinningLineInfo> lines;
-		public int lineIndex;
+		public PhantomArrayList<WinningLineInfo> winningLines;
+		public int currentShowingIndex;
 		public bool bShowAll;
 
 		public SlotEventShowWinningLine(PhantomArrayList<WinningLineInfo> lines, int lineIndex, bool bShowAll) {
 			this.eventType = SlotEventTypes.SHOW_WINNING_LINE;
-			this.lines = lines;
-			this.lineIndex = lineIndex;
+			this.winningLines = lines;
+			this.currentShowingIndex = lineIndex;
 			this.bShowAll = bShowAll;
 		}
 	}
@@ -249,8 +249,16 @@ namespace RENNOTIA.Foundation.Slot {
 	}
 
 	public class SlotEventBonusEnded : SlotEvent {
+		public int bonusID;
+
 		public SlotEventBonusEnded() {
 			this.eventType = SlotEventTypes.BONUS_ENDED;
+		}
+	}
+
+	public class SlotEventFreeSpinsTriggered : SlotEvent {
+		public SlotEventFreeSpinsTriggered() {
+			this.eventType = SlotEventTypes.FREE_SPINS_TRIGGERED;
 		}
 	}
 

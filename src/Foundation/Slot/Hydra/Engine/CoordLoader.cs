@@ -12,6 +12,11 @@ namespace RENNOTIA.Foundation.Slot
 		private PhantomArrayList<string> names = new PhantomArrayList<string>();
 		private PhantomArrayList<PhantomRect> rects = new PhantomArrayList<PhantomRect>();
 
+		/// <summary>
+		/// A loader with no rectangles yet (an asset map's field before its text asset is read).
+		/// </summary>
+		public CoordLoader() { }
+
 		public CoordLoader(string text)
 		{
 			foreach (JProperty entry in JObject.Parse(text).Properties())

@@ -31,7 +31,7 @@ namespace RENNOTIA.Foundation.Slot
 	}
 
 	/// <summary>
-	/// A reel whose strip stops can each hold a morphing symbol.
+	/// A reel whose strip stops can each hold a morphing symbol, which shows in place of the strip's.
 	/// </summary>
 	public class HydraMorphingSymbolSlotReel : HydraSlotReel
 	{
@@ -51,6 +51,16 @@ namespace RENNOTIA.Foundation.Slot
 		public HydraMorphingSymbol GetMorphingSymbolOnRow(int row)
 		{
 			return pMorphingReelStrip[((GetReelPositionWithOffset(row) % iMaxReelStop) + iMaxReelStop) % iMaxReelStop];
+		}
+
+		/// <summary>
+		/// A stop that holds a morphing symbol shows its symbol for this spin.
+		/// </summary>
+		public override int GetSymbolIDAtReelStop(int stop)
+		{
+			// The base constructor shows the first stop before the morphing strip exists.
+			HydraMorphingSymbol morph = pMorphingReelStrip == null ? null : pMorphingReelStrip[((stop % iMaxReelStop) + iMaxReelStop) % iMaxReelStop];
+			return morph != null ? morph.GetActiveSymbol() : base.GetSymbolIDAtReelStop(stop);
 		}
 	}
 }

@@ -155,10 +155,23 @@ namespace RENNOTIA.Foundation.Slot
 			return pListReelSets[set].GetNumberOfSymbolsOnReel(reel, symbol);
 		}
 
+		/// <summary>
+		/// With insta spins on, the game's insta spin (InstaSpinReels) spins the reels.
+		/// </summary>
 		public override void SetAllReelsToSpin()
 		{
-			SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(m_iPaylinesBetCount, m_iNumberOfPaylines, m_iBetPerLine, m_iMaxBetPerLine, GetTotalBetAmount(true), GetMaxBet(), m_bDoingFreeSpins || !PaidForSpin(), GetTotalFeatureBet(), m_iLinesPerBet));
+			if (bInstaSpinsEnabled)
+			{
+				InstaSpinReels(true);
+				return;
+			}
+			BroadcastSpinStarted();
 			SpinActiveReels();
+		}
+
+		private void BroadcastSpinStarted()
+		{
+			SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(m_iPaylinesBetCount, m_iNumberOfPaylines, m_iBetPerLine, m_iMaxBetPerLine, GetTotalBetAmount(true), GetMaxBet(), m_bDoingFreeSpins || !PaidForSpin(), GetTotalFeatureBet(), m_iLinesPerBet));
 		}
 
 		/// <summary>
@@ -183,12 +196,9 @@ namespace RENNOTIA.Foundation.Slot
 			bInstaSpinsEnabled = true;
 			if (bBroadcastSpinStarted)
 			{
-				SetAllReelsToSpin();
+				BroadcastSpinStarted();
 			}
-			else
-			{
-				SpinActiveReels();
-			}
+			SpinActiveReels();
 		}
 
 		/// <summary>

@@ -133,7 +133,7 @@ namespace RENNOTIA.Foundation.Slot
 			DrawWinMeterCelebrations();
 		}
 
-		protected virtual void DrawMainAreaCelebrations()
+		public virtual void DrawMainAreaCelebrations()
 		{
 			foreach (PhantomSprite sprite in pSprites_Main)
 			{
@@ -141,7 +141,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
-		protected virtual void DrawWinMeterCelebrations()
+		public virtual void DrawWinMeterCelebrations()
 		{
 			pSprite_WinAmount.Draw();
 		}

@@ -61,7 +61,7 @@ namespace RENNOTIA.Foundation.Slot
 			bVisible = true;
 		}
 
-		public int GetSymbolIDAtReelStop(int stop)
+		public virtual int GetSymbolIDAtReelStop(int stop)
 		{
 			return iReelStrip[((stop % iMaxReelStop) + iMaxReelStop) % iMaxReelStop];
 		}

@@ -78,7 +78,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.MysticalDragons
 			for (i = 0; i < 8; i++) { pConfig.AddFileToLoad(new JsonAssetData("NonAlphaAssets" + (i + 1))); }
 
 			// Text assets read back by GetMathLoader and GetCoordLoader.
-			pConfig.AddFileToLoad(new AssetData("MysticalDragons92", AssetType.Text));
+			pConfig.AddFileToLoad(new AssetData("MysticalDragons96", AssetType.Text));
 			pConfig.AddFileToLoad(new AssetData("MysticalDragonsUnity_ScreenCoords", AssetType.Text));
 			// These audio keys match the GetPhantomSample calls in InitializeAssets.
 			pConfig.AddFileToLoad(new AssetData("Base_Bangup_LOOP", AssetType.Audio));
@@ -247,7 +247,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.MysticalDragons
 			pTexture_PayglassPage6			= GetPhantomTextureFromJSON("Page6", iDefaultCreatedTextureWidth, iDefaultCreatedTextureHeight);
 
 			// These must match the text asset names added in InitAssetConfigs.
-			ml_MysticalDragons = GetMathLoader("MysticalDragons92");
+			ml_MysticalDragons = GetMathLoader("MysticalDragons96");
 			cl_MysticalDragons = GetCoordLoader("MysticalDragonsUnity_ScreenCoords");
 
 			pSample_BaseBangupLoop					= GetPhantomSample("Base_Bangup_LOOP");

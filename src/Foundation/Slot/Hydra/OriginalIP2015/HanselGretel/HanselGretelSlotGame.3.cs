@@ -179,7 +179,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
 			{
 				pSymbols_Main[i] = new HydraSymbol(i, assetMap_HanselGretelSlotGame.pAnims_StaticSymbols[i], rectSymbol.w, rectSymbol.h / 3.0f);
 				pSymbols_Main[i].SetSymbolPay(iSymbolPay[i]);
-				pSymbols_Main[i].SetWildBehavior(IsWild(i), IsWild(i));
+				pSymbols_Main[i].SetWildBehavior(IsWild(i), i != HanselGretelSymbols.BONUS);
 			}
 			pSymbols_Main[HanselGretelSymbols.BONUS].SetIsBonusSymbol(true);
 		}

@@ -349,7 +349,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.PolynesianParadise {
                 // pulses or gets a frame colour.
                 if (iCurrentMatchCount >= 2) {
                     WinningLineInfo winLine = slotEvent.winningLines.At(slotEvent.currentShowingIndex);
-                    if (winLine.GetWinningSymbol() == iSymbolIndex) {
+                    if (winLine.GetWinningSymbol().GetIndex() == iSymbolIndex) {
                         // pPaylineColors needs an entry for every payline index that can be shown.
                         pSprite_Frame.SetColor(pPaylineColors[slotEvent.winningLines.At(slotEvent.currentShowingIndex).paylineIndex]);
                         // A pulse that is already running is not restarted when later lines show

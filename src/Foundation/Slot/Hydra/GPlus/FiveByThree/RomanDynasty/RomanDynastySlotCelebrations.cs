@@ -109,14 +109,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.RomanDynasty
                 {
                     if (pMainAreaAward_Sprite[i] != null)
                     {
-                        pMainAreaAward_Sprite[i].SetMidPositionXY(0.5f, 0.5f);
+                        pMainAreaAward_Sprite[i].SetMidPosition(0.5f, 0.5f);
                     }
                     continue;
                 }
 
                 if (pMainAreaAward_Sprite[i] != null)
                 {
-                    pMainAreaAward_Sprite[i].SetMidPositionXY(0.5f, 0.54f);
+                    pMainAreaAward_Sprite[i].SetMidPosition(0.5f, 0.54f);
                 }
             }
         }

@@ -1,0 +1,79 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// The celebrations of the Blade games: over the win meter a glow (its sprites) and a flash,
+	/// each fading in and out and growing from its first scale to its second on every win.
+	/// </summary>
+	public class HydraBladeSlotCelebrations : HydraSlotCelebrations
+	{
+		protected bool m_bCountupFreeSpinsInstantly;
+		protected PhantomSprite[] pSprite_WinMeterGlow;
+		protected float[] fWinMeterGlowScales = new float[2];
+		protected PhantomRect[] pRects_WinMeterGlowPositions = new PhantomRect[1];
+		protected PhantomSprite pSprite_WinMeterFlash;
+		protected float[] fWinMeterFlashScales = new float[2];
+		protected PhantomRect[] pRects_WinMeterFlashPositions = new PhantomRect[1];
+
+		public HydraBladeSlotCelebrations(bool bShowingCash, bool bCountupFreeSpinsInstantly) : base(bShowingCash)
+		{
+			m_bCountupFreeSpinsInstantly = bCountupFreeSpinsInstantly;
+		}
+
+		protected override void HandlePayout(SlotEvent slotEvent)
+		{
+			base.HandlePayout(slotEvent);
+			if (((SlotEventPayout)slotEvent).creditsPaid <= 0)
+			{
+				return;
+			}
+			float time = PhantomUtil.PhantomGetTimeMS();
+			if (pSprite_WinMeterGlow != null)
+			{
+				foreach (PhantomSprite glow in pSprite_WinMeterGlow)
+				{
+					QueueGlow(glow, fWinMeterGlowScales, time);
+				}
+			}
+			QueueGlow(pSprite_WinMeterFlash, fWinMeterFlashScales, time);
+		}
+
+		private void QueueGlow(PhantomSprite sprite, float[] scales, float time)
+		{
+			if (sprite != null)
+			{
+				sprite.QueueFade(time, 0f, 1f, 250f);
+				sprite.QueueScale(time, scales[0], scales[1], 750f);
+				sprite.QueueFade(time + 500f, 1f, 0f, 250f);
+			}
+		}
+
+		public override void Update()
+		{
+			base.Update();
+			ForEachGlow(false);
+		}
+
+		public override void DrawWinMeterCelebrations()
+		{
+			base.DrawWinMeterCelebrations();
+			ForEachGlow(true);
+		}
+
+		private void ForEachGlow(bool bDraw)
+		{
+			PhantomArrayList<PhantomSprite> sprites = new PhantomArrayList<PhantomSprite>(pSprite_WinMeterGlow ?? new PhantomSprite[0]);
+			sprites.Add(pSprite_WinMeterFlash);
+			foreach (PhantomSprite sprite in sprites)
+			{
+				if (sprite != null && bDraw)
+				{
+					sprite.Draw();
+				}
+				else if (sprite != null)
+				{
+					sprite.Update();
+				}
+			}
+		}
+	}
+}
