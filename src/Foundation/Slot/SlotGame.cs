@@ -972,7 +972,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			m_eGameState = GameStates.SHOWING_FREE_SPINS_TRIGGERED;
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
-			SlotEventDispatcher.Broadcast(new SlotEvent { eventType = SlotEventTypes.FREE_SPINS_TRIGGERED });
+			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsTriggered());
 		}
 
 		/// <summary>

@@ -27,20 +27,9 @@ namespace RENNOTIA.Foundation.Slot
 				return;
 			}
 			float time = PhantomUtil.PhantomGetTimeMS();
-			if (pSprite_WinMeterGlow != null)
+			foreach (PhantomSprite sprite in GetGlowAndFlashSprites())
 			{
-				foreach (PhantomSprite glow in pSprite_WinMeterGlow)
-				{
-					QueueGlow(glow, fWinMeterGlowScales, time);
-				}
-			}
-			QueueGlow(pSprite_WinMeterFlash, fWinMeterFlashScales, time);
-		}
-
-		private void QueueGlow(PhantomSprite sprite, float[] scales, float time)
-		{
-			if (sprite != null)
-			{
+				float[] scales = sprite == pSprite_WinMeterFlash ? fWinMeterFlashScales : fWinMeterGlowScales;
 				sprite.QueueFade(time, 0f, 1f, 250f);
 				sprite.QueueScale(time, scales[0], scales[1], 750f);
 				sprite.QueueFade(time + 500f, 1f, 0f, 250f);
@@ -50,30 +39,39 @@ namespace RENNOTIA.Foundation.Slot
 		public override void Update()
 		{
 			base.Update();
-			ForEachGlow(false);
+			foreach (PhantomSprite sprite in GetGlowAndFlashSprites())
+			{
+				sprite.Update();
+			}
 		}
 
 		public override void DrawWinMeterCelebrations()
 		{
 			base.DrawWinMeterCelebrations();
-			ForEachGlow(true);
+			foreach (PhantomSprite sprite in GetGlowAndFlashSprites())
+			{
+				sprite.Draw();
+			}
 		}
 
-		private void ForEachGlow(bool bDraw)
+		/// <summary>
+		/// The glow and flash sprites that the game has set up.
+		/// </summary>
+		private PhantomArrayList<PhantomSprite> GetGlowAndFlashSprites()
 		{
-			PhantomArrayList<PhantomSprite> sprites = new PhantomArrayList<PhantomSprite>(pSprite_WinMeterGlow ?? new PhantomSprite[0]);
-			sprites.Add(pSprite_WinMeterFlash);
-			foreach (PhantomSprite sprite in sprites)
+			PhantomArrayList<PhantomSprite> sprites = new PhantomArrayList<PhantomSprite>();
+			foreach (PhantomSprite sprite in pSprite_WinMeterGlow ?? new PhantomSprite[0])
 			{
-				if (sprite != null && bDraw)
+				if (sprite != null)
 				{
-					sprite.Draw();
-				}
-				else if (sprite != null)
-				{
-					sprite.Update();
+					sprites.Add(sprite);
 				}
 			}
+			if (pSprite_WinMeterFlash != null)
+			{
+				sprites.Add(pSprite_WinMeterFlash);
+			}
+			return sprites;
 		}
 	}
 }
