@@ -40,6 +40,11 @@ namespace RENNOTIA.Foundation
         {
         }
 
+        public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, bool isLooping)
+            : this(tileMap, start, end, 16f, isLooping)
+        {
+        }
+
         public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, float framesPerSecond, bool loops, float delayBeforeLoop, int frameToHold, int frameToLoopBackTo)
             : this(tileMap, tileMap, start, start, end, framesPerSecond, loops, delayBeforeLoop, frameToHold, frameToLoopBackTo)
         {

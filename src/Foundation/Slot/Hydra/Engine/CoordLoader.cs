@@ -12,6 +12,8 @@ namespace RENNOTIA.Foundation.Slot
 		private PhantomArrayList<string> names = new PhantomArrayList<string>();
 		private PhantomArrayList<PhantomRect> rects = new PhantomArrayList<PhantomRect>();
 
+		public CoordLoader() { }
+
 		public CoordLoader(string text)
 		{
 			foreach (JProperty entry in JObject.Parse(text).Properties())
