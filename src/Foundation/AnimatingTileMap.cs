@@ -40,6 +40,9 @@ namespace RENNOTIA.Foundation
         {
         }
 
+        /// <summary>
+        /// At 16 frames a second, the rate of the asset maps' other animations.
+        /// </summary>
         public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, bool isLooping)
             : this(tileMap, start, end, 16f, isLooping)
         {
