@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// registers its bundle's files in InitAssetConfigs and fills its fields in InitializeAssets
 	/// once its loader has loaded them. The art of the Hydra games is not in the repository: a
 	/// texture, tile map, font, sound, particle system or composition is a blank placeholder.
-	/// The math and coordinate text assets are read from the resources by name (empty when not shipped).
+	/// The math and coordinate text assets are read from the resources by name.
 	/// </summary>
 	public abstract class AssetMap : ILoadable
 	{
@@ -104,19 +104,14 @@ namespace RENNOTIA.Foundation.Slot
 			return new AnimatingAEComposition();
 		}
 
-		/// <summary>
-		/// A math text asset that is not shipped (its game has no data here) gives an empty loader.
-		/// </summary>
 		protected MathLoader GetMathLoader(string name)
 		{
-			TextAsset text = Resources.Load<TextAsset>(name);
-			return new MathLoader(text == null ? "{}" : text.text);
+			return new MathLoader(Resources.Load<TextAsset>(name).text);
 		}
 
 		protected CoordLoader GetCoordLoader(string name)
 		{
-			TextAsset text = Resources.Load<TextAsset>(name);
-			return text == null ? new CoordLoader() : new CoordLoader(text.text);
+			return new CoordLoader(Resources.Load<TextAsset>(name).text);
 		}
 	}
 }
