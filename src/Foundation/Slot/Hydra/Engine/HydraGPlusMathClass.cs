@@ -5,6 +5,8 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public abstract class HydraGPlusMathClass : PhantomMathModel
 	{
+		public enum RESULT_REELPROBS { MAIN, FREE_SPIN }
+
 		public override void InitMathVars()
 		{
 			iReelProbs = new int[2][][];

@@ -65,16 +65,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.LuauLoot
             base.InitWeightTables();
 
             pwtDoubleFullReelWilds = new PhantomWeightTable();
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_ONE_TWO, 1);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_ONE_THREE, 1);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_ONE_FOUR, 2);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_ONE_FIVE, 4);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_TWO_THREE, 1);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_TWO_FOUR, 2);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_TWO_FIVE, 3);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_THREE_FOUR, 2);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_THREE_FIVE, 3);
-            pwtDoubleFullReelWilds.Add((int)DoubleFullReelWilds.SUB_FOUR_FIVE, 2);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_ONE_TWO, 1);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_ONE_THREE, 1);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_ONE_FOUR, 2);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_ONE_FIVE, 4);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_TWO_THREE, 1);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_TWO_FOUR, 2);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_TWO_FIVE, 3);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_THREE_FOUR, 2);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_THREE_FIVE, 3);
+            pwtDoubleFullReelWilds.Add((int)LuauLootSlotEnums.DFRW_FOUR_FIVE, 2);
         }
     }
 }

@@ -28,17 +28,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.LuauLoot
 		public override void InitSymbolPays(int[][] slotGameSymbolPays) 
 		{
 
-            AddSymbolPay((int)SLOT_SYMBOLS.WILD, new int[] { 0, 0, 100, 750, 2500 });		    /* Wild      */
-            AddSymbolPay((int)SLOT_SYMBOLS.SURFER, new int[] { 0, 0, 50, 250, 750 });           /* Surfer    */
-            AddSymbolPay((int)SLOT_SYMBOLS.HULAGIRL, new int[] { 0, 0, 50, 250, 750 });         /* HulaGirl  */
-            AddSymbolPay((int)SLOT_SYMBOLS.LEI, new int[] { 0, 0, 25, 100, 500 });              /* Lei       */
-            AddSymbolPay((int)SLOT_SYMBOLS.PARROTS, new int[] { 0, 0, 25, 100, 400 });          /* Parrots   */
-            AddSymbolPay((int)SLOT_SYMBOLS.TIKI, new int[] { 0, 0, 25, 75, 250 });              /* Tiki      */
-            AddSymbolPay((int)SLOT_SYMBOLS.COCONUT, new int[] { 0, 0, 5, 25, 125 });            /* Coconut   */
-            AddSymbolPay((int)SLOT_SYMBOLS.SHELL, new int[] { 0, 0, 5, 25, 100 });              /* Shell     */
-            AddSymbolPay((int)SLOT_SYMBOLS.MANGO, new int[] { 0, 0, 5, 20, 100 });              /* Mango     */
-            AddSymbolPay((int)SLOT_SYMBOLS.PINEAPPLE, new int[] { 0, 0, 5, 20, 100 });          /* Pineapple */
-            AddSymbolPay((int)SLOT_SYMBOLS.BONUS, new int[] { 0, 0, 0, 0, 0 });                 /* Bonus     */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_WILD, new int[] { 0, 0, 100, 750, 2500 });		    /* Wild      */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_SURFER, new int[] { 0, 0, 50, 250, 750 });           /* Surfer    */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_HULAGIRL, new int[] { 0, 0, 50, 250, 750 });         /* HulaGirl  */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_LEI, new int[] { 0, 0, 25, 100, 500 });              /* Lei       */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_PARROTS, new int[] { 0, 0, 25, 100, 400 });          /* Parrots   */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_TIKI, new int[] { 0, 0, 25, 75, 250 });              /* Tiki      */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_COCONUT, new int[] { 0, 0, 5, 25, 125 });            /* Coconut   */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_SHELL, new int[] { 0, 0, 5, 25, 100 });              /* Shell     */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_MANGO, new int[] { 0, 0, 5, 20, 100 });              /* Mango     */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_PINEAPPLE, new int[] { 0, 0, 5, 20, 100 });          /* Pineapple */
+            AddSymbolPay((int)LuauLootSlotEnums.SYMBOL_BONUS, new int[] { 0, 0, 0, 0, 0 });                 /* Bonus     */
 
 			// slotGameSymbolPays must already have MAX_SYMBOL_COUNT rows, each at least
 			// m_iNumberOfReels long. This code only writes into it.
@@ -98,19 +98,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.LuauLoot
         {
             switch (iWildConfig)
             {
-                case (int)DoubleFullReelWilds.SUB_ONE_TWO:
-                case (int)DoubleFullReelWilds.SUB_ONE_THREE:
-                case (int)DoubleFullReelWilds.SUB_ONE_FOUR:
-                case (int)DoubleFullReelWilds.SUB_ONE_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_ONE_TWO:
+                case (int)LuauLootSlotEnums.DFRW_ONE_THREE:
+                case (int)LuauLootSlotEnums.DFRW_ONE_FOUR:
+                case (int)LuauLootSlotEnums.DFRW_ONE_FIVE:
                     return 0;
-                case (int)DoubleFullReelWilds.SUB_TWO_THREE:
-                case (int)DoubleFullReelWilds.SUB_TWO_FOUR:
-                case (int)DoubleFullReelWilds.SUB_TWO_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_TWO_THREE:
+                case (int)LuauLootSlotEnums.DFRW_TWO_FOUR:
+                case (int)LuauLootSlotEnums.DFRW_TWO_FIVE:
                     return 1;
-                case (int)DoubleFullReelWilds.SUB_THREE_FOUR:
-                case (int)DoubleFullReelWilds.SUB_THREE_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_THREE_FOUR:
+                case (int)LuauLootSlotEnums.DFRW_THREE_FIVE:
                     return 2;
-                case (int)DoubleFullReelWilds.SUB_FOUR_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_FOUR_FIVE:
                     return 3;
                 default:
                     return -1;
@@ -124,19 +124,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.LuauLoot
         {
             switch (iWildConfig)
             {
-                case (int)DoubleFullReelWilds.SUB_ONE_TWO:
+                case (int)LuauLootSlotEnums.DFRW_ONE_TWO:
                     return 1;
-                case (int)DoubleFullReelWilds.SUB_ONE_THREE:
-                case (int)DoubleFullReelWilds.SUB_TWO_THREE:
+                case (int)LuauLootSlotEnums.DFRW_ONE_THREE:
+                case (int)LuauLootSlotEnums.DFRW_TWO_THREE:
                     return 2;
-                case (int)DoubleFullReelWilds.SUB_ONE_FOUR:
-                case (int)DoubleFullReelWilds.SUB_TWO_FOUR:
-                case (int)DoubleFullReelWilds.SUB_THREE_FOUR:
+                case (int)LuauLootSlotEnums.DFRW_ONE_FOUR:
+                case (int)LuauLootSlotEnums.DFRW_TWO_FOUR:
+                case (int)LuauLootSlotEnums.DFRW_THREE_FOUR:
                     return 3;
-                case (int)DoubleFullReelWilds.SUB_ONE_FIVE:
-                case (int)DoubleFullReelWilds.SUB_TWO_FIVE:
-                case (int)DoubleFullReelWilds.SUB_THREE_FIVE:
-                case (int)DoubleFullReelWilds.SUB_FOUR_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_ONE_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_TWO_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_THREE_FIVE:
+                case (int)LuauLootSlotEnums.DFRW_FOUR_FIVE:
                     return 4;
                 default:
                     return -1;
