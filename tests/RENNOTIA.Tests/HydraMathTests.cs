@@ -48,8 +48,8 @@ namespace RENNOTIA.Tests
         [Fact]
         public void AGiantsGoldSpinOnForcedStopsPaysItsLines()
         {
-            // The bottom row shows five mangos (100 a credit bet per line), the line on rows 3, 3,
-            // 2, 3, 3 four mangos and a wild (100).
+            // The bottom row shows five 8s (100 a credit bet per line), the line on rows 3, 3, 2,
+            // 3, 3 four 8s and a wild (100).
             var game = OpenAndSpin<GiantsGoldSlotGame>("GiantsGold", 0, 2, 4, 12, 2);
             Assert.Equal(new[] { 8, 8, 8, 8, 8 }, Enumerable.Range(0, 5).Select(r => game.pListReelSets.At(0).GetSymbolImageIndex(r, 3)));
             Assert.Equal(100000 - 25 + 200, game.m_iCredits);

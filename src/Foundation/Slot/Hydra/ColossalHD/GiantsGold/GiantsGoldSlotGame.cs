@@ -17,7 +17,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold
 
 		public override string GetSlotName()
 		{
-			return "Giant's Gold";
+			return "Giants Gold";
 		}
 
 		protected override void InitializeAssetMaps()
