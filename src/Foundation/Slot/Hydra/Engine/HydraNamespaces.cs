@@ -2,3 +2,6 @@
 namespace Luxe { }
 namespace Engine.Core { }
 namespace Game.Asset { }
+namespace ClientCommon.StateMachine { }
+namespace Com.LanlaNex.SGSlot.Common.Gameplay.Framework.Client.Serialized { }
+namespace RENNOTIA.Gameplay.Slot.Math { }
