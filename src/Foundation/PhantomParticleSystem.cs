@@ -6,6 +6,14 @@ namespace RENNOTIA.Foundation
     /// </summary>
     public class PhantomParticleSystem : NewPhantomParticleSystem
     {
+        /// <summary>
+        /// The emitters of the effect file in the bundle. The effect files are art that is not in
+        /// the repository (blank placeholders, as the asset maps' particles): none are added.
+        /// </summary>
+        public void LoadFromEFXFile(PhantomAssetBundle bundle, string name)
+        {
+        }
+
         public void Start()
         {
             for (int i = 0; i < emitters.Count; i++)

@@ -55,6 +55,14 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
+        /// channels: how many plays of it may sound at once; a sample plays on one channel here.
+        /// </summary>
+        public void LoadSound(PhantomAssetBundle bundle, string name, int channels)
+        {
+            LoadSound(bundle, name);
+        }
+
+        /// <summary>
         /// Plays the clip at its volume times the sound-effect volume through an AudioSource of
         /// its own, made on the first play; without a clip nothing plays.
         /// </summary>

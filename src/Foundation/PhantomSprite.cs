@@ -32,6 +32,7 @@ namespace RENNOTIA.Foundation
             public bool started;
             public PhantomTexture texture;
             public PhantomSample sample;
+            public string text;
         }
 
         private PhantomTexture texture;
@@ -206,12 +207,15 @@ namespace RENNOTIA.Foundation
                     fade = Mathf.Lerp(action.from, action.to, progress);
                     break;
                 case PhantomSpriteQueuedActionTypes.MOVE:
+                case PhantomSpriteQueuedActionTypes.SKEWED_PARABOLA:
                     if (float.IsNaN(action.from))
                     {
                         action.fromPoint = midPosition;
                         action.from = 0f;
                     }
-                    midPosition = new PhantomPoint(Mathf.Lerp(action.fromPoint.x, action.toPoint.x, progress), Mathf.Lerp(action.fromPoint.y, action.toPoint.y, progress));
+                    // A parabola's to is its skew: the arc's height off the straight path at its
+                    // middle (a move's is 0).
+                    midPosition = new PhantomPoint(Mathf.Lerp(action.fromPoint.x, action.toPoint.x, progress), Mathf.Lerp(action.fromPoint.y, action.toPoint.y, progress) + action.to * 4f * progress * (1f - progress));
                     break;
                 case PhantomSpriteQueuedActionTypes.SCALE:
                     scale = Mathf.Lerp(action.from, action.to, progress);
@@ -249,7 +253,11 @@ namespace RENNOTIA.Foundation
                     }
                     break;
                 case PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION:
-                    currentTile = (int)action.from + Mathf.Min((int)(action.to - action.from), (int)(progress * (action.to - action.from + 1)));
+                    int steps = (int)Mathf.Abs(action.to - action.from);
+                    currentTile = (int)action.from + (action.to < action.from ? -1 : 1) * Mathf.Min(steps, (int)(progress * (steps + 1)));
+                    break;
+                case PhantomSpriteQueuedActionTypes.CHANGE_TEXT:
+                    SetText(action.text);
                     break;
                 case PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE:
                     CreateFromPhantomTexture(action.texture);
@@ -358,6 +366,25 @@ namespace RENNOTIA.Foundation
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end });
         }
 
+        public void QueueMove(float when, PhantomPoint end, float duration)
+        {
+            QueueMoveFromCurrentPosition(when, end, duration);
+        }
+
+        /// <summary>
+        /// Moves from start to end on an arc skew off the straight path at its middle (y down, so
+        /// a negative skew arcs up).
+        /// </summary>
+        public void QueueSkewedParabola(float when, PhantomPoint start, PhantomPoint end, float skew, float duration)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.SKEWED_PARABOLA, start = when, duration = duration, fromPoint = start, toPoint = end, to = skew });
+        }
+
+        public void QueueSkewedParabola(float when, PhantomPoint end, float skew, float duration)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.SKEWED_PARABOLA, start = when, duration = duration, from = float.NaN, toPoint = end, to = skew });
+        }
+
         /// <summary>
         /// speed is in screen units per second; returns the move's duration in milliseconds.
         /// </summary>
@@ -440,6 +467,19 @@ namespace RENNOTIA.Foundation
         public void QueueTileMapAnimation(float when, int firstTile, int lastTile, float fps)
         {
             Queue(PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION, when, (lastTile - firstTile + 1) / fps * 1000f, firstTile, lastTile);
+        }
+
+        public void QueueChangeText(float when, string newText)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.CHANGE_TEXT, start = when, text = newText });
+        }
+
+        /// <summary>
+        /// Steps the tile map's tiles last to first at fps, leaving the first one shown.
+        /// </summary>
+        public void QueueBackwardsTileMapAnimation(float when, int firstTile, int lastTile, float fps)
+        {
+            Queue(PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION, when, (lastTile - firstTile + 1) / fps * 1000f, lastTile, firstTile);
         }
 
         public void QueueChangeTexture(float when, PhantomTexture newTexture)

@@ -22,14 +22,14 @@ namespace RENNOTIA.Foundation
         private List<Tile> tiles = new List<Tile>();
         private float fDrawWidth;
         private float fDrawHeight;
-        private int iTileWidth;
-        private int iTileHeight;
+        private float iTileWidth;
+        private float iTileHeight;
         private int iBorder;
 
         /// <summary>
         /// Each tile is tileWidth x tileHeight pixels with a border of border pixels on every side.
         /// </summary>
-        public PhantomTileMap(PhantomTexture firstPage, float drawWidth, float drawHeight, int tileWidth, int tileHeight, int columns, int rows, int border, float textureWidth, float textureHeight)
+        public PhantomTileMap(PhantomTexture firstPage, float drawWidth, float drawHeight, float tileWidth, float tileHeight, int columns, int rows, int border, float textureWidth, float textureHeight)
         {
             fDrawWidth = drawWidth;
             fDrawHeight = drawHeight;
@@ -37,6 +37,11 @@ namespace RENNOTIA.Foundation
             iTileHeight = tileHeight;
             iBorder = border;
             AddTexture(firstPage, columns, rows, textureWidth, textureHeight);
+        }
+
+        public PhantomTileMap(Texture2D firstPage, float drawWidth, float drawHeight, float tileWidth, float tileHeight, int columns, int rows, int border, float textureWidth, float textureHeight)
+            : this(new PhantomTexture(firstPage), drawWidth, drawHeight, tileWidth, tileHeight, columns, rows, border, textureWidth, textureHeight)
+        {
         }
 
         public PhantomTileMap(PhantomAssetBundle bundle, string[] jsonFiles, string jsonDirectory, Texture2D[] textures, string framePattern, int screenWidth, int screenHeight)
@@ -88,6 +93,11 @@ namespace RENNOTIA.Foundation
                     });
                 }
             }
+        }
+
+        public void AddTexture(Texture2D page, int columns, int rows, float textureWidth, float textureHeight)
+        {
+            AddTexture(new PhantomTexture(page), columns, rows, textureWidth, textureHeight);
         }
 
         /// <summary>

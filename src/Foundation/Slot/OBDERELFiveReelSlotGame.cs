@@ -141,6 +141,19 @@ namespace RENNOTIA.Foundation.Slot
 			iFreeSpinWinOffset = 0;
 		}
 
+		/// <summary>
+		/// The frame's update of the slot (the game-state machine), which a game extends.
+		/// </summary>
+		public override void UpdateGame()
+		{
+			UpdateSlot();
+		}
+
+		public virtual void UpdateSlot()
+		{
+			base.UpdateGame();
+		}
+
 		#region Buttons
 		public override void UpdateButtons()
 		{
@@ -290,6 +303,33 @@ namespace RENNOTIA.Foundation.Slot
 			SetAllSymbolsState(SymbolStates.IDLE);
 		}
 
+		/// <summary>
+		/// The saved reels (those shown before a change of strips) go over fade milliseconds; only
+		/// the reels are drawn here, so nothing is left of them to fade.
+		/// </summary>
+		public void SetSavedReelsToFadeOut(float fadeMS)
+		{
+		}
+
+		/// <summary>
+		/// The symbol image shown at the reel's row (the strips hold the images' numbers).
+		/// </summary>
+		public virtual int GetSymbolImageIndex(int reel, int row)
+		{
+			return slotReels[reel].GetReelSymbol(row);
+		}
+
+		/// <summary>
+		/// The reels and the dashboard, under what a bonus draws over them.
+		/// </summary>
+		public void RenderReelStuff()
+		{
+			RenderReelPlateLayer();
+			RenderSymbolsLayer();
+			RenderPaylineLayer();
+			RenderCreditAndBetInformation();
+		}
+
 		public void RestartSymbolAnimations()
 		{
 			for (int i = 0; i < animatingSymbols.Length; i++)
@@ -333,6 +373,15 @@ namespace RENNOTIA.Foundation.Slot
 			if (music != null)
 			{
 				music.Stop();
+			}
+		}
+
+		public void StartStoryboardMusic()
+		{
+			spinMusic = GetStoryboardMusicFilename();
+			if (spinMusic != null)
+			{
+				spinMusic.Play(true);
 			}
 		}
 

@@ -770,10 +770,16 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Moves the spin on: the first time after the reels land it queues the spin's tasks (the
 		/// game's pre-pay rounds, the payout, its post-pay rounds), then starts the next task. With
-		/// none left the next free spin starts, free spins end, or the spin is over.
+		/// none left the next free spin starts, free spins end, or the spin is over. Called by a
+		/// bonus the game plays, it ends that bonus first.
 		/// </summary>
 		public void CheckPayoutStatus()
 		{
+			if (m_eGameState == GameStates.DOING_BONUS && m_CurrentBonusStack.Size() > 0)
+			{
+				EndBonus();
+				return;
+			}
 			m_bNeedToCheckPayoutStatus = false;
 			PhantomArrayList<BonusInformation> queue = GetRelevantTaskQueue();
 			if (!m_bTaskQueueBuilt)
@@ -1022,11 +1028,15 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void InitBonus() { }
 
 		/// <summary>
-		/// A bonus the game does not play itself ends at once.
+		/// A bonus the game does not play itself (it has no UpdateBonus of its own) ends at once;
+		/// the game's own ends when it calls CheckPayoutStatus.
 		/// </summary>
 		public virtual void UpdateBonus()
 		{
-			EndBonus();
+			if (GetType().GetMethod("UpdateBonus").DeclaringType == typeof(SlotGame))
+			{
+				EndBonus();
+			}
 		}
 
 		public void EndBonus()

@@ -99,6 +99,10 @@ namespace RENNOTIA.Foundation.Slot {
             return paylines.GetScatterPayboxColor();
         }
 
+        public static PhantomColor GetBonusPayboxColor(SlotTypes slotType) {
+            return paylines.GetBonusPayboxColor();
+        }
+
         /// <summary>
         /// The dashboard's buttons along the bottom of the screen: screen rects for the button in
         /// both states and for its label.

@@ -713,6 +713,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty {
                     m_iRemainingGirls = 2;
 
                     BonusInformation informationy = new BonusInformation();
+                    informationy.eTaskType = BonusRoundTasks.BONUS;
                     informationy.iUniqueID = 3; //this is the new free spins init
                     informationy.fTimeToShowTriggered = 0.0f;
                     informationy.bHideHUDItems = false;

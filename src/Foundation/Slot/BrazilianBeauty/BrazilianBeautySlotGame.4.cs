@@ -185,26 +185,26 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 		public PhantomSprite m_pBonusSideWhiteSprite = new PhantomSprite();
 		public PhantomSprite m_pBonusStartButtonSprite = new PhantomSprite();
 		public PhantomSprite m_pBonusSwirlSprite = new PhantomSprite();
-		public PhantomSprite m_pCurrentPrizeTextSprite = new PhantomSprite();
+		public PhantomSprite m_pCurrentPrizeTextSprite = new PhantomSprite(string.Empty, null);
 		public PhantomSprite m_pFSMessageFireSprite = new PhantomSprite();
 		public PhantomSprite m_pFreeSpinAnnounceSprite = new PhantomSprite();
 		public PhantomSprite m_pGlowHeartSprite = new PhantomSprite();
 		public PhantomSprite m_pInfillSprite1 = new PhantomSprite();
 		public PhantomSprite m_pLowerBarSprite = new PhantomSprite();
 		public PhantomSprite m_pMeterEffectSprite = new PhantomSprite();
-		public PhantomSprite m_pNextPrizeTextSprite = new PhantomSprite();
+		public PhantomSprite m_pNextPrizeTextSprite = new PhantomSprite(string.Empty, null);
 		public PhantomSprite m_pOrangeGlowSprite = new PhantomSprite();
 		public PhantomSprite m_pPurpleStripSprite = new PhantomSprite();
 		public PhantomSprite m_pRemainingGirlCountSprite = new PhantomSprite();
 		public PhantomSprite m_pRespinTriggerSprite = new PhantomSprite();
 		public PhantomSprite m_pTitleBarEnterSprite = new PhantomSprite();
 		public PhantomSprite m_pTitleBarExitSprite = new PhantomSprite();
-		public PhantomSprite m_pTopAwardTextSprite = new PhantomSprite();
+		public PhantomSprite m_pTopAwardTextSprite = new PhantomSprite(string.Empty, null);
 		public PhantomSprite m_pUpperBarSprite = new PhantomSprite();
 		public PhantomSprite pExplosion = new PhantomSprite();
 		public PhantomSprite pRespinOverlayRectControl = new PhantomSprite();
 		public PhantomSprite pSplashStars = new PhantomSprite();
-		public PhantomSprite winTextSprite = new PhantomSprite();
+		public PhantomSprite winTextSprite = new PhantomSprite(string.Empty, null);
 		public PhantomSprite[] m_pBeautyLandSprite = new PhantomSprite[5];
 		public PhantomSprite[] m_pBonusPrizeBarSprite = new PhantomSprite[2];
 		public PhantomSprite[] m_pFreeSpinNumAnnounceSprite = new PhantomSprite[3];
@@ -215,5 +215,179 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 		public PhantomSprite[,] m_pRespinOverlay = new PhantomSprite[5, 3];
 		public PhantomRect[] winAnimUVRects = new PhantomRect[13];
 		public bool[] bRespinThisReel = new bool[5];
+
+		/// <summary>
+		/// The game plays its math's data on 25 lines, all bet.
+		/// </summary>
+		public override void InitPreAssetVariables()
+		{
+			m_iNumberOfPaylines = 25;
+			m_iPaylinesBetCount = 25L;
+		}
+
+		public override void AddInitAssetBundlesMethods()
+		{
+			base.AddInitAssetBundlesMethods();
+			InitCoroutineQueue.Add(InitAssetBundles());
+		}
+
+		public override void InitMathModel()
+		{
+			if (mathModel == null)
+			{
+				mathModel = new BrazilianBeautyMathClass();
+			}
+		}
+
+		public override void Init()
+		{
+			base.Init();
+			InitPaylineRenderer();
+			InitSymbolPays();
+			InitReels();
+			InitReelProbs();
+		}
+
+		public override void InitSymbolPays()
+		{
+			base.InitSymbolPays();
+			((BrazilianBeautyMathClass)mathModel).InitSymbolPays(symbolPays);
+			for (int i = 0; i < iSymbolRank.Length; i++)
+			{
+				iSymbolRank[i] = i;
+			}
+		}
+
+		public override void InitReelProbs()
+		{
+			((BrazilianBeautyMathClass)mathModel).InitReelProbs(slotReels);
+		}
+
+		public override void InitFreeSpinReelProbs()
+		{
+			((BrazilianBeautyMathClass)mathModel).InitFreeSpinReelProbs(slotReels);
+		}
+
+		/// <summary>
+		/// The respin's strips: the reels marked in bRespinThisReel respin, the others keep what
+		/// they show.
+		/// </summary>
+		public void InitRespinReelProbs()
+		{
+			((BrazilianBeautyMathClass)mathModel).InitRespinReelProbs(slotReels, bRespinThisReel);
+		}
+
+		/// <summary>
+		/// The sprites the bonuses move, made on the views: a sprite a reel (and one a symbol of
+		/// the reels, over which the respin's overlay shows the symbols it holds).
+		/// </summary>
+		public override void InitPhantomSprites()
+		{
+			base.InitPhantomSprites();
+			for (int r = 0; r < 5; r++)
+			{
+				m_pBeautyLandSprite[r] = new PhantomSprite(m_pBeautyLandAnimTilemap[r]);
+				m_pRespinFireSprite[r] = new PhantomSprite(m_pRespinFireAnimTilemap[r]);
+				m_pSunGodFlameSprite[r] = new PhantomSprite(m_pSunGodFlameAnimTilemap);
+				for (int row = 0; row < 3; row++)
+				{
+					m_pRespinOverlay[r, row] = new PhantomSprite(m_pSymbolBasicAnim);
+					m_pRespinOverlay[r, row].SetMidPosition(SlotUtilityFunctions.GetSymbolMidPosition(r, row + 1, m_eSlotType));
+				}
+			}
+			for (int i = 0; i < 4; i++)
+			{
+				m_pGemAnimSprite[i] = new PhantomSprite(m_pGemAnimTilemap[i]);
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				m_pFreeSpinNumAnnounceSprite[i] = new PhantomSprite(m_pFreeSpinNumAnnounceTexture[i]);
+			}
+			for (int i = 0; i < 2; i++)
+			{
+				m_pBonusPrizeBarSprite[i] = new PhantomSprite(m_pBonusPrizeBarTexture[i]);
+			}
+		}
+
+		public override int GetBonusSymbol()
+		{
+			// The sun god.
+			return 9;
+		}
+
+		public override int GetWildSymbol()
+		{
+			return m_bDoingFreeSpins ? BRAZILIAN_BEAUTY_SYMBOL_FS_WILD : BRAZILIAN_BEAUTY_SYMBOL_WILD;
+		}
+
+		/// <summary>
+		/// The sun god on three reels or more, outside free spins, starts the respin (bonus 1)
+		/// once the spin is paid: the reels without it respin for more of it.
+		/// </summary>
+		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> queue)
+		{
+			int iSunGodReels = 0;
+			for (int r = 0; r < m_iNumberOfReels; r++)
+			{
+				if (GetNumberOfSymbolsOnReel(r, GetBonusSymbol(), false) > 0)
+				{
+					iSunGodReels++;
+				}
+			}
+			if (m_bDoingFreeSpins || iSunGodReels < 3)
+			{
+				return;
+			}
+			BonusInformation payout = new BonusInformation();
+			payout.eTaskType = BonusRoundTasks.PAYOUT;
+			AddBonusToQueue(payout, queue);
+			BonusInformation respin = new BonusInformation();
+			respin.eTaskType = BonusRoundTasks.BONUS;
+			respin.iUniqueID = 1;
+			respin.fTimeToShowTriggered = bInstaSpinsEnabled ? 10f : 1000f;
+			AddBonusToQueue(respin, queue);
+		}
+
+		/// <summary>
+		/// The respin's reels land while it plays; a spin's are the engine's.
+		/// </summary>
+		public override void UpdateSpinningReelsState()
+		{
+			if (m_eGameState != GameStates.DOING_BONUS)
+			{
+				base.UpdateSpinningReelsState();
+				return;
+			}
+			for (int r = 0; r < m_iNumberOfReels; r++)
+			{
+				if (slotReels[r].Update(PhantomUtil.PhantomGetTimeMS()))
+				{
+					HandleReelLandedEvent(r, 1);
+				}
+			}
+		}
+
+		public override void ResetSpinBasedVariables()
+		{
+			base.ResetSpinBasedVariables();
+			m_bDoingRespinBonus = false;
+		}
+
+		/// <summary>
+		/// The free-spin intro (bonus 3) waits for a touch once its start button shows (the free
+		/// spins are set up then); the touch plays the free spins won.
+		/// </summary>
+		public override void HandleBonusInput()
+		{
+			if (GetCurrentBonusID() == 3 && m_bDoingFreeSpins && Input.GetMouseButtonUp(0))
+			{
+				m_pSampleTouchToStart.Play();
+				BonusInformation freeSpins = new BonusInformation();
+				freeSpins.eTaskType = BonusRoundTasks.FREE_SPINS;
+				freeSpins.iFreeSpinCount = m_iNumberFreeSpinsWon;
+				AddBonusToQueue(freeSpins, GetRelevantTaskQueue());
+				CheckPayoutStatus();
+			}
+		}
 	}
 }
