@@ -3,10 +3,11 @@ using UnityEngine;
 namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 {
 	/// <summary>
-	/// The part of the game that declares its symbols, its views and sounds, and its state. The
-	/// symbols are the base set (0 to 9, the sun god 9 the bonus symbol) with the wild 10, the
-	/// free-spin set 11 to 21 and the respin set 22 to 32; a count of them doubles as the free
-	/// spins won (the wild 10, the free-spin flute 15 and sun god 20).
+	/// The part of the game that declares its symbols, its views and sounds, and its state, and
+	/// sets up its math and its respin (trigger, strips, start). The symbols are the base set (0
+	/// to 9, the sun god 9 the bonus symbol) with the wild 10, the free-spin set 11 to 21 and the
+	/// respin set 22 to 32; a count of them doubles as the free spins won (the wild 10, the
+	/// free-spin flute 15 and sun god 20).
 	/// </summary>
 	public partial class BrazilianBeautySlotGame
 	{
