@@ -155,6 +155,19 @@ namespace RENNOTIA.Foundation
             }
         }
 
+        public float GetVolume()
+        {
+            return volume;
+        }
+
+        /// <summary>
+        /// Plays the clip over and over.
+        /// </summary>
+        public void Loop()
+        {
+            Play(true);
+        }
+
         /// <summary>
         /// Forgets the clip: every sample that held it is left without a clip.
         /// </summary>

@@ -364,6 +364,83 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void PlayWinningSymbolSound() { }
 		public virtual void StopCreditCounterLoop() { }
 		#endregion
+
+		#region Lines played, the paycharts' buttons and the game's own layers
+		public bool m_bPlayingCountup;
+		public bool bDoingAnticipation;
+		public SymbolHighlighter highlighter = new SymbolHighlighter();
+		public PhantomButton linesPlayedPlusButton;
+		public PhantomButton linesPlayedMinusButton;
+		public PhantomTexture payglass6Drawable = new PhantomTexture(null, 1f, 1f);
+		public PhantomTexture payglass7Drawable = new PhantomTexture(null, 1f, 1f);
+		public PhantomTexture payglass8Drawable = new PhantomTexture(null, 1f, 1f);
+		public PhantomTexture paychartButtonPanelDrawable = new PhantomTexture(null, 1f, 1f);
+		/// <summary>
+		/// Where the paychart's previous, return and next buttons take the mouse.
+		/// </summary>
+		public PhantomRect paychartPrevButtonRect = new PhantomRect(0.3453125f, 0.7838889f, 0.0375f, 0.030555556f);
+		public PhantomRect paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.78249997f, 0.11484375f, 0.033333335f);
+		public PhantomRect paychartNextButtonRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
+		public PhantomRect paychartPrevButtonDrawRect { get { return sf; } set { sf = value; } }
+		public PhantomRect paychartReturnButtonDrawRect { get { return sg; } set { sg = value; } }
+		public PhantomRect paychartNextButtonDrawRect { get { return si; } set { si = value; } }
+
+		/// <summary>
+		/// The dashboard's buttons: collect, the bet per line and the lines played down and up,
+		/// max bet, play and repeat bet.
+		/// </summary>
+		public override void InitButtons()
+		{
+			PhantomRect enabled, disabled, pressed, enabledLabel, disabledLabel;
+			SlotUtilityFunctions.GetOBDERELCollectButtonRects(out enabled, out disabled, out enabledLabel, out disabledLabel, m_eSlotType);
+			collectButton = new PhantomButton(enabled, disabled);
+			collectButton.buttonEventHandler = HandleCashOutButtonEvent;
+			SlotUtilityFunctions.GetOBDERELCreditsPerLineMinusButtonRects(out enabled, out disabled, out enabledLabel, out disabledLabel, m_eSlotType);
+			creditsPerLineMinusButton = new PhantomButton(enabled, disabled);
+			creditsPerLineMinusButton.buttonEventHandler = HandleBetPerLineMinusButtonEvent;
+			SlotUtilityFunctions.GetOBDERELCreditsPerLinePlusButtonRects(out enabled, out disabled, out enabledLabel, out disabledLabel, m_eSlotType);
+			creditsPerLinePlusButton = new PhantomButton(enabled, disabled);
+			creditsPerLinePlusButton.buttonEventHandler = HandleBetPerLineButtonEvent;
+			linesPlayedMinusButton = new PhantomButton(new PhantomRect(0.15f, 0.86f, 0.05f, 0.1f), new PhantomRect(0.15f, 0.86f, 0.05f, 0.1f));
+			linesPlayedMinusButton.buttonEventHandler = e => { if (OkToChangeBet()) DoBetOneLessPayline(); };
+			linesPlayedPlusButton = new PhantomButton(new PhantomRect(0.22f, 0.86f, 0.05f, 0.1f), new PhantomRect(0.22f, 0.86f, 0.05f, 0.1f));
+			linesPlayedPlusButton.buttonEventHandler = e => { if (OkToChangeBet()) DoBetOnePayline(); };
+			SlotUtilityFunctions.GetOBDERELMaxBetButtonRects(out enabled, out disabled, out pressed, out enabledLabel, out disabledLabel, m_eSlotType);
+			obderelMaxBetButton = new PhantomButton(enabled, disabled);
+			obderelMaxBetButton.buttonEventHandler = HandleMaxBetButtonEvent;
+			obderelPlayButton = new PhantomButton(enabled, disabled);
+			obderelPlayButton.buttonEventHandler = HandlePlayRepeatBetButtonEvent;
+			obderelRepeatBetButton = new PhantomButton(enabled, disabled);
+			obderelRepeatBetButton.buttonEventHandler = HandlePlayRepeatBetButtonEvent;
+		}
+
+		public void AddSymbolPay(int symbol, int pay1, int pay2, int pay3, int pay4, int pay5)
+		{
+			symbolPays[symbol, 0] = pay1;
+			symbolPays[symbol, 1] = pay2;
+			symbolPays[symbol, 2] = pay3;
+			symbolPays[symbol, 3] = pay4;
+			symbolPays[symbol, 4] = pay5;
+		}
+
+		public virtual void HandleCheatInput() { }
+		public virtual void RenderCaseDenomination() { }
+		public virtual void RenderPreSymbolLayer() { }
+		public virtual void RenderSavedSymbolsLayer() { }
+		public virtual void RenderSymbolOverlayLayer() { }
+		public virtual void RenderGameLogoAndInfoBanners() { }
+		public virtual void RenderPaylineOverlayLayer() { }
+		public virtual void RenderSkittles() { }
+		public virtual void RenderGameOverlay() { }
+		#endregion
+	}
+
+	/// <summary>
+	/// Highlights the winning symbols; bForceSymbolClosed keeps a symbol's frame shut.
+	/// </summary>
+	public class SymbolHighlighter
+	{
+		public bool bForceSymbolClosed;
 	}
 
 	/// <summary>

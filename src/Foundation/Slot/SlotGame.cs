@@ -635,6 +635,13 @@ namespace RENNOTIA.Foundation.Slot
 		private void StartSpin()
 		{
 			PreSpinCleanUp();
+			// The spin's own state is reset here, whether or not a game's ResetSpinBasedVariables
+			// calls its base.
+			m_bPaidOutThisSpin = false;
+			m_bNeedToCheckPayoutStatus = false;
+			m_bTaskQueueBuilt = false;
+			m_TaskQueue.Clear();
+			m_CurrentBonusStack.Clear();
 			ResetSpinBasedVariables();
 			m_eGameState = GameStates.SPINNING_REELS;
 			m_eRenderState = RenderStates.REELS_SPINNING;
@@ -648,14 +655,7 @@ namespace RENNOTIA.Foundation.Slot
 			SetAllSymbolsState(SymbolStates.IDLE);
 		}
 
-		public virtual void ResetSpinBasedVariables()
-		{
-			m_bPaidOutThisSpin = false;
-			m_bNeedToCheckPayoutStatus = false;
-			m_bTaskQueueBuilt = false;
-			m_TaskQueue.Clear();
-			m_CurrentBonusStack.Clear();
-		}
+		public virtual void ResetSpinBasedVariables() { }
 
 		/// <summary>
 		/// Every reel spins to a random stop of its strip (the cheat stops when they are set).

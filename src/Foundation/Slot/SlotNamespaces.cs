@@ -5,3 +5,6 @@ namespace SpinResultParser { }
 namespace RENNOTIA.Framework.UI.Input { }
 namespace RENNOTIA.Foundation.UI { }
 namespace RENNOTIA.Foundation.Slot.OBDEREL { }
+namespace RC.Foundation.MiniGames.BonusGame { }
+namespace RC.Platform.Handlers { }
+namespace RC.UI { }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
-	public partial class SuperJackpotPartySlotGame : OBDERELFiveReelSlotGame
+	public partial class SuperJackpotPartySlotGame : ClassicSlotGame
 	{
 		public override void InitButtons()
 		{

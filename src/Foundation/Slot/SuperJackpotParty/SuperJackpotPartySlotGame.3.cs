@@ -1,6 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
-    public partial class SuperJackpotPartySlotGame : OBDERELFiveReelSlotGame
+    public partial class SuperJackpotPartySlotGame : ClassicSlotGame
     {
         #region Variables
 

@@ -10,7 +10,7 @@ using RC.UI;
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
 	//------------------------------------------------------------
-	public partial class SuperJackpotPartySlotGame : OBDERELFiveReelSlotGame 
+	public partial class SuperJackpotPartySlotGame : ClassicSlotGame 
 	{
 		/// <summary>
 		/// This coroutine loads the four bundles strictly one after another. Each bundle is
