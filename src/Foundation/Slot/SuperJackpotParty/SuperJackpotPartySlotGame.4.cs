@@ -13,6 +13,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 	{
 		// Symbols 2, 5 and 6 pay nothing on a line; the present (RS_PRESENT) opens the bonus.
 		public const int SUPER_JACKPOT_PARTY_SYMBOL_PRESENT = 5;
+		public const int SUPER_JACKPOT_PARTY_SYMBOL_DISCO_BALL = 6;
 		public const int SUPER_JACKPOT_PARTY_BONUS_ID = 0;
 		public const int PRESENT_COUNT = 43;
 		public const int FAVOR_COUNT = 5;
@@ -94,6 +95,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			base.InitPreAssetVariables();
 			m_iNumberOfPaylines = 20;
 			m_iPaylinesBetCount = 20L;
+			m_iNumberOfPaycharts = 8;
 			popSample = new PhantomSample[3];
 		}
 
@@ -114,6 +116,24 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		public override int GetBonusSymbol()
 		{
 			return SUPER_JACKPOT_PARTY_SYMBOL_PRESENT;
+		}
+
+		/// <summary>
+		/// A reel's stop; the spin's first present and first disco ball sound as they land.
+		/// </summary>
+		public override void PlaySymbolLandingSound(int reel, int row)
+		{
+			reelStopSample.Play();
+			if (!balloonSoundPlayed && GetNumberOfSymbolsOnReel(reel, SUPER_JACKPOT_PARTY_SYMBOL_PRESENT, false) > 0)
+			{
+				balloonSoundPlayed = true;
+				balloonSample.Play();
+			}
+			if (!discoBallSoundPlayed && GetNumberOfSymbolsOnReel(reel, SUPER_JACKPOT_PARTY_SYMBOL_DISCO_BALL, false) > 0)
+			{
+				discoBallSoundPlayed = true;
+				discoBallSample.Play();
+			}
 		}
 
 		static PhantomSprite MakeSprite(Texture2D texture, float x, float y, float width, float height)
