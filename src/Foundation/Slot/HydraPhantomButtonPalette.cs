@@ -73,7 +73,7 @@ namespace RENNOTIA.Foundation.Slot
             }
         }
 
-        public void Draw(RenderTransform transform)
+        public void Draw(RenderTransform transform = null)
         {
             if (bVisible)
             {

@@ -99,6 +99,7 @@ namespace RENNOTIA.Foundation.Slot {
         STANDARD_PAYLINE,
         SCATTER,
         SPECIFIC_SYMBOLS,
+        BONUS,
     }
 
     /// <summary>

@@ -7,6 +7,8 @@ namespace RENNOTIA.Foundation.Slot
 	public partial class BonusInformation
 	{
 		public PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
+		public bool bNeedToShowTriggeredText;
+		public bool bNeedToShowFreeSpinsRemainText;
 
 		public PhantomArrayList<BonusInformation> GetTaskQueue()
 		{

@@ -178,6 +178,11 @@ namespace RENNOTIA.Foundation.Slot
 			set.StopReel(0, bInstaSpinsEnabled ? 0f : fFirstReelStopDelay);
 		}
 
+		public void SetFirstReelSpinDuration(float fDuration)
+		{
+			fFirstReelStopDelay = fDuration;
+		}
+
 		public virtual void InstaSpinReels(bool bBroadcastSpinStarted)
 		{
 			bInstaSpinsEnabled = true;
@@ -248,6 +253,8 @@ namespace RENNOTIA.Foundation.Slot
 			m_eGameState = GameStates.SHOWING_PAYOUTS;
 			ClearWinningLines();
 			ClearOverlaysAndSetSymbolTypes();
+			// The symbols that the game sets once the reels have landed count in the spin's wins.
+			GetActiveReelSet().EvaluatePaylines();
 			CheckPayoutStatus();
 		}
 
@@ -314,10 +321,6 @@ namespace RENNOTIA.Foundation.Slot
 				if (bDoPaylinePayouts || lines[i].winningLineType == WinningLineTypes.SCATTER)
 				{
 					AddWinningLine(lines[i]);
-					if (m_bDoingFreeSpins)
-					{
-						AddFreeSpinWinInfoToRelevantPaylineList(lines[i]);
-					}
 				}
 			}
 			StartCountup();
@@ -333,6 +336,32 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual string GetBonusPaidText(long credits)
 		{
 			return "Bonus Paid: " + PhantomUtil.GetAbbreviatedMoneyStringFromPennies(credits, m_iBetPerLine >= 100L, true, 1);
+		}
+
+		public string GetFreeSpinsPaidText(long credits)
+		{
+			return "Free Spins Paid: " + PhantomUtil.GetAbbreviatedMoneyStringFromPennies(credits, m_iBetPerLine >= 100L, true, 1);
+		}
+
+		/// <summary>
+		/// What the active reel set as it stands would pay, lines and scatters.
+		/// </summary>
+		public long GetDummyTotalWinAmount()
+		{
+			long total = 0L;
+			foreach (WinningLineInfo line in GetActiveReelSet().GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, m_bDoingFreeSpins))
+			{
+				total += line.creditsWon;
+			}
+			return total;
+		}
+
+		/// <summary>
+		/// Jackpots grow with the bet per line.
+		/// </summary>
+		public int GetJackpotBetMultiplier()
+		{
+			return (int)m_iBetPerLine;
 		}
 
 		public PhantomColor GetBonusPayboxColor()

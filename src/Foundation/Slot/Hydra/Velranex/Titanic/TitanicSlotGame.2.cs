@@ -672,7 +672,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 
                 if (showWinningLineEvent != null)
                 {
-                    WinningLineInfo payline = showWinningLineEvent.winningLines.At(showWinningLineEvent.currentShowingIndex);
+                    WinningLineInfo payline = showWinningLineEvent.lines.At(showWinningLineEvent.lineIndex);
 
                     if (IsThereAtLeastOneLockedWildInPayline(payline))
                     {

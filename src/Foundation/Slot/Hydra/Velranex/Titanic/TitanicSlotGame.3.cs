@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using RENNOTIA.Foundation.Device;
 using RENNOTIA.Foundation.UI;
 using RENNOTIA.Foundation.ConfigFile;
 using RENNOTIA.Foundation.Managers;
@@ -13,7 +12,6 @@ using RENNOTIA.Hydra.Framework;
 using RENNOTIA.Foundation.Utils;
 using RENNOTIA.Foundation.Network.Service;
 using RENNOTIA.Foundation.Board;
-using RENNOTIA.Foundation.Math;
 using RENNOTIA.Foundation.Sound;
 using RENNOTIA.Foundation.Resource;
 using RENNOTIA.Foundation;
@@ -194,7 +192,7 @@ public partial class TitanicSlotGame : HydraReelSlotGame {
         pSprite_MicTallyBackground.Draw();
         pSprite_MicTallyText.Draw();
 		// The MIC cheat sprites and palette show only on reel set 2 with cheats enabled.
-		if (PhantomGame.CONFIG_IsCheatingEnabled && iCurrentReelSet == 2) {
+		if (WiGame.CONFIG_IsCheatingEnabled && iCurrentReelSet == 2) {
 			for(int i = 0; i < pSprites_MicCheats.Length; i++) {
 				pSprites_MicCheats[i].Draw();
 			}
@@ -208,10 +206,10 @@ public partial class TitanicSlotGame : HydraReelSlotGame {
         }
 		pSprite_OverlayMovie.Draw();
 		// The drawing cheat buttons show only during bonus 101.
-		if (GetCurrentBonusID() == 101 && PhantomGame.CONFIG_IsCheatingEnabled) {
+		if (GetCurrentBonusID() == 101 && WiGame.CONFIG_IsCheatingEnabled) {
 			buttonPalette_DrawingCheats.Draw();	
 		}
-		if (iCurrentReelSet == 2 && PhantomGame.CONFIG_IsCheatingEnabled) {
+		if (iCurrentReelSet == 2 && WiGame.CONFIG_IsCheatingEnabled) {
 			pPalette_MicCheats.Draw();	
 		}
         pSprite_TransitionParticles.Draw();

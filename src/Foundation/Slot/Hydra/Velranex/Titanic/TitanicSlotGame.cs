@@ -132,7 +132,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			// All three navigation buttons share the same empty four-texture array and sound set;
 			// only the first sound slot is filled.
 			this.m_pPaychartObject.ActivateNavigationButton(0, array, pCoords.GetRect(261), pCoords.GetMidPoint(261), pActivationSounds);
-			this.m_pPaychartObject.ActivateNavigationButton(1, array, pCoords.GetRect(MAX_SYMBOL_COUNT), pCoords.GetMidPoint(MAX_SYMBOL_COUNT), pActivationSounds);
+			this.m_pPaychartObject.ActivateNavigationButton(1, array, pCoords.GetRect(262), pCoords.GetMidPoint(262), pActivationSounds);
 			this.m_pPaychartObject.ActivateNavigationButton(2, array, pCoords.GetRect(260), pCoords.GetMidPoint(260), pActivationSounds);
 			if (HydraReelSlotGame.CONFIG_UsingInGameDashboard)
 			{
@@ -177,7 +177,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			this.pSlotCelebrationManager.InitBaseSamples(this.pAssetMap_Sounds.pSamples_BangUps, this.pAssetMap_Sounds.pSamples_Stingers);
 			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(array, array2);
 			this.pSlotCelebrationManager.AddMainParticleSystem(this.pAssetMap_Titanic.pParticle_Coins, 1);
-			this.pSlotCelebrationManager.AddMainTexture(this.pAssetMap_Titanic.pTexture_BigWinGraphic, 2, this.pAssetMap_Titanic.pCoords.GetRect(nMicSpins));
+			this.pSlotCelebrationManager.AddMainTexture(this.pAssetMap_Titanic.pTexture_BigWinGraphic, 2, this.pAssetMap_Titanic.pCoords.GetRect((int)ProIdx.BIG_WIN_GRAPHIC));
 			this.pSlotCelebrationManager.AddMainParticleSystem(this.pAssetMap_Titanic.pParticle_CoinsAndHoto, 2);
 		}
 
