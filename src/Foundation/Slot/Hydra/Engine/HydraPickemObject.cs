@@ -1,8 +1,10 @@
+using UnityEngine;
+
 namespace RENNOTIA.Foundation.Slot
 {
 	/// <summary>
 	/// A pick of a pick'em bonus: a button that, clicked once (by the player or for the player),
-	/// hands its index to the bonus and is then disabled.
+	/// hands its index to the bonus and is then disabled. Its key, if any, clicks it too.
 	/// </summary>
 	public class HydraPickemObject
 	{
@@ -12,12 +14,13 @@ namespace RENNOTIA.Foundation.Slot
 		private HandlePick handlePick;
 		private int iIndex;
 
-		public HydraPickemObject(int iIndex, PhantomRect rect, PhantomTexture texture, HandlePick handlePick)
+		public HydraPickemObject(int iIndex, PhantomRect rect, PhantomTexture texture, HandlePick handlePick, KeyCode key)
 		{
 			this.iIndex = iIndex;
 			this.handlePick = handlePick;
 			pButton = new HydraPhantomButton(rect, rect.Center(), texture, null, null, null);
 			pButton.buttonEventHandler = e => Handle_AutomatedClick();
+			pButton.SetKeybind(key);
 		}
 
 		public bool GetButtonEnabled()

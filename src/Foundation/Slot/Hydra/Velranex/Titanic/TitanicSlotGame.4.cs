@@ -460,7 +460,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		}
 
 		/// <summary>
-		/// The tiles to pick, the drawings' prizes and the order the picks reveal the drawings.
+		/// The tiles to pick (the first nine also by the keys 1 to 9), the drawings' prizes and the
+		/// order the picks reveal the drawings.
 		/// </summary>
 		private void EnterDrawingSetupState(int iPreviousSubstate, float fTime)
 		{
@@ -473,7 +474,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			for (int i = 0; i < nDrawingPickemCount; i++)
 			{
 				PhantomRect rect = new PhantomRect(0.2f + 0.15f * (i % 4), 0.2f + 0.2f * (i / 4), 0.12f, 0.15f);
-				pList_PickemObjects.Add(new HydraPickemObject(i, rect, pAssetMap_Titanic.pTexture_PickTile, OnDrawingPicked));
+				pList_PickemObjects.Add(new HydraPickemObject(i, rect, pAssetMap_Titanic.pTexture_PickTile, OnDrawingPicked, i < 9 ? UnityEngine.KeyCode.Alpha1 + i : UnityEngine.KeyCode.None));
 			}
 			for (int i = 0; i < 3; i++)
 			{
