@@ -5,3 +5,17 @@ namespace Game.Asset { }
 namespace ClientCommon.StateMachine { }
 namespace Com.LanlaNex.SGSlot.Common.Gameplay.Framework.Client.Serialized { }
 namespace RENNOTIA.Gameplay.Slot.Math { }
+namespace RENNOTIA.Foundation.Unity { }
+namespace RENNOTIA.Foundation.ConfigFile { }
+namespace RENNOTIA.Foundation.Managers { }
+namespace RENNOTIA.Foundation.Network.Accounting { }
+namespace RENNOTIA.Foundation.Network.Audit.AuditV6R { }
+namespace RENNOTIA.Foundation.Network.Common { }
+namespace RENNOTIA.Foundation.Network.Server { }
+namespace RENNOTIA.Foundation.Network.Service { }
+namespace RENNOTIA.Foundation.Slot.Hydra.Board { }
+namespace RENNOTIA.Hydra.Framework { }
+namespace RENNOTIA.Foundation.Utils { }
+namespace RENNOTIA.Foundation.Board { }
+namespace RENNOTIA.Foundation.Sound { }
+namespace RENNOTIA.Foundation.Resource { }

@@ -49,5 +49,16 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			return names;
 		}
+
+		/// <summary>
+		/// The group's atlas text files, the prefix numbered from 1 ("Alpha1", "Alpha2").
+		/// </summary>
+		public static void AddJsonFilesToAssetConfig(AssetConfig config, string prefix, int count)
+		{
+			for (int i = 1; i <= count; i++)
+			{
+				config.AddFileToLoad(new AssetData(prefix + i, AssetType.Text));
+			}
+		}
 	}
 }
