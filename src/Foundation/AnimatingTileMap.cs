@@ -35,8 +35,16 @@ namespace RENNOTIA.Foundation
         {
         }
 
-        public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, float framesPerSecond = 16f, bool isLooping = false)
-            : this(tileMap, tileMap, start, start, end, framesPerSecond, isLooping, 0f, -1, start)
+        public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, float framesPerSecond, bool loops)
+            : this(tileMap, tileMap, start, start, end, framesPerSecond, loops, 0f, -1, start)
+        {
+        }
+
+        /// <summary>
+        /// At 16 frames a second, the rate of the asset maps' other animations.
+        /// </summary>
+        public AnimatingTileMap(PhantomTileMap tileMap, int start, int end, bool isLooping)
+            : this(tileMap, start, end, 16f, isLooping)
         {
         }
 
