@@ -155,6 +155,19 @@ namespace RENNOTIA.Foundation
             }
         }
 
+        public float GetVolume()
+        {
+            return volume;
+        }
+
+        /// <summary>
+        /// Plays the clip looping on the channel (a sample has one channel here).
+        /// </summary>
+        public void Loop(int channel)
+        {
+            Play(true);
+        }
+
         /// <summary>
         /// Forgets the clip: every sample that held it is left without a clip.
         /// </summary>

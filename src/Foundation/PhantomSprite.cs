@@ -32,6 +32,9 @@ namespace RENNOTIA.Foundation
             public bool started;
             public PhantomTexture texture;
             public PhantomSample sample;
+            public string text;
+            public PhantomColor fromColor;
+            public PhantomColor toColor;
         }
 
         private PhantomTexture texture;
@@ -254,6 +257,12 @@ namespace RENNOTIA.Foundation
                 case PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE:
                     CreateFromPhantomTexture(action.texture);
                     break;
+                case PhantomSpriteQueuedActionTypes.CHANGE_TEXT:
+                    SetText(action.text);
+                    break;
+                case PhantomSpriteQueuedActionTypes.COLOR_SHIFT:
+                    color = new PhantomColor(Mathf.Lerp(action.fromColor.r, action.toColor.r, progress), Mathf.Lerp(action.fromColor.g, action.toColor.g, progress), Mathf.Lerp(action.fromColor.b, action.toColor.b, progress), Mathf.Lerp(action.fromColor.a, action.toColor.a, progress));
+                    break;
                 case PhantomSpriteQueuedActionTypes.PLAY_SOUND:
                     action.sample.Play(action.flag);
                     break;
@@ -353,6 +362,11 @@ namespace RENNOTIA.Foundation
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, from = float.NaN, toPoint = end });
         }
 
+        public void QueueMove(float when, PhantomPoint end, float duration)
+        {
+            QueueMoveFromCurrentPosition(when, end, duration);
+        }
+
         public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration)
         {
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end });
@@ -445,6 +459,16 @@ namespace RENNOTIA.Foundation
         public void QueueChangeTexture(float when, PhantomTexture newTexture)
         {
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE, start = when, texture = newTexture });
+        }
+
+        public void QueueChangeText(float when, string newText)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.CHANGE_TEXT, start = when, text = newText });
+        }
+
+        public void QueueColorShift(float when, PhantomColor startColor, PhantomColor endColor, float duration)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.COLOR_SHIFT, start = when, duration = duration, fromColor = startColor, toColor = endColor });
         }
 
         public void QueuePlaySound(float when, PhantomSample sample)

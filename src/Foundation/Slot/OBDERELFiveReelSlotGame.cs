@@ -24,6 +24,8 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bigWinSoundDone;
 		public bool bHasFreeSpinWinOffset;
 		public bool storyboardOn;
+		public bool bShowBaseReels = true;
+		public PhantomRect bigWinDrawRect;
 		public bool m_bNeedToPlayWinningWildSound;
 		public bool m_bPlayedCounterLoop;
 		public bool m_bShouldDoFreeSpinMusicFadeIn;
@@ -227,7 +229,11 @@ namespace RENNOTIA.Foundation.Slot
 				}
 			}
 			RenderReelPlateLayer();
-			RenderSymbolsLayer();
+			RenderSymbolsLayer(false);
+			if (bDoingAnticipation)
+			{
+				RenderAnticipationTileMap();
+			}
 			RenderPaylineLayer();
 			RenderSlotCaseButtons();
 			RenderCreditAndBetInformation();
@@ -236,9 +242,23 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				RenderBonusRound();
 			}
+			RenderGameOverlay();
 		}
 
 		public virtual void RenderReelPlateLayer() { }
+		public virtual void RenderAnticipationTileMap() { }
+		/// <summary>
+		/// What the game draws over everything else.
+		/// </summary>
+		public virtual void RenderGameOverlay() { }
+
+		/// <summary>
+		/// The symbols, under the symbols' overlay or over it.
+		/// </summary>
+		public virtual void RenderSymbolsLayer(bool bIsOverSymbolOverlayLayer)
+		{
+			RenderSymbolsLayer();
+		}
 
 		/// <summary>
 		/// Each visible symbol from the symbol tile maps, at its place on the reel plate.
@@ -270,6 +290,11 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void RenderCreditAndBetInformation() { }
 		public virtual void RenderDashboardInformationText() { }
 		public virtual void RenderPaycharts() { }
+
+		/// <summary>
+		/// The cheat buttons are not drawn here.
+		/// </summary>
+		public void RenderCheatButtons() { }
 
 		public void SetMessageText(string text, PhantomColor color)
 		{
@@ -333,6 +358,15 @@ namespace RENNOTIA.Foundation.Slot
 			if (music != null)
 			{
 				music.Stop();
+			}
+		}
+
+		public void StartStoryboardMusic()
+		{
+			spinMusic = GetStoryboardMusicFilename();
+			if (spinMusic != null)
+			{
+				spinMusic.Play(true);
 			}
 		}
 

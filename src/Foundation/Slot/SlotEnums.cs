@@ -74,6 +74,10 @@ namespace RENNOTIA.Foundation.Slot {
     /// </summary>
     public enum SlotTypes {
         OBDEREL_5X3,
+        /// <summary>
+        /// The reels a game lays out itself (SlotUtilityFunctions.SetCustomClassic*).
+        /// </summary>
+        CUSTOM_CLASSIC,
     }
 
     public enum SoundTypes {
@@ -97,6 +101,10 @@ namespace RENNOTIA.Foundation.Slot {
 
     public enum WinningLineTypes {
         STANDARD_PAYLINE,
+        /// <summary>
+        /// A payline read from the left, as the standard payline is.
+        /// </summary>
+        LEFT_TO_RIGHT_PAYLINE = STANDARD_PAYLINE,
         SCATTER,
         SPECIFIC_SYMBOLS,
     }

@@ -67,6 +67,8 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bInstaSpinsEnabled;
 		public bool bDreamWorld;
 		public bool bInputDisabled;
+		public bool bDoingAnticipation;
+		public bool m_bShowAsCash;
 
 		public GameStates m_eGameState = GameStates.PLACING_BETS;
 		public RenderStates m_eRenderState = RenderStates.RUNNING;
@@ -130,6 +132,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			InitRevInfo();
 			InitPreAssetVariables();
+			SetCustomGameSettings();
 			AddInitAssetBundlesMethods();
 			yield return StartCoroutine(InitCoroutineQueue.Run());
 			InitMathModel();
@@ -164,6 +167,12 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void InitPhantomTextsOnFocus() { }
 		public virtual void InitPostAssetVariables() { }
 		public virtual void InitMathModel() { }
+
+		/// <summary>
+		/// A game of its own reel layout sets it up here, before the reels and the paylines are
+		/// used.
+		/// </summary>
+		public virtual void SetCustomGameSettings() { }
 
 		public virtual void Init()
 		{
@@ -222,6 +231,14 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
+		/// <summary>
+		/// The symbol shown at the reel's row, as the lines and scatters read it.
+		/// </summary>
+		public virtual int GetSymbolImageIndex(int reel, int row)
+		{
+			return slotReels[reel].GetReelSymbol(row);
+		}
+
 		public long GetSymbolPayout(int symbol, int count)
 		{
 			return count < 1 || symbol < 0 ? 0 : symbolPays[symbol, count - 1];
@@ -265,7 +282,7 @@ namespace RENNOTIA.Foundation.Slot
 				PaylineShape shape = SlotUtilityFunctions.GetPaylineShape(payline, m_eSlotType);
 				for (int r = 0; r < m_iNumberOfReels; r++)
 				{
-					symbols.Add(slotReels[r].GetReelSymbol(shape.paylineIndexes[r]));
+					symbols.Add(GetSymbolImageIndex(r, shape.paylineIndexes[r]));
 				}
 				SetPaylinePayout(symbols, payline);
 			}
@@ -326,7 +343,7 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); row++)
 				{
-					if (slotReels[r].GetReelSymbol(row) == scatter)
+					if (GetSymbolImageIndex(r, row) == scatter)
 					{
 						info.AddSymbolOfInterest(r, row);
 					}
@@ -691,6 +708,29 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The bonus symbols shown on the reels up to this one.
+		/// </summary>
+		private int CountBonusSymbolsThrough(int reel)
+		{
+			int count = 0;
+			for (int r = 0; GetBonusSymbol() >= 0 && r <= reel; r++)
+			{
+				count += GetNumberOfSymbolsOnReel(r, GetBonusSymbol(), false);
+			}
+			return count;
+		}
+
+		/// <summary>
+		/// The reels landed so far may yet make a feature: the reel still spinning is anticipated.
+		/// </summary>
+		public virtual void DoReelAnticipation(int reel) { }
+
+		/// <summary>
+		/// Every reel has landed: the anticipation ends.
+		/// </summary>
+		protected virtual void KillReelAnticipation() { }
+
+		/// <summary>
 		/// When every reel has stopped the spin's win is worked out.
 		/// </summary>
 		public virtual void UpdateSpinningReelsState()
@@ -701,6 +741,11 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					return;
 				}
+			}
+			if (bDoingAnticipation)
+			{
+				bDoingAnticipation = false;
+				KillReelAnticipation();
 			}
 			SlotEventDispatcher.Broadcast(new SlotEventSpinEnded());
 			m_eGameState = GameStates.SHOWING_PAYOUTS;
@@ -805,6 +850,7 @@ namespace RENNOTIA.Foundation.Slot
 				if (m_iNumberOfFreeSpins > 0)
 				{
 					m_iNumberOfFreeSpins--;
+					ContinueFreeSpinMusic();
 					StartSpin();
 				}
 				else
@@ -941,14 +987,22 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if (m_i64CreditsToPayout > 0)
 			{
-				m_iWinAmount += m_i64CreditsToPayout;
-				m_iCredits += m_i64CreditsToPayout;
-				m_i64CreditsToPayout = 0;
+				AwardRemainingCredits();
 			}
 			else if (m_bNeedToCheckPayoutStatus)
 			{
 				CheckPayoutStatus();
 			}
+		}
+
+		/// <summary>
+		/// What is left of the win goes into the credits at once.
+		/// </summary>
+		public virtual void AwardRemainingCredits()
+		{
+			m_iWinAmount += m_i64CreditsToPayout;
+			m_iCredits += m_i64CreditsToPayout;
+			m_i64CreditsToPayout = 0;
 		}
 
 		public virtual void UpdateFreeSpinsPayingOutState()
@@ -960,10 +1014,18 @@ namespace RENNOTIA.Foundation.Slot
 				m_i64CreditsToPayout = 0;
 				m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
 			}
-			else if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer > 2000f)
+			else if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer > GetTimeToTransitionOutOfFreeSpinsPayingOutState())
 			{
 				CheckPayoutStatus();
 			}
+		}
+
+		/// <summary>
+		/// How long (ms) a free spin's win stays shown before the next free spin.
+		/// </summary>
+		public float GetTimeToTransitionOutOfFreeSpinsPayingOutState()
+		{
+			return 2000f;
 		}
 		#endregion
 
@@ -980,6 +1042,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public virtual void UpdateFreeSpinsTriggeredState()
 		{
+			if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer < GetTimeToFadeReelsIntoFreeSpinMode())
+			{
+				return;
+			}
 			SetSavedReels();
 			InitFreeSpinReelProbs();
 			m_bDoingFreeSpins = true;
@@ -998,8 +1064,19 @@ namespace RENNOTIA.Foundation.Slot
 			m_iCredits += m_i64FreeSpinWinAmount;
 		}
 
+		/// <summary>
+		/// How long (ms) the reels take to fade into the free spins, and out of them.
+		/// </summary>
+		public virtual float GetTimeToFadeReelsIntoFreeSpinMode() { return 0f; }
+		public virtual float GetTransitionOutOfFreeSpinsDuration() { return 0f; }
+		public virtual void ContinueFreeSpinMusic() { }
+
 		public virtual void UpdateTransitionOutOfFreeSpinMode()
 		{
+			if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer < GetTransitionOutOfFreeSpinsDuration())
+			{
+				return;
+			}
 			m_bDoingFreeSpins = false;
 			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(m_i64FreeSpinWinAmount, (int)m_eCurrentDenomination, bDreamWorld, m_iLastFreeSpinsID));
 			InitReelProbs();
@@ -1057,6 +1134,10 @@ namespace RENNOTIA.Foundation.Slot
 					if (slotReels[r].Update(now))
 					{
 						HandleReelLandedEvent(r, 1);
+						if (r + 1 < m_iNumberOfReels && CountBonusSymbolsThrough(r) >= 2)
+						{
+							DoReelAnticipation(r + 1);
+						}
 					}
 				}
 				if (m_eGameState == GameStates.SPINNING_REELS)

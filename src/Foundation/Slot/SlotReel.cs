@@ -11,7 +11,8 @@ namespace RENNOTIA.Foundation.Slot {
 
         private bool bSpinning;
         private float fLandTime;
-        private SymbolStates[] symbolStates = new SymbolStates[5];
+        // Rows 0 to 5: the row above, up to four rows shown and the row below.
+        private SymbolStates[] symbolStates = new SymbolStates[6];
 
         /// <summary>
         /// The symbol position places after the final stop, wrapping round the strip.

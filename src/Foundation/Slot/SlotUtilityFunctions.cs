@@ -40,8 +40,98 @@ namespace RENNOTIA.Foundation.Slot {
             public override int GetNumberOfPaylines() { return paylineShapes.GetLength(0); }
         }
 
+        /// <summary>
+        /// The reels a game lays out itself (OMGKittens' five by four): its symbol size, the
+        /// distance between its reels and the first symbol's middle; the clip rect spans them.
+        /// </summary>
+        private class CustomClassicDisplay : SlotGameDisplayConfiguration {
+            public float reelPlateWidth, reelPlateHeight, distanceBetweenReels, symbolWidth, symbolHeight;
+            public int reelCount, rowCount;
+            public PhantomPoint topLeftSymbolMid;
+            public PhantomRect clipRect;
+            public override PhantomPoint GetSymbolMidPosition(int reel, int row) {
+                return new PhantomPoint(topLeftSymbolMid.x + reel * distanceBetweenReels + GetSymbolOffset().x, topLeftSymbolMid.y + (row - 1) * symbolHeight + GetSymbolOffset().y);
+            }
+            public override float GetSymbolWidth() { return symbolWidth; }
+            public override float GetSymbolHeight() { return symbolHeight; }
+            public override int GetSlotRowCount() { return rowCount; }
+            public override int GetVisibleRowCount(int reel) { return rowCount; }
+            public override PhantomRect GetReelsAreaClipRect() { return clipRect; }
+            public override PhantomPoint GetReelPlateMidCoord() { return new PhantomPoint(clipRect.x + clipRect.w / 2f, clipRect.y + clipRect.h / 2f); }
+            public override float GetReelPlateRenderWidth() { return reelPlateWidth; }
+            public override float GetReelPlateRenderHeight() { return reelPlateHeight; }
+        }
+
+        /// <summary>
+        /// The custom layout's lines (rows from 1) and their colours, as the game gives them.
+        /// </summary>
+        private class CustomClassicPaylines : SlotPaylineConfiguration {
+            public void SetShapes(PaylineShape[] shapes) {
+                paylineShapes = new int[shapes.Length, shapes[0].paylineIndexes.Length];
+                for (int i = 0; i < shapes.Length; i++) {
+                    for (int reel = 0; reel < shapes[i].paylineIndexes.Length; reel++) {
+                        paylineShapes[i, reel] = shapes[i].paylineIndexes[reel];
+                    }
+                }
+            }
+            public void SetColors(PhantomColor[] colors) {
+                paylineColors.Clear();
+                foreach (PhantomColor color in colors) {
+                    paylineColors.Add(color);
+                }
+            }
+            public override int GetNumberOfPaylines() { return paylineShapes == null ? 0 : paylineShapes.GetLength(0); }
+        }
+
         private static SlotGameDisplayConfiguration display = new OBDERELFiveByThreeDisplay();
         private static SlotPaylineConfiguration paylines = new OBDERELFiveByThreePaylines();
+        private static CustomClassicDisplay customDisplay = new CustomClassicDisplay();
+        private static CustomClassicPaylines customPaylines = new CustomClassicPaylines();
+
+        private static SlotGameDisplayConfiguration Display(SlotTypes slotType) {
+            return slotType == SlotTypes.CUSTOM_CLASSIC ? customDisplay : display;
+        }
+
+        private static SlotPaylineConfiguration Paylines(SlotTypes slotType) {
+            return slotType == SlotTypes.CUSTOM_CLASSIC ? customPaylines : paylines;
+        }
+
+        public static void SetCustomClassicReelPlateWidth(float width) { customDisplay.reelPlateWidth = width; }
+        public static void SetCustomClassicReelPlateHeight(float height) { customDisplay.reelPlateHeight = height; }
+        public static void SetCustomClassicDistanceBetweenReels(float distance) { customDisplay.distanceBetweenReels = distance; }
+        public static void SetCustomClassicReelCount(int count) { customDisplay.reelCount = count; }
+        public static void SetCustomClassicRowCount(int count) { customDisplay.rowCount = count; }
+        public static void SetCustomClassicSymbolHeight(float height) { customDisplay.symbolHeight = height; }
+        public static void SetCustomClassicSymbolWidth(float width) { customDisplay.symbolWidth = width; }
+        public static void SetCustomClassicTopLeftSymbolMidposition(PhantomPoint mid) { customDisplay.topLeftSymbolMid = mid; }
+        public static void SetCustomClassicPaylineShapes(PaylineShape[] shapes) { customPaylines.SetShapes(shapes); }
+        public static void SetCustomClassicPaylineColors(PhantomColor[] colors) { customPaylines.SetColors(colors); }
+
+        /// <summary>
+        /// The custom reels' clip rect, from the first reel's top symbol to the last reel's bottom
+        /// one.
+        /// </summary>
+        public static void RecalibrateCustomClassicClipRect() {
+            PhantomPoint first = customDisplay.GetSymbolMidPosition(0, 1);
+            PhantomPoint last = customDisplay.GetSymbolMidPosition(customDisplay.reelCount - 1, customDisplay.rowCount);
+            customDisplay.clipRect = new PhantomRect(first.x - customDisplay.symbolWidth / 2f, first.y - customDisplay.symbolHeight / 2f, last.x - first.x + customDisplay.symbolWidth, last.y - first.y + customDisplay.symbolHeight);
+        }
+
+        /// <summary>
+        /// Moves every symbol by the offset.
+        /// </summary>
+        public static void SetSymbolOffset(PhantomPoint offset) {
+            display.SetSymbolOffset(offset);
+            customDisplay.SetSymbolOffset(offset);
+        }
+
+        public static PhantomRect GetSlotReelsClipRect(SlotTypes slotType) {
+            return Display(slotType).GetReelsAreaClipRect();
+        }
+
+        public static PhantomColor GetBonusPayboxColor(SlotTypes slotType) {
+            return Paylines(slotType).GetBonusPayboxColor();
+        }
 
         /// <summary>
         /// The value of one credit at the denomination, in cents.
@@ -64,39 +154,39 @@ namespace RENNOTIA.Foundation.Slot {
         }
 
         public static PhantomPoint GetSymbolMidPosition(int reel, int row, SlotTypes slotType) {
-            return display.GetSymbolMidPosition(reel, row);
+            return Display(slotType).GetSymbolMidPosition(reel, row);
         }
 
         public static int GetSlotRowCount(SlotTypes slotType) {
-            return display.GetSlotRowCount();
+            return Display(slotType).GetSlotRowCount();
         }
 
         public static PhantomPoint GetReelPlateMidCoord(SlotTypes slotType) {
-            return display.GetReelPlateMidCoord();
+            return Display(slotType).GetReelPlateMidCoord();
         }
 
         public static float GetReelPlateDrawWidth(SlotTypes slotType) {
-            return display.GetReelPlateRenderWidth();
+            return Display(slotType).GetReelPlateRenderWidth();
         }
 
         public static float GetReelPlateDrawHeight(SlotTypes slotType) {
-            return display.GetReelPlateRenderHeight();
+            return Display(slotType).GetReelPlateRenderHeight();
         }
 
         public static PaylineShape GetPaylineShape(int payline, SlotTypes slotType) {
             int[] rows = new int[5];
             for (int reel = 0; reel < rows.Length; reel++) {
-                rows[reel] = paylines.GetRowForPaylineShape(payline, reel);
+                rows[reel] = Paylines(slotType).GetRowForPaylineShape(payline, reel);
             }
             return new PaylineShape(rows);
         }
 
         public static PhantomColor GetPaylineColor(int payline, SlotTypes slotType, int numberOfPaylines) {
-            return paylines.GetPaylineColor(payline);
+            return Paylines(slotType).GetPaylineColor(payline);
         }
 
         public static PhantomColor GetScatterPayboxColor(SlotTypes slotType) {
-            return paylines.GetScatterPayboxColor();
+            return Paylines(slotType).GetScatterPayboxColor();
         }
 
         /// <summary>

@@ -1,0 +1,51 @@
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.OMGKittens;
+using UnityEngine;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    public class OMGKittensTests : TestHost
+    {
+        /// <summary>
+        /// The game's view brought up as the slot service does, loaded, with credits.
+        /// </summary>
+        static OMGKittensSlotGame Open()
+        {
+            OMGKittensSlotGame game = ((GameObject)Object.Instantiate(Resources.Load("OMGKittens", typeof(GameObject)))).GetComponent<OMGKittensSlotGame>();
+            Assert.True(EngineLoop.RunUntil(() => game.bDoneLoadingAssets, 300));
+            game.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+            game.m_iCredits = 100000;
+            return game;
+        }
+
+        /// <summary>
+        /// A spin on the given stops of the reels and of the cat reels over them; what it won.
+        /// </summary>
+        static long Spin(OMGKittensSlotGame game, int[] stops, int[] catStops)
+        {
+            long credits = game.m_iCredits - game.GetTotalBetAmount();
+            game.iCheatSymbols = stops;
+            game.iCheatCatSymbols = catStops;
+            game.bShouldNextSpinBeCheat = true;
+            game.FireAction(SlotActions.SPIN);
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS, 600));
+            return game.m_iCredits - credits;
+        }
+
+        [Fact]
+        public void AFifthCatMultipliesTheLinesOfItsSpin()
+        {
+            OMGKittensSlotGame game = Open();
+            Assert.Equal(40, game.GetTotalBetAmount());
+            // Golden cats stand over reels 1, 2, 3 and 5, none over reel 4: each of the 40 lines
+            // pays three golden cats (20), times the fifth cat's multiplier.
+            long won = Spin(game, new[] { 0, 0, 0, 0, 0 }, new[] { 1, 1, 1, 19, 1 });
+            Assert.True(game.bAddCatMultiplier);
+            Assert.Contains(game.iFifthCatMultiplier, new[] { 2, 3, 5, 10, 100 });
+            Assert.Equal(40 * 20 * game.iFifthCatMultiplier, won);
+            // Without a cat on the fifth reel the lines (golden cats on reels 1 to 3) pay as they are.
+            Assert.Equal(40 * 20, Spin(game, new[] { 0, 0, 0, 0, 0 }, new[] { 1, 1, 1, 19, 19 }));
+        }
+    }
+}
