@@ -47,5 +47,26 @@ namespace RENNOTIA.Tests
             // Without a cat on the fifth reel the lines (golden cats on reels 1 to 3) pay as they are.
             Assert.Equal(40 * 20, Spin(game, new[] { 0, 0, 0, 0, 0 }, new[] { 1, 1, 1, 19, 19 }));
         }
+
+        [Fact]
+        public void WhiskersCatsThatStartTheFreeSpinsPayTheWhiskersScatterInThem()
+        {
+            OMGKittensSlotGame game = Open();
+            long credits = game.m_iCredits - game.GetTotalBetAmount();
+            // Two whiskers cats and two golden cats on the first four reels and the wild on the
+            // fifth: five free spins (no bubbles cat) at three times the pays (two golden cats),
+            // whose whiskers scatter pays 100 a whiskers cat (two started them).
+            game.iCheatSymbols = new[] { 0, 0, 0, 0, 7 };
+            game.iCheatCatSymbols = new[] { 8, 8, 1, 1, 19 };
+            game.bShouldNextSpinBeCheat = true;
+            game.FireAction(SlotActions.SPIN);
+            // Each free spin shows a whiskers cat on the first reel only: no line pays.
+            game.iCheatSymbols = new[] { 0, 0, 0, 0, 0 };
+            game.iCheatCatSymbols = new[] { 8, 19, 19, 19, 19 };
+            Assert.True(EngineLoop.RunUntil(() => { game.bShouldNextSpinBeCheat = true; return game.m_eGameState == GameStates.PLACING_BETS; }, 3000));
+            Assert.Equal(5, game.m_iNumberFreeSpinsWon);
+            Assert.Equal(3, game.iFreeSpinMultiplier);
+            Assert.Equal(5 * 100, game.m_iCredits - credits);
+        }
     }
 }

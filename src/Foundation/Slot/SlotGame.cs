@@ -369,10 +369,14 @@ namespace RENNOTIA.Foundation.Slot
 			currentWinningLines.Add(info);
 		}
 
+		/// <summary>
+		/// No lines are left to show.
+		/// </summary>
 		public void ClearWinningLines()
 		{
 			currentWinningLines.Clear();
 			m_iCurrentWinningLineIndex = 0;
+			m_bShownAllWinningPaylines = true;
 		}
 
 		public long GetTotalWinAmount()

@@ -809,7 +809,7 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 					// with iFifthCatMultiplier and removed from the plain count. For example, 3
 					// whiskers, a payout of P, a bet of 2 and a multiplier of 5 give 2·P·2 +
 					// P·2·5.
-					if( iCatThatisMultiplier == 2 && GetSymbolImageIndex( 4, 1 ) == OMGK_SYMBOL_WHISKERS )
+					if( iCatThatisMultiplier == 1 && GetSymbolImageIndex( 4, 1 ) == OMGK_SYMBOL_WHISKERS )
 					{
 						lCreditsCount = ( mathModel.GetWhiskersScatterPayout( iTriggeredNumberOfWhiskers ) * ( m_iBetPerLine ) * iFifthCatMultiplier );
 						
