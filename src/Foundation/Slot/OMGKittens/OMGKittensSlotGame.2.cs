@@ -758,6 +758,8 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
             
             pSprites_WinningSymbolOverlay.Clear();
 		    pPoints_WinningSymbolPoints.Clear();
+		    pSprites_WinningSymbolShadowOverlay.Clear();
+		    pSprites_WinningSymbolShadowOutlineOverlay.Clear();
 	        
 	        }
 		}
