@@ -169,9 +169,9 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
-        /// Plays the clip over and over.
+        /// Plays the clip over and over (a sample has one channel here).
         /// </summary>
-        public void Loop()
+        public void Loop(int channel = 0)
         {
             Play(true);
         }

@@ -33,6 +33,8 @@ namespace RENNOTIA.Foundation
             public PhantomTexture texture;
             public PhantomSample sample;
             public string text;
+            public PhantomColor fromColor;
+            public PhantomColor toColor;
         }
 
         private PhantomTexture texture;
@@ -262,6 +264,9 @@ namespace RENNOTIA.Foundation
                 case PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE:
                     CreateFromPhantomTexture(action.texture);
                     break;
+                case PhantomSpriteQueuedActionTypes.COLOR_SHIFT:
+                    color = new PhantomColor(Mathf.Lerp(action.fromColor.r, action.toColor.r, progress), Mathf.Lerp(action.fromColor.g, action.toColor.g, progress), Mathf.Lerp(action.fromColor.b, action.toColor.b, progress), Mathf.Lerp(action.fromColor.a, action.toColor.a, progress));
+                    break;
                 case PhantomSpriteQueuedActionTypes.PLAY_SOUND:
                     action.sample.Play(action.flag);
                     break;
@@ -361,6 +366,11 @@ namespace RENNOTIA.Foundation
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, from = float.NaN, toPoint = end });
         }
 
+        public void QueueMove(float when, PhantomPoint end, float duration)
+        {
+            QueueMoveFromCurrentPosition(when, end, duration);
+        }
+
         public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration)
         {
             QueueMove(when, start, end, duration, PhantomSpriteInterpolationCurveTypes.NONE, 1f, 1f);
@@ -369,11 +379,6 @@ namespace RENNOTIA.Foundation
         public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration, PhantomSpriteInterpolationCurveTypes curve, float curveExponent, float curveWeight)
         {
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end, curve = curve, curveExponent = curveExponent, curveWeight = curveWeight });
-        }
-
-        public void QueueMove(float when, PhantomPoint end, float duration)
-        {
-            QueueMoveFromCurrentPosition(when, end, duration);
         }
 
         /// <summary>
@@ -490,6 +495,11 @@ namespace RENNOTIA.Foundation
         public void QueueChangeTexture(float when, PhantomTexture newTexture)
         {
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.CHANGE_TEXTURE, start = when, texture = newTexture });
+        }
+
+        public void QueueColorShift(float when, PhantomColor startColor, PhantomColor endColor, float duration)
+        {
+            actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.COLOR_SHIFT, start = when, duration = duration, fromColor = startColor, toColor = endColor });
         }
 
         public void QueuePlaySound(float when, PhantomSample sample)

@@ -24,6 +24,8 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bigWinSoundDone;
 		public bool bHasFreeSpinWinOffset;
 		public bool storyboardOn;
+		public bool bShowBaseReels = true;
+		public PhantomRect bigWinDrawRect;
 		public bool m_bNeedToPlayWinningWildSound;
 		public bool m_bPlayedCounterLoop;
 		public bool m_bShouldDoFreeSpinMusicFadeIn;
@@ -240,7 +242,11 @@ namespace RENNOTIA.Foundation.Slot
 				}
 			}
 			RenderReelPlateLayer();
-			RenderSymbolsLayer();
+			RenderSymbolsLayer(false);
+			if (bDoingAnticipation)
+			{
+				RenderAnticipationTileMap();
+			}
 			RenderPaylineLayer();
 			RenderSlotCaseButtons();
 			RenderCreditAndBetInformation();
@@ -249,9 +255,23 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				RenderBonusRound();
 			}
+			RenderGameOverlay();
 		}
 
 		public virtual void RenderReelPlateLayer() { }
+		public virtual void RenderAnticipationTileMap() { }
+		/// <summary>
+		/// What the game draws over everything else.
+		/// </summary>
+		public virtual void RenderGameOverlay() { }
+
+		/// <summary>
+		/// The symbols, under the symbols' overlay or over it.
+		/// </summary>
+		public virtual void RenderSymbolsLayer(bool bIsOverSymbolOverlayLayer)
+		{
+			RenderSymbolsLayer();
+		}
 
 		/// <summary>
 		/// Each visible symbol from the symbol tile maps, at its place on the reel plate.
@@ -283,6 +303,11 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void RenderCreditAndBetInformation() { }
 		public virtual void RenderDashboardInformationText() { }
 		public virtual void RenderPaycharts() { }
+
+		/// <summary>
+		/// The cheat buttons are not drawn here.
+		/// </summary>
+		public void RenderCheatButtons() { }
 
 		public void SetMessageText(string text, PhantomColor color)
 		{
@@ -480,7 +505,6 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void RenderGameLogoAndInfoBanners() { }
 		public virtual void RenderPaylineOverlayLayer() { }
 		public virtual void RenderSkittles() { }
-		public virtual void RenderGameOverlay() { }
 		#endregion
 	}
 
