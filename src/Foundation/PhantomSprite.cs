@@ -353,6 +353,11 @@ namespace RENNOTIA.Foundation
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, from = float.NaN, toPoint = end });
         }
 
+        public void QueueMove(float when, PhantomPoint end, float duration)
+        {
+            QueueMoveFromCurrentPosition(when, end, duration);
+        }
+
         public void QueueMove(float when, PhantomPoint start, PhantomPoint end, float duration)
         {
             actions.Add(new QueuedAction { type = PhantomSpriteQueuedActionTypes.MOVE, start = when, duration = duration, fromPoint = start, toPoint = end });
@@ -440,6 +445,21 @@ namespace RENNOTIA.Foundation
         public void QueueTileMapAnimation(float when, int firstTile, int lastTile, float fps)
         {
             Queue(PhantomSpriteQueuedActionTypes.TILE_MAP_ANIMATION, when, (lastTile - firstTile + 1) / fps * 1000f, firstTile, lastTile);
+        }
+
+        /// <summary>
+        /// Steps the tiles first to loopEndTile, then loopBackToTile to loopEndTile loops more
+        /// times, then on to lastTile (the curve shapes nothing in a stepped animation).
+        /// </summary>
+        public void QueueTileMapAnimation(float when, int firstTile, int lastTile, float fps, int loops, int loopEndTile, int loopBackToTile, PhantomSpriteInterpolationCurveTypes curve, float curveExponent, float curveWeight)
+        {
+            QueueTileMapAnimation(when, firstTile, loopEndTile, fps);
+            when += (loopEndTile - firstTile + 1) / fps * 1000f;
+            for (int i = 0; i < loops; i++, when += (loopEndTile - loopBackToTile + 1) / fps * 1000f)
+            {
+                QueueTileMapAnimation(when, loopBackToTile, loopEndTile, fps);
+            }
+            QueueTileMapAnimation(when, loopEndTile + 1, lastTile, fps);
         }
 
         public void QueueChangeTexture(float when, PhantomTexture newTexture)

@@ -249,6 +249,8 @@ namespace RENNOTIA.Foundation.Slot {
 	}
 
 	public class SlotEventBonusEnded : SlotEvent {
+		public int bonusID;
+
 		public SlotEventBonusEnded() {
 			this.eventType = SlotEventTypes.BONUS_ENDED;
 		}
@@ -272,6 +274,24 @@ namespace RENNOTIA.Foundation.Slot {
 			this.denom = denom;
 			this.bDreamWorld = bDreamWorld;
 			this.freeSpinsID = freeSpinsID;
+		}
+	}
+
+	public class SlotEventDashInfo : SlotEvent {
+		public long betPerLine;
+
+		public SlotEventDashInfo(long betPerLine) {
+			this.eventType = SlotEventTypes.DASH_INFO;
+			this.betPerLine = betPerLine;
+		}
+	}
+
+	public class SlotEventInsertMoney : SlotEvent {
+		public bool bShowCash;
+
+		public SlotEventInsertMoney(bool bShowCash) {
+			this.eventType = SlotEventTypes.INSERT_MONEY;
+			this.bShowCash = bShowCash;
 		}
 	}
 }

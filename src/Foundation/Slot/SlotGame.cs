@@ -1014,7 +1014,7 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				m_eGameState = GameStates.DOING_BONUS;
 				m_eRenderState = RenderStates.SHOWING_BONUS;
-				SlotEventDispatcher.Broadcast(new SlotEventBonusStarted(m_CurrentBonusStack.Last().bHideHUDItems));
+				SlotEventDispatcher.Broadcast(new SlotEventBonusStarted(m_CurrentBonusStack.Last().bHideHUDItems) { bonusID = GetCurrentBonusID() });
 				InitBonus();
 			}
 		}
@@ -1031,10 +1031,11 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void EndBonus()
 		{
+			int bonusID = GetCurrentBonusID();
 			m_CurrentBonusStack.RemoveAt(m_CurrentBonusStack.Size() - 1);
 			m_eRenderState = RenderStates.RUNNING;
 			m_eGameState = GameStates.SHOWING_PAYOUTS;
-			SlotEventDispatcher.Broadcast(new SlotEventBonusEnded());
+			SlotEventDispatcher.Broadcast(new SlotEventBonusEnded { bonusID = bonusID });
 			CheckPayoutStatus();
 		}
 

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights;
+using UnityEngine;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+    public class MonopolyCoolNightsTests : TestHost
+    {
+        /// <summary>
+        /// MonopolyCoolNights' math with all the wheel's weight on one wedge and, if given, every
+        /// Chance card the same prize.
+        /// </summary>
+        class WheelOn : MonopolyCoolNightsMathClass
+        {
+            readonly int wedge, chancePrize;
+
+            public WheelOn(int wedge, int chancePrize = 0)
+            {
+                this.wedge = wedge;
+                this.chancePrize = chancePrize;
+            }
+
+            public override void InitWeightTables()
+            {
+                pwtWheelStops = new PhantomWeightTable();
+                pwtWheelStops.Add(wedge, 1);
+            }
+
+            public override PhantomArrayList<int> GetCommunityChestOrChancePrizeList(bool bChance, bool bHasDoneRespinWheel)
+            {
+                return new PhantomArrayList<int>(new[] { chancePrize, chancePrize, chancePrize });
+            }
+        }
+
+        /// <summary>
+        /// The slot as its bundle's view makes it, loaded, with credits to bet; its bonuses play
+        /// at once (insta spins) when asked.
+        /// </summary>
+        static MonopolyCoolNightsSlotGame Open(MonopolyCoolNightsMathClass math = null, bool insta = false)
+        {
+            EngineLoop.Reset();
+            HydraReelSlotGame.bInstaSpinsEnabled = insta;
+            var game = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("MonopolyCoolNights"))).GetComponent<MonopolyCoolNightsSlotGame>();
+            game.mathModel = math ?? game.mathModel;
+            Assert.True(EngineLoop.RunUntil(() => game.bDoneLoadingAssets, 300));
+            game.m_iCredits = 100000;
+            return game;
+        }
+
+        static void SpinTo(MonopolyCoolNightsSlotGame game, params int[] stops)
+        {
+            var set = game.pListReelSets.At(0);
+            set.CheatAllReels(stops.Select(s => new[] { s }).ToArray());
+            set.SetReelsToCheat();
+            game.DoSpin();
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS, 3000));
+        }
+
+        public override void Dispose()
+        {
+            HydraReelSlotGame.bInstaSpinsEnabled = false;
+            base.Dispose();
+        }
+
+        [Fact]
+        public void ASpinOnForcedStopsPaysItsLine()
+        {
+            var game = Open();
+            // Line 22 (rows 2, 1, 3, 1, 2) shows 2, 2, 2, wild, 2: five 2s, 100 a credit bet per line.
+            SpinTo(game, 0, 0, 1, 19, 2);
+            Assert.Equal(100000 - 25 + 100, game.m_iCredits);
+            Assert.Equal(100, game.m_iWinAmount);
+        }
+
+        [Fact]
+        public void ThreeBonusSymbolsSpinTheWheelAndPayItsMultipleOfTheMonopolyMoney()
+        {
+            var game = Open(new WheelOn(11), true);
+            int bonuses = 0;
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses += ((SlotEventBonusStarted)e).bonusID == (int)HydraReelSlotGame.BONUS_ID.WHEEL_PICK_EM ? 1 : 0);
+            // Three bonus symbols (10) on reels 3 to 5 and no line: 20 in Monopoly money, 25 times on wedge 11.
+            SpinTo(game, 0, 0, 7, 7, 7);
+            Assert.Equal(1, bonuses);
+            Assert.Equal(100000 - 25 + 500, game.m_iCredits);
+        }
+
+        [Fact]
+        public void TheWheelsChanceWedgePlaysTheChanceRoundAndPaysItsCardsMultiple()
+        {
+            // Wedge 2 is the Chance round; every card there multiplies the money by 20.
+            var game = Open(new WheelOn(2, 20), true);
+            SpinTo(game, 0, 0, 7, 7, 7);
+            Assert.Equal(100000 - 25 + 400, game.m_iCredits);
+        }
+    }
+}
