@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json.Linq;
+using RENNOTIA.Client;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights;
@@ -70,14 +71,47 @@ namespace RENNOTIA.Tests
             base.Dispose();
         }
 
+        /// <summary>
+        /// From the lobby into MonopolyCoolNights (game 36, which opens at level 62): bets'
+        /// experience on the server, the unlock, the tile's download, then the tile opens the slot;
+        /// a spin from the bottom bar on forced stops pays its line into the credits, and the server
+        /// has it.
+        /// </summary>
         [Fact]
-        public void ASpinOnForcedStopsPaysItsLine()
+        public void ItOpensFromItsLobbyTileAndASpinOnForcedStopsPaysItsLine()
         {
-            var game = Open();
+            var client = OpenLobby();
+            string salt = (string)JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")))["request_key_salt"];
+            int id = client.Records.Player.ID;
+            for (int spins = 0; spins < 19; spins++)
+            {
+                string key = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(salt + id + 1000000 + 1000000 + spins)));
+                Server.Answer("/spin/" + id + "/1", new JObject { ["creditsBet"] = 1000000, ["creditsWon"] = 1000000, ["lineBet"] = 100, ["key"] = key }.ToString());
+            }
+            Click("T3_36");
+            Click("SlotUnlockIcon(Clone)");
+            Click("SlotUnlockConfirmButton");
+            Assert.True(EngineLoop.RunUntil(() => !client.GameListService.gameListClient[36].IsSlotLocked.Value, 300));
+            Click("SlotUnlockKeepPlayingButton");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUnlockPopup") == null, 300));
+            EngineLoop.Run(30);
+            Click("T3_36");
+            Assert.True(EngineLoop.RunUntil(() => SGSlotGameDefinitions.Instance[36].IsCached, 600));
+            EngineLoop.Run(30);
+            Click("T3_36");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("SlotUIBotBar") != null, 600));
+            var game = GameObject.Find("MonopolyCoolNights").GetComponent<MonopolyCoolNightsSlotGame>();
+
+            long credits = game.m_iCredits, bet = client.Slots.Interface.TotalBet;
+            var set = game.pListReelSets.At(0);
             // Line 22 (rows 2, 1, 3, 1, 2) shows 2, 2, 2, wild, 2: five 2s, 100 a credit bet per line.
-            SpinTo(game, 0, 0, 1, 19, 2);
-            Assert.Equal(100000 - 25 + 100, game.m_iCredits);
-            Assert.Equal(100, game.m_iWinAmount);
+            set.CheatAllReels(new[] { 0, 0, 1, 19, 2 }.Select(s => new[] { s }).ToArray());
+            set.SetReelsToCheat();
+            Click("SpinButton");
+            Assert.True(EngineLoop.RunUntil(() => !client.Slots.Interface.IsSpinning, 600));
+            Assert.Equal(new[] { 2, 2, 2, 0, 2 }, new[] { 2, 1, 3, 1, 2 }.Select((row, reel) => set.GetSymbolImageIndex(reel, row)));
+            Assert.Equal(credits - bet + 100 * game.m_iBetPerLine, game.m_iCredits);
+            Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
         }
 
         [Fact]
