@@ -134,5 +134,36 @@ namespace RENNOTIA.Tests
             SpinTo(game, 0, 0, 7, 7, 7);
             Assert.Equal(100000 - 25 + 400, game.m_iCredits);
         }
+
+        /// <summary>
+        /// A tap at a point of the screen (0 to 1 from the top left), as a person's.
+        /// </summary>
+        static void Tap(float x, float y)
+        {
+            Input.mousePosition = new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f);
+            EngineLoop.Run(2);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Frame();
+            Input.SetMouseButton(0, false);
+            EngineLoop.Frame();
+        }
+
+        [Fact]
+        public void TheWheelsCancelOpensTheCashOutPanelWhichPaysFiveTimesTheMonopolyMoney()
+        {
+            var game = Open();
+            var set = game.pListReelSets.At(0);
+            set.CheatAllReels(new[] { 0, 0, 7, 7, 7 }.Select(s => new[] { s }).ToArray());
+            set.SetReelsToCheat();
+            game.DoSpin();
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.DOING_BONUS, 600));
+            // The wheel's cancel button, once the wheel is shown, then the panel's take-the-win button.
+            EngineLoop.Run(150);
+            Tap(0.9f, 0.05f);
+            EngineLoop.Run(30);
+            Tap(0.525f, 0.85f);
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS, 600));
+            Assert.Equal(100000 - 25 + 5 * 20, game.m_iCredits);
+        }
     }
 }
