@@ -282,4 +282,22 @@ namespace RENNOTIA.Foundation.Slot {
 			this.freeSpinsID = freeSpinsID;
 		}
 	}
+
+	public class SlotEventDashInfo : SlotEvent {
+		public long betPerLine;
+
+		public SlotEventDashInfo(long betPerLine) {
+			this.eventType = SlotEventTypes.DASH_INFO;
+			this.betPerLine = betPerLine;
+		}
+	}
+
+	public class SlotEventInsertMoney : SlotEvent {
+		public bool bShowCash;
+
+		public SlotEventInsertMoney(bool bShowCash) {
+			this.eventType = SlotEventTypes.INSERT_MONEY;
+			this.bShowCash = bShowCash;
+		}
+	}
 }

@@ -23,3 +23,5 @@ namespace RENNOTIA.Foundation.Utils { }
 namespace RENNOTIA.Foundation.Board { }
 namespace RENNOTIA.Foundation.Sound { }
 namespace RENNOTIA.Foundation.Resource { }
+namespace RENNOTIA.Foundation.Audio { }
+namespace RENNOTIA.Applications.Dash { }
