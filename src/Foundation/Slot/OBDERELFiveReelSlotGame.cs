@@ -337,14 +337,6 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The symbol image shown at the reel's row (the strips hold the images' numbers).
-		/// </summary>
-		public virtual int GetSymbolImageIndex(int reel, int row)
-		{
-			return slotReels[reel].GetReelSymbol(row);
-		}
-
-		/// <summary>
 		/// The reels and the dashboard, under what a bonus draws over them.
 		/// </summary>
 		public void RenderReelStuff()

@@ -298,7 +298,9 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 		}
 
 		/// <summary>
-		/// The whiskers scatter pays when its round starts.
+		/// The whiskers scatter pays when its round starts. UpdateBonus plays no round for the
+		/// whiskers pay or the five same cats, and the touch intro is never set up (nothing arms
+		/// its touch): those rounds end at once.
 		/// </summary>
 		public override void InitBonus()
 		{
@@ -306,6 +308,10 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 			if (GetCurrentBonusID() == 4)
 			{
 				m_i64CreditsToPayout += i64WhiskersBonusCredits;
+			}
+			if (GetCurrentBonusID() == SPECIAL_FS_ED_TRIGGER_FREESPINS || GetCurrentBonusID() == 3 || GetCurrentBonusID() == 4)
+			{
+				CheckPayoutStatus();
 			}
 		}
 		#endregion
