@@ -108,7 +108,36 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void InitInfotexts() { }
 		protected virtual void InitSymbolLists() { }
 		protected virtual void InitReelSets() { }
-		protected virtual void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs) { }
+
+		/// <summary>
+		/// The plainest reel set, inactive until the game shows it: a reel from CreateSlotReel for each
+		/// strip, with the base stop sound and payline renderer.
+		/// </summary>
+		protected virtual void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		{
+			HydraReelSet pSet = new HydraReelSet();
+			pSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
+			pSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
+			pSet.SetReelSetID(reelSetID);
+			pSet.AttachPaylineShapes(paylines);
+			pSet.AttachPaylineColors(paylineColors);
+			pSet.SetBetPerLine(betPerLine);
+			pSet.SetPaylinesBetCount(m_iPaylinesBetCount);
+			for (int i = 0; i < 5; i++)
+			{
+				HydraSlotReel pReel = CreateSlotReel(reelSetID, i, symbols, reelProbs[i]);
+				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
+				pSet.Add(pReel);
+			}
+			pSet.AttachPaylineRenderer(new HydraPaylineRenderer(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
+			pSet.Init();
+			pListReelSets.Add(pSet);
+		}
+
+		/// <summary>
+		/// A reel of the plainest reel set: a game that uses it gives its reels here.
+		/// </summary>
+		protected virtual HydraSlotReel CreateSlotReel(int reelSetID, int reel, HydraSymbol[] symbols, int[] reelProbs) { return null; }
 
 		public override void InitPostAssetVariables()
 		{

@@ -103,30 +103,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 		{
 			base.InitReelSets();
 			InitReelSet(0, m_iBetPerLine, pSymbols_Main, pPaylineConfiguration.GetPaylineShapes(), pPaylineConfiguration.GetPaylineColors(), mathModel.iReelProbs[0]);
+			pListReelSets.At(0).SetIsActive(true);
+			pListReelSets.At(0).SetIsVisible(true);
+			pListReelSets.At(0).SetDoBroadcastLineInfo(true);
 		}
 
-		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		protected override HydraSlotReel CreateSlotReel(int reelSetID, int reel, HydraSymbol[] symbols, int[] reelProbs)
 		{
-			HydraReelSet pSet = new HydraReelSet();
-			pSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
-			pSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
-			pSet.SetReelSetID(reelSetID);
-			pSet.AttachPaylineShapes(paylines);
-			pSet.AttachPaylineColors(paylineColors);
-			pSet.SetBetPerLine(betPerLine);
-			pSet.SetPaylinesBetCount(m_iPaylinesBetCount);
-			for (int i = 0; i < 5; i++)
-			{
-				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], 3, pAssetMap_MCN.coordLoader_MCN.GetRect("Reel" + (i + 1)));
-				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
-				pSet.Add(pReel);
-			}
-			pSet.AttachPaylineRenderer(new HydraPaylineRenderer(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
-			pSet.Init();
-			pSet.SetIsActive(true);
-			pSet.SetIsVisible(true);
-			pSet.SetDoBroadcastLineInfo(true);
-			pListReelSets.Add(pSet);
+			return new HydraSlotReel(reel, symbols, reelProbs, 3, pAssetMap_MCN.coordLoader_MCN.GetRect("Reel" + (reel + 1)));
 		}
 
 		public override void InitPostAssetVariables()

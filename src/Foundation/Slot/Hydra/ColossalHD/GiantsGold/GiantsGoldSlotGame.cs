@@ -100,25 +100,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold
 			SetReelSetActive(0);
 		}
 
-		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		protected override HydraSlotReel CreateSlotReel(int reelSetID, int reel, HydraSymbol[] symbols, int[] reelProbs)
 		{
-			HydraReelSet pSet = new HydraReelSet();
-			pSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
-			pSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
-			pSet.SetReelSetID(reelSetID);
-			pSet.AttachPaylineShapes(paylines);
-			pSet.AttachPaylineColors(paylineColors);
-			pSet.SetBetPerLine(betPerLine);
-			pSet.SetPaylinesBetCount(m_iPaylinesBetCount);
-			for (int i = 0; i < NUM_OF_REELS; i++)
-			{
-				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], NUM_OF_VISIBLE_ROWS, pAssetMap.pCoords.GetRect("Reel" + (i + 1)));
-				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
-				pSet.Add(pReel);
-			}
-			pSet.AttachPaylineRenderer(new HydraPaylineRenderer(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
-			pSet.Init();
-			pListReelSets.Add(pSet);
+			return new HydraSlotReel(reel, symbols, reelProbs, NUM_OF_VISIBLE_ROWS, pAssetMap.pCoords.GetRect("Reel" + (reel + 1)));
 		}
 
 		/// <summary>

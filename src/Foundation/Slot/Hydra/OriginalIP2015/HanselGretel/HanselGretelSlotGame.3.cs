@@ -202,28 +202,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.HanselGretel
 			GetMainReelSet().SetDoBroadcastLineInfo(true);
 		}
 
-		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		protected override HydraSlotReel CreateSlotReel(int reelSetID, int reel, HydraSymbol[] symbols, int[] reelProbs)
 		{
-			HydraReelSet pSet = new HydraReelSet();
-			pSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
-			pSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
-			pSet.SetReelSetID(reelSetID);
-			pSet.AttachPaylineShapes(paylines);
-			pSet.AttachPaylineColors(paylineColors);
-			pSet.SetBetPerLine(betPerLine);
-			pSet.SetPaylinesBetCount(m_iPaylinesBetCount);
-			for (int i = 0; i < 5; i++)
-			{
-				HydraSlotReel pReel = new HydraMorphingSymbolSlotReel(i, symbols, reelProbs[i], 3, assetMap_HanselGretelSlotGame.pCoords.GetRect("Reel" + (i + 1)));
-				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
-				pSet.Add(pReel);
-			}
-			pSet.AttachPaylineRenderer(new HydraPaylineRenderer(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
-			pSet.Init();
-			pSet.SetIsActive(false);
-			pSet.SetIsVisible(false);
-			pSet.SetDoBroadcastLineInfo(false);
-			pListReelSets.Add(pSet);
+			return new HydraMorphingSymbolSlotReel(reel, symbols, reelProbs, 3, assetMap_HanselGretelSlotGame.pCoords.GetRect("Reel" + (reel + 1)));
 		}
 
 		/// <summary>
