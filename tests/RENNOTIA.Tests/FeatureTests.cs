@@ -94,16 +94,17 @@ namespace RENNOTIA.Tests
             var client = OpenLobby(ConfigurationWithServer(Data(d => d["tournament"]["minutes"] = 0.05)));
             var server = (IJPServerService)client.Server;
             int id = client.Records.Player.ID;
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
             // A spin, as the slot engine sends it, scores in the running tournament.
             Run(client, server.DoSend<JPSpinResponse>(new JPSpinRequest(id, 1, 100, 500, 100, 0), null, null, null, null));
             EngineLoop.Run(100);
             Run(client, server.DoSend<JPServerResponse>(new JPTournamentInfoRequest(id), null, null, null, null));
 
             Assert.True(client.TournamentService.TournamentData.AwardPending());
-            // The award popup waits in the queue behind the day's bonus.
-            Assert.Contains(client.PopupManager.PopupQueue, p => p.PopupName == "TournamentAwardPanel");
             long credits = client.Records.Player.Credits, payout = client.Records.TournamentFeatureData.Value.PrizePayout;
-            Run(client, server.DoSend<JPServerResponse>(new JPTournamentCollectRequest(id), null, null, null, null));
+            Click("TournamentAwardCollectButton");
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("TournamentAwardPanel") == null, 300));
             Assert.Equal(credits + payout, client.Records.Player.Credits);
         }
 
