@@ -7,7 +7,7 @@
 //   slide NAME V  set the slider on the object named NAME to V, then release it
 //   key CODE      press a key (UnityEngine.KeyCode) for one frame
 //   screen W H    the device's screen is W by H pixels
-//   tap           press and release the mouse button (a tap)
+//   tap [X Y]     press and release the mouse button (a tap) at X Y, pixels from the bottom-left
 //   touches N     N fingers on the screen for one frame
 //   pause, resume the application goes to the background and comes back
 //   quit          stop
@@ -80,6 +80,10 @@ public static class Program
                 Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]), false);
                 break;
             case "tap":
+                if (words.Length > 1) {
+                    var at = words[1].Split(' ');
+                    Input.mousePosition = new Vector3(float.Parse(at[0]), float.Parse(at[1]), 0f);
+                }
                 Input.SetMouseButton(0, true);
                 EngineLoop.Frame();
                 Input.SetMouseButton(0, false);
