@@ -399,7 +399,8 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		}
 
 		/// <summary>
-		/// A click picks the pooper, the favor or the present under the mouse.
+		/// A click picks the pooper, the favor or the present under the mouse (one of them: the
+		/// favors and poopers stand over presents).
 		/// </summary>
 		public override void HandleBonusInput()
 		{
@@ -410,7 +411,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			PhantomPoint mouse = PhantomUtil.GetCurrentMouseCoord();
 			for (int i = 0; i < FAVOR_COUNT; i++)
 			{
-				if (partyFavorRects[i].Contains(mouse))
+				if (partyFavorRects[i].Contains(mouse) && (m_bWaitingOnWhackSelection || OkToPickFavor()))
 				{
 					if (m_bWaitingOnWhackSelection)
 					{
@@ -420,6 +421,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 					{
 						PickFavor(i);
 					}
+					return;
 				}
 			}
 			for (int i = 0; i < PRESENT_COUNT; i++)

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace RENNOTIA.Foundation.Slot
 {
 	/// <summary>

@@ -460,8 +460,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		}
 
 		/// <summary>
-		/// The tiles to pick (the first nine also by the keys 1 to 9), the drawings' prizes and the
-		/// order the picks reveal the drawings.
+		/// The tiles to pick, the drawings' prizes and the order the picks reveal the drawings.
 		/// </summary>
 		private void EnterDrawingSetupState(int iPreviousSubstate, float fTime)
 		{
