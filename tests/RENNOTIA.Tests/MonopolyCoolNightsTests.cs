@@ -135,19 +135,6 @@ namespace RENNOTIA.Tests
             Assert.Equal(100000 - 25 + 400, game.m_iCredits);
         }
 
-        /// <summary>
-        /// A tap at a point of the screen (0 to 1 from the top left), as a person's.
-        /// </summary>
-        static void Tap(float x, float y)
-        {
-            Input.mousePosition = new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f);
-            EngineLoop.Run(2);
-            Input.SetMouseButton(0, true);
-            EngineLoop.Frame();
-            Input.SetMouseButton(0, false);
-            EngineLoop.Frame();
-        }
-
         [Fact]
         public void TheWheelsCancelOpensTheCashOutPanelWhichPaysFiveTimesTheMonopolyMoney()
         {

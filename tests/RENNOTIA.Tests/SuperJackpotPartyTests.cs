@@ -15,6 +15,13 @@ namespace RENNOTIA.Tests
         {
             public PhantomArrayList<int> Presents { get { return presentPrizesValues; } }
             public PhantomArrayList<int> Favors { get { return favorPrizesValues; } }
+            public PhantomPoint PresentAt(int i) { return m_pBonusPresentSprite[i].GetMidPosition(); }
+        }
+
+        static void TapPresent(SeenParty game, int present)
+        {
+            PhantomPoint at = game.PresentAt(present);
+            Tap(at.x, at.y);
         }
 
         public SuperJackpotPartyTests()
@@ -55,7 +62,7 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
-        public void ThreePresentsOpenThePartyWhosePicksWhacksAndDanceMultiplierPayWithTheSpin()
+        public void ThreePresentsOpenThePartyWhoseTappedPicksWhacksAndDanceMultiplierPayWithTheSpin()
         {
             new GameObject("ParentObject", typeof(GameRenderer));
             SeenParty game = Open<SeenParty>(new GameObject("SuperJackpotParty", typeof(SeenParty), typeof(SGSlotGameController<SeenParty>)));
@@ -63,16 +70,17 @@ namespace RENNOTIA.Tests
             // Presents on row 1 of the first three reels; three 7s on row 3 pay 15.
             SpinOn(game, 4, 4, 4, 0, 0);
             Assert.True(EngineLoop.RunUntil(() => game.OkToPickFavor(), 600));
-            game.PickFavor(0);
+            // Taps at the places of favor 0 (as the game's favor rectangles give them) and of the presents.
+            Tap(0.41f, 0.357f);
             int picks = game.Favors[0];
-            // Whack-A-Pooper: three whacks of 10 a line.
-            game.PickPresent(game.Presents.IndexOf(SuperJackpotPartySlotGame.PRESENT_WHACK_A_POOPER));
+            // Whack-A-Pooper: three whacks of 10 a line, at the poopers in favors 0, 1 and 2.
+            TapPresent(game, game.Presents.IndexOf(SuperJackpotPartySlotGame.PRESENT_WHACK_A_POOPER));
             Assert.False(game.OkToPickPresent());
-            game.WhackPooper(0);
-            game.WhackPooper(1);
-            game.WhackPooper(2);
+            Tap(0.41f, 0.357f);
+            Tap(0.496f, 0.437f);
+            Tap(0.582f, 0.36f);
             // The dance bonus: after the dance, the next three picks pay double.
-            game.PickPresent(game.Presents.IndexOf(SuperJackpotPartySlotGame.PRESENT_DANCE_BONUS));
+            TapPresent(game, game.Presents.IndexOf(SuperJackpotPartySlotGame.PRESENT_DANCE_BONUS));
             Assert.True(EngineLoop.RunUntil(() => game.OkToPickPresent(), 300));
             long won = 3 * 10;
             for (int i = 0, picked = 0; picked < picks - 2; i++)
@@ -80,7 +88,7 @@ namespace RENNOTIA.Tests
                 if (game.Presents[i] > 0)
                 {
                     won += game.Presents[i] * (picked < 3 ? 2 : 1);
-                    game.PickPresent(i);
+                    TapPresent(game, i);
                     picked++;
                 }
             }

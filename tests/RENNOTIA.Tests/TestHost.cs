@@ -85,6 +85,19 @@ namespace RENNOTIA.Tests
         }
 
         /// <summary>
+        /// A tap at a point of the screen (0 to 1 from the top left), as a person's.
+        /// </summary>
+        protected static void Tap(float x, float y)
+        {
+            Input.mousePosition = new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f);
+            EngineLoop.Run(2);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Frame();
+            Input.SetMouseButton(0, false);
+            EngineLoop.Frame();
+        }
+
+        /// <summary>
         /// Ends the program as closing the application does; its persistent data stays for the next start.
         /// </summary>
         protected static void StopClient()

@@ -58,24 +58,28 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
-        public void TheDrawingPickemPicksUntilADrawingMatchesThreeTimesAndPaysItsPrize()
+        public void TheDrawingPickemsTappedTilesRevealUntilADrawingMatchesThreeTimesAndPayItsPrize()
         {
+            EngineLoop.RealTime = false;
             var game = OpenTitanic(new DrawingPickemOnEverySpin());
-            HydraReelSlotGame.bInstaSpinsEnabled = true;
-            try
+            UnityEngine.Random.InitState(7);
+            int bonuses = 0;
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses++);
+            var set = game.pListReelSets.At(0);
+            set.CheatAllReels(new[] { 0, 1, 2, 3, 4 }.Select(s => new[] { s }).ToArray());
+            set.SetReelsToCheat();
+            game.DoSpin();
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.DOING_BONUS, 3000));
+            // A tile tapped at its place each time the last pick has been shown.
+            for (int tile = 0; tile < 12 && game.m_eGameState == GameStates.DOING_BONUS; tile++)
             {
-                int bonuses = 0;
-                SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses++);
-                // The picks are taken for the player; drawing 1's prize is 25 a credit bet per line,
-                // paid with the line's 500.
-                SpinTo(game, 0, 1, 2, 3, 4);
-                Assert.Equal(1, bonuses);
-                Assert.Equal(100000 - 25 + 500 + 25, game.m_iCredits);
+                EngineLoop.Run(60);
+                Tap(0.26f + 0.15f * (tile % 4), 0.275f + 0.2f * (tile / 4));
             }
-            finally
-            {
-                HydraReelSlotGame.bInstaSpinsEnabled = false;
-            }
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS, 3000));
+            // Drawing 1's prize is 25 a credit bet per line, paid with the line's 500.
+            Assert.Equal(1, bonuses);
+            Assert.Equal(100000 - 25 + 500 + 25, game.m_iCredits);
         }
     }
 }
