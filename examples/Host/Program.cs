@@ -4,6 +4,7 @@
 //   click NAME    click the object named NAME: its button (or toggle), or its nearest parent's
 //   drag NAME DX N  press on the object named NAME, move DX pixels across N frames, release
 //                 (a few frames: a swipe; many: a drag)
+//   hold NAME N   press on the object named NAME for N frames, release (the release clicks it too)
 //   slide NAME V  set the slider on the object named NAME to V, then release it
 //   key CODE      press a key (UnityEngine.KeyCode) for one frame
 //   screen W H    the device's screen is W by H pixels
@@ -56,6 +57,10 @@ public static class Program
             case "drag":
                 var drag = words[1].Split(' ');
                 Drag(GameObject.Find(drag[0]), float.Parse(drag[1]), int.Parse(drag[2]));
+                break;
+            case "hold":
+                var hold = words[1].Split(' ');
+                Hold(GameObject.Find(hold[0]), int.Parse(hold[1]));
                 break;
             case "slide":
                 var slide = words[1].Split(' ');
@@ -157,6 +162,28 @@ public static class Program
         }
         foreach (var handler in target.GetComponents<IPointerUpHandler>())
             handler.OnPointerUp(pointer);
+        EngineLoop.Frame();
+    }
+
+    /// <summary>
+    /// A finger held on the object for the frames and lifted, as the event system sends it: down and up to the
+    /// object's pointer handlers, then the release's click to its button (or its nearest parent's).
+    /// </summary>
+    public static void Hold(GameObject target, int frames)
+    {
+        if (target == null) {
+            Console.Error.WriteLine("No object to hold");
+            return;
+        }
+        var pointer = new PointerEventData(EventSystem.current);
+        foreach (var handler in target.GetComponents<IPointerDownHandler>())
+            handler.OnPointerDown(pointer);
+        EngineLoop.Run(frames);
+        foreach (var handler in target.GetComponents<IPointerUpHandler>())
+            handler.OnPointerUp(pointer);
+        var button = target.GetComponentInParent<Button>();
+        if (button != null)
+            button.onClick.Invoke();
         EngineLoop.Frame();
     }
 

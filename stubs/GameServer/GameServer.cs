@@ -272,7 +272,7 @@ namespace RENNOTIA.Stubs
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
                 ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 }, ["app_lovin"] = new JObject { ["enabled"] = true },
-                ["send_gifts"] = new JObject { ["enabled"] = true }, ["rate_me"] = data["rate_me"] };
+                ["send_gifts"] = new JObject { ["enabled"] = true }, ["rate_me"] = data["rate_me"], ["autospins"] = data["autospins"] };
         }
 
         JObject SessionJson(Player p) {

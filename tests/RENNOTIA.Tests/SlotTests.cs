@@ -21,12 +21,22 @@ namespace RENNOTIA.Tests
         /// <summary>
         /// From the lobby into CrystalForest (game 5, free from level 1): the tile's download, then
         /// the tile opens the slot. The player is at level 2 first (a bet's experience on the
-        /// server), so that the spins here level nobody up.
+        /// server), so that the spins here level nobody up. A change given is made to the server's data.
         /// </summary>
-        void OpenCrystalForest()
+        void OpenCrystalForest(Action<JObject> change = null)
         {
-            client = OpenLobby();
-            string salt = (string)JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")))["request_key_salt"];
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")));
+            string file = null;
+            if (change != null)
+            {
+                change(data);
+                File.WriteAllText(file = Path.Combine(Directory.CreateDirectory(EngineLoop.DataPath).FullName, "GameData.json"), data.ToString());
+            }
+            client = OpenLobby(ConfigurationWithServer(file));
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
+            EngineLoop.Run(5);
+            string salt = (string)data["request_key_salt"];
             int id = client.Records.Player.ID;
             string key = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(salt + id + 5000 + 0 + 0)));
             Server.Answer("/spin/" + id + "/1", new JObject { ["creditsBet"] = 5000, ["creditsWon"] = 0, ["lineBet"] = 100, ["key"] = key }.ToString());
@@ -112,6 +122,29 @@ namespace RENNOTIA.Tests
             Assert.Equal(2, freeSpinsUpdates);
             Assert.Equal(new[] { 16, 110, 110, 60, 32 }, game.slotReels.Select(r => r.GetNumberOfStops()));
             Assert.Equal(credits - bet + game.m_i64FreeSpinWinAmount, game.m_iCredits);
+            Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void HoldingTheSpinButtonAutoSpinsUntilAClickWhereTheServerEnablesIt(bool enabled)
+        {
+            OpenCrystalForest(data => data["autospins"]["enabled"] = enabled);
+            UnityEngine.Random.InitState(3);
+            int spins = 0;
+            client.Slots.Interface.OnSpinEnded.AddListener(s => spins++);
+            Program.Hold(GameObject.Find("SpinButton"), 70);
+            Assert.Equal(enabled, client.Slots.Interface.IsAutoSpinning);
+            Assert.True(EngineLoop.RunUntil(() => spins >= (enabled ? 2 : 1), 3000));
+            if (enabled)
+                Click("SpinButton");
+            Assert.True(EngineLoop.RunUntil(() => !client.Slots.Interface.IsSpinning, 600));
+            int played = spins;
+            EngineLoop.Run(60);
+            Assert.Equal(played, spins);
+            // Disabled, the hold does nothing and its release's click spins once.
+            Assert.True(enabled || played == 1);
             Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
         }
 
