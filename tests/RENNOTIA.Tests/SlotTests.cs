@@ -148,6 +148,23 @@ namespace RENNOTIA.Tests
             Assert.Equal(game.m_iCredits, client.Records.Player.Credits);
         }
 
+        /// <summary>
+        /// With the slot sounds off in the player's settings, the slot's own samples play muted;
+        /// switched on, they play at full volume again (an AudioSource plays at most 1).
+        /// </summary>
+        [Fact]
+        public void TheSlotSoundSettingMutesTheSlotsSamplesUntilItIsSwitchedOn()
+        {
+            OpenCrystalForest(data => data["settings"]["enableSlotSound"] = false);
+            // Line 16 shows three frogs: the win counts up, then its end sounds.
+            Spin(15, 70, 29, 22, 14);
+            var bangup = GameObject.Find("PhantomSample bangupEND").GetComponent<AudioSource>();
+            Assert.Equal(0f, bangup.volume);
+            client.Records.PlayerSettings.Value.SlotSoundEnabled.Value = true;
+            Spin(15, 70, 29, 22, 14);
+            Assert.True(bangup.volume >= 1);
+        }
+
         [Fact]
         public void BetsStayWithinThePlayersAmountsAndLinesStayAtAll()
         {
