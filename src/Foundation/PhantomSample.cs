@@ -10,12 +10,12 @@ namespace RENNOTIA.Foundation
     public class PhantomSample
     {
         /// <summary>
-        /// Volumes of the sound groups, from 0 to 1, shared by every sample.
+        /// Volumes of the sound groups, in percent (0 to 100), shared by every sample.
         /// </summary>
-        public static float sfxVolume = 1f;
-        public static float musicVolume = 1f;
-        public static float ambientVolume = 1f;
-        public static float ambientMusicVolume = 1f;
+        public static float sfxVolume = 100f;
+        public static float musicVolume = 100f;
+        public static float ambientVolume = 100f;
+        public static float ambientMusicVolume = 100f;
 
         private static Dictionary<AudioClip, List<PhantomSample>> loadedClips = new Dictionary<AudioClip, List<PhantomSample>>();
 
@@ -83,7 +83,7 @@ namespace RENNOTIA.Foundation
             }
             source.clip = clip;
             source.loop = loop;
-            source.volume = volume * sfxVolume;
+            source.volume = volume * sfxVolume / 100f;
             source.Play();
         }
 
@@ -159,7 +159,7 @@ namespace RENNOTIA.Foundation
             volume = newVolume;
             if (source)
             {
-                source.volume = volume * sfxVolume;
+                source.volume = volume * sfxVolume / 100f;
             }
         }
 

@@ -150,7 +150,7 @@ namespace RENNOTIA.Tests
 
         /// <summary>
         /// With the slot sounds off in the player's settings, the slot's own samples play muted;
-        /// switched on, they play at full volume again (an AudioSource plays at most 1).
+        /// switched on, they play at full volume again.
         /// </summary>
         [Fact]
         public void TheSlotSoundSettingMutesTheSlotsSamplesUntilItIsSwitchedOn()
@@ -162,7 +162,7 @@ namespace RENNOTIA.Tests
             Assert.Equal(0f, bangup.volume);
             client.Records.PlayerSettings.Value.SlotSoundEnabled.Value = true;
             Spin(15, 70, 29, 22, 14);
-            Assert.True(bangup.volume >= 1);
+            Assert.Equal(1f, bangup.volume);
         }
 
         [Fact]
