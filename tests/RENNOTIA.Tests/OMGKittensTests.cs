@@ -33,6 +33,18 @@ namespace RENNOTIA.Tests
             return game.m_iCredits - credits;
         }
 
+        /// <summary>
+        /// The free spins' intro plays, then waits for a touch: the free spins start at a tap.
+        /// </summary>
+        static void TouchToStartTheFreeSpins(OMGKittensSlotGame game)
+        {
+            Assert.True(EngineLoop.RunUntil(() => game.GetCurrentBonusID() == OMGKittensSlotGame.SPECIAL_FS_ED_TRIGGER_FREESPINS, 600));
+            Assert.False(EngineLoop.RunUntil(() => game.m_bDoingFreeSpins, 400));
+            Input.SetMouseButton(0, true);
+            EngineLoop.Frame();
+            Input.SetMouseButton(0, false);
+        }
+
         [Fact]
         public void AFifthCatMultipliesTheLinesOfItsSpin()
         {
@@ -63,10 +75,32 @@ namespace RENNOTIA.Tests
             // Each free spin shows a whiskers cat on the first reel only: no line pays.
             game.iCheatSymbols = new[] { 0, 0, 0, 0, 0 };
             game.iCheatCatSymbols = new[] { 8, 19, 19, 19, 19 };
+            TouchToStartTheFreeSpins(game);
             Assert.True(EngineLoop.RunUntil(() => { game.bShouldNextSpinBeCheat = true; return game.m_eGameState == GameStates.PLACING_BETS; }, 3000));
             Assert.Equal(5, game.m_iNumberFreeSpinsWon);
             Assert.Equal(3, game.iFreeSpinMultiplier);
             Assert.Equal(5 * 100, game.m_iCredits - credits);
+        }
+
+        [Fact]
+        public void TheFreeSpinsWaitForATouchPlayOutAndTheBaseGameSpinsAgain()
+        {
+            OMGKittensSlotGame game = Open();
+            // Golden and whiskers cats in turn on the first four reels and the wild on the fifth
+            // (no line pays): five free spins, after their intro and a touch.
+            game.iCheatSymbols = new[] { 0, 1, 2, 3, 7 };
+            game.iCheatCatSymbols = new[] { 1, 8, 1, 8, 19 };
+            game.bShouldNextSpinBeCheat = true;
+            game.FireAction(SlotActions.SPIN);
+            TouchToStartTheFreeSpins(game);
+            // The free spins show golden cats on the second reel only: nothing pays.
+            game.iCheatSymbols = new[] { 0, 0, 0, 0, 0 };
+            game.iCheatCatSymbols = new[] { 19, 2, 19, 19, 19 };
+            Assert.True(EngineLoop.RunUntil(() => { game.bShouldNextSpinBeCheat = true; return game.m_eGameState == GameStates.PLACING_BETS; }, 3000));
+            Assert.Equal(5, game.m_iNumberFreeSpinsWon);
+            Assert.False(game.m_bDoingFreeSpins);
+            // The base game spins again: three golden cats pay each line, not multiplied.
+            Assert.Equal(40 * 20, Spin(game, new[] { 0, 0, 0, 0, 0 }, new[] { 1, 1, 1, 19, 19 }));
         }
     }
 }

@@ -298,19 +298,28 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 		}
 
 		/// <summary>
-		/// The whiskers scatter pays when its round starts. UpdateBonus plays no round for the
-		/// whiskers pay or the five same cats, and the touch intro is never set up (nothing arms
-		/// its touch): those rounds end at once.
+		/// The free-spin trigger round plays its intro and waits for a touch; the five same cats
+		/// show their cat's picture pay for the round's time. The whiskers scatter pays when its
+		/// round starts; UpdateBonus plays no round for it: it ends at once.
 		/// </summary>
 		public override void InitBonus()
 		{
 			base.InitBonus();
-			if (GetCurrentBonusID() == 4)
+			if (GetCurrentBonusID() == SPECIAL_FS_ED_TRIGGER_FREESPINS)
+			{
+				SetupTransInA(PhantomUtil.PhantomGetTimeMS());
+				SetupTransInB();
+				eSubGameState = OMGK_FS_ED_TRIGGER_STATE_AWAIT_TOUCH;
+			}
+			else if (GetCurrentBonusID() == 3)
+			{
+				bShowingPicturePay = true;
+				PopulateBackgroundParticles(iCatThatisMultiplier);
+				pSprite_DummyTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), m_CurrentBonusStack.Last().fTimeToTransitionOutOf);
+			}
+			else if (GetCurrentBonusID() == 4)
 			{
 				m_i64CreditsToPayout += i64WhiskersBonusCredits;
-			}
-			if (GetCurrentBonusID() == SPECIAL_FS_ED_TRIGGER_FREESPINS || GetCurrentBonusID() == 3 || GetCurrentBonusID() == 4)
-			{
 				CheckPayoutStatus();
 			}
 		}

@@ -451,7 +451,8 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 				if( bInstaSpinsEnabled == false )
 				{
 					// This is the touch-to-start state machine: await touch, then wait a moment,
-					// then state 5 and payout. With insta spins the intro is skipped and payout
+					// then the free-spin graphics, back to the initial state (which the post-bonus
+					// round waits for) and payout. With insta spins the intro is skipped and payout
 					// runs at once.
 					if( pSprite_DummyTimer.ActionsComplete( ) && eSubGameState == OMGK_FS_ED_TRIGGER_STATE_AWAIT_TOUCH )
 					{
@@ -485,7 +486,9 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 					}
 					else if( pSprite_DummyTimer.ActionsComplete( ) && eSubGameState == OMGK_FS_ED_TRIGGER_STATE_WAIT_A_MOMENT )
 					{
-						eSubGameState = 5;
+						ChangeToFreeSpinGraphics( );
+
+						eSubGameState = OMGK_FS_ED_TRIGGER_STATE_INITIALIZE;
 						
 						CheckPayoutStatus( );
 					}
@@ -509,7 +512,7 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 			}
 			else if( GetCurrentBonusID() == SPECIAL_FS_ED_POST_BONUS )
 			{
-				// This runs once, because eSubGameState is reset to 0 right after.
+				// This runs once: CheckPayoutStatus ends the round.
 				if( eSubGameState == OMGK_FS_ED_TRIGGER_STATE_INITIALIZE && pSprite_DummyTimer.ActionsComplete( ) )
 				{
 					//for the time being let me just say that theres no delay here
@@ -526,7 +529,7 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 				}
 				
 			}
-			else if( GetCurrentBonusID() == 6 && pSprite_DummyTimer.ActionsComplete( ) )
+			else if( ( GetCurrentBonusID() == 6 || GetCurrentBonusID() == 3 ) && pSprite_DummyTimer.ActionsComplete( ) )
 			{
 				if( bShowingPicturePay == true )
 				{
