@@ -10,7 +10,7 @@ namespace UnityEngine {
     public static class EngineLoop {
         static string s_resources, s_data;
 
-        /// One frame: Start for new behaviours, Update, coroutines, LateUpdate, OnGUI, end-of-frame coroutines, destroys; then Time advances one step.
+        /// One frame: Start for new behaviours, Update, coroutines, animators' clips, LateUpdate, OnGUI, end-of-frame coroutines, destroys; then Time advances one step.
         public static void Frame() {
             WWW.Settle();
             World.InFrame = true;
@@ -23,6 +23,8 @@ namespace UnityEngine {
                     }
                 foreach (var b in list) if (b.m_on && b.m_started) World.Call(b, "Update");
                 World.Resume(false);
+                foreach (var a in World.Animators.ToArray()) if (a.m_on) a.Advance();
+                World.Animators.RemoveAll(a => a.m_destroyed);
                 foreach (var b in list) if (b.m_on && b.m_started) World.Call(b, "LateUpdate");
                 foreach (var b in list) if (b.m_on && b.m_started) World.Call(b, "OnGUI");
                 World.Resume(true);
@@ -60,18 +62,19 @@ namespace UnityEngine {
             return done();
         }
 
-        /// Destroys every object now, clears PlayerPrefs and Input state, and sets Time back to 0.
+        /// Destroys every object now, clears PlayerPrefs and Input state, sets Time back to 0 and seeds Random anew.
         public static void Reset() {
             foreach (var g in World.Objects.ToArray()) if (g && g.transform.parent == null) World.DestroyNow(g);
             World.Objects.Clear();
             World.Behaviours.Clear();
             World.Coroutines.Clear();
+            World.Animators.Clear();
             World.Pending.Clear();
             PlayerPrefs.DeleteAll();
             Input.Reset();
             Time.Reset();
             s_clock.Restart();
-            Random.InitState(0);
+            Random.InitState(System.Random.Shared.Next());
         }
 
         /// Folder of Resources.Load (default: Resources beside the program).
@@ -92,6 +95,7 @@ namespace UnityEngine {
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> Coroutines = new List<Coroutine>();
+        internal static readonly List<Animator> Animators = new List<Animator>();
         internal static readonly List<KeyValuePair<Object, double>> Pending = new List<KeyValuePair<Object, double>>();
         internal static bool InFrame;
         static readonly Dictionary<(Type, string, int), MethodInfo> s_methods = new Dictionary<(Type, string, int), MethodInfo>();

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: vectors, rotations, rectangles, colours, Mathf, a seeded Random and curves.
+// Stand-in for the Unity engine: vectors, rotations, rectangles, colours, Mathf, Random and curves.
 using System;
 
 namespace UnityEngine {
@@ -167,10 +167,11 @@ namespace UnityEngine {
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
     }
 
-    /// Seeded, so a run repeats exactly (seed 0 after EngineLoop.Reset).
+    /// Seeded differently at each start (and at EngineLoop.Reset), as Unity does; InitState gives a known sequence.
     public static class Random {
-        static System.Random s_random = new System.Random(0);
+        static System.Random s_random;
         static int s_seed;
+        static Random() { InitState(System.Random.Shared.Next()); }
         public static int seed { get { return s_seed; } set { InitState(value); } }
         public static void InitState(int seed) { s_seed = seed; s_random = new System.Random(seed); }
         /// min inclusive, max exclusive (min when max <= min).

@@ -78,12 +78,43 @@ namespace UnityEngine {
     }
 
     /// Holds the parameters and the state set by Play. The only transitions are the saved "Trigger>State" jumps
-    /// (from a prefab): such a trigger enters its state at once; other triggers stay set until reset.
+    /// (from a prefab): such a trigger enters its state at once; other triggers stay set until reset. Enabling the
+    /// animator enters its saved default state, if any. A state's saved clip plays while the animator is enabled:
+    /// at each event's time in the state, the event's method is sent to the animator's object (SendMessage); a
+    /// looping clip repeats its events every length.
     public sealed class Animator : Behaviour {
         readonly Dictionary<int, object> m_params = new Dictionary<int, object>();
         [SerializeField] string[] m_Transitions = new string[0];
+        [SerializeField] string m_DefaultState;
+        [SerializeField] Clip[] m_Clips = new Clip[0];
         string m_state;
+        float m_time;
         public float speed { get; set; } = 1f;
+
+        [Serializable] sealed class Clip { public string state; public float length; public bool loop; public ClipEvent[] events = new ClipEvent[0]; }
+        [Serializable] sealed class ClipEvent { public float time; public string functionName; }
+
+        void OnEnable() { if (!string.IsNullOrEmpty(m_DefaultState)) Enter(m_DefaultState); }
+        void Enter(string state) {
+            m_state = state;
+            m_time = 0;
+            if (m_Clips.Length > 0 && !World.Animators.Contains(this)) World.Animators.Add(this);
+        }
+
+        /// One frame of the state's clip: sends the events whose times it passes, until one of them changes the state.
+        internal void Advance() {
+            var clip = Array.Find(m_Clips, c => c.state == m_state);
+            if (clip == null) return;
+            float from = m_time, to = m_time += Time.deltaTime * speed;
+            int last = clip.loop && clip.length > 0 ? (int)(to / clip.length) : 0;
+            for (int n = clip.loop && clip.length > 0 ? (int)(from / clip.length) : 0; n <= last; n++)
+                foreach (var e in clip.events) {
+                    float t = e.time + n * clip.length;
+                    if (t < from || t >= to) continue;
+                    gameObject.SendMessage(e.functionName);
+                    if (m_time != to || !m_on) return;
+                }
+        }
 
         /// A stable hash of the name (FNV-1a).
         public static int StringToHash(string name) {
@@ -97,7 +128,7 @@ namespace UnityEngine {
         public void SetTrigger(string name) {
             var jump = Array.Find(m_Transitions, t => t.StartsWith(name + ">", StringComparison.Ordinal));
             if (jump == null) m_params[StringToHash(name)] = true;
-            else m_state = jump.Substring(name.Length + 1);
+            else Enter(jump.Substring(name.Length + 1));
         }
         public void SetBool(string name, bool value) { m_params[StringToHash(name)] = value; }
         public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
@@ -105,7 +136,7 @@ namespace UnityEngine {
         public void SetInteger(int id, int value) { m_params[id] = value; }
         public void SetFloat(string name, float value) { m_params[StringToHash(name)] = value; }
         public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { m_state = stateName; }
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { Enter(stateName); }
         public void StopPlayback() { }
         public bool IsInTransition(int layerIndex) { return false; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { m_name = m_state }; }

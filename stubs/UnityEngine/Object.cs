@@ -295,6 +295,10 @@ namespace UnityEngine {
                 if (m != null) m.Invoke(c, new[] { value });
             }
         }
+        /// <summary>Calls the method of that name without arguments on every component of this object that has one (an animation event does so); an exception is logged.</summary>
+        public void SendMessage(string methodName) {
+            foreach (var c in m_components.ToArray()) World.Call(c, methodName);
+        }
 
         public static GameObject Find(string name) {
             var parts = name.TrimStart('/').Split(new[] { '/' }, 2);

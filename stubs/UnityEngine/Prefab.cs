@@ -24,6 +24,10 @@
 //   "m_OnClick": { "m_Calls": [ { "target": {"ref": ""}, "method": "Close" } ] }
 // with an optional "argument"; Invoke calls the method on the target, or on the first component of a
 // target GameObject that has it (see UnityEngine.Events.PersistentCall).
+// An Animator keeps its states' clips, e.g.
+//   "m_DefaultState": "Loop", "m_Clips": [ { "state": "Loop", "length": 8, "loop": true,
+//     "events": [ { "time": 8, "functionName": "Done" } ] } ]
+// (the default state is entered when the animator is enabled; see UnityEngine.Animator).
 using System;
 using System.Collections;
 using System.Collections.Generic;

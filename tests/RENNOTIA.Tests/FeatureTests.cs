@@ -45,6 +45,17 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
+        public void DailyBonusCollectScreenShowsTheTotalThatItCollects()
+        {
+            var client = OpenLobby(ConfigurationWithServer());
+            Click("SpinButton");
+            var bonus = client.Records.DailyBonusFeature.Value;
+            // A guest has no friends: the total is the days amount and the spin's result.
+            string total = string.Format("{0:n0}", (bonus.ConsecutiveDaysAmount + bonus.SpinResult) / 100);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("TotalCoins")?.GetComponent<Text>().text == total, 900));
+        }
+
+        [Fact]
         public void TimedBonusCollectsOnlyWhenItsCountdownEnds()
         {
             var client = OpenLobby(ConfigurationWithServer(Data(d => d["timed_bonus"]["interval"] = 2)));

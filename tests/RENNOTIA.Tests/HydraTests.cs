@@ -129,7 +129,8 @@ namespace RENNOTIA.Tests
                     freeSpins += game.m_bDoingFreeSpins ? 1 : 0;
                     onFreeSet &= !game.m_bDoingFreeSpins || (free.GetIsActive() && !main.GetIsActive());
                 });
-                // Free-spin symbols (12) on reels 1 to 3.
+                // Free-spin symbols (12) on reels 1 to 3; the seed's free spins draw no retrigger.
+                UnityEngine.Random.InitState(1);
                 SpinTo(game, 32, 23, 39, 8, 16);
                 Assert.Equal(15, freeSpins);
                 Assert.True(onFreeSet);

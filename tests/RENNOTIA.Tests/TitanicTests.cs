@@ -36,7 +36,8 @@ namespace RENNOTIA.Tests
         public void ATitanicSpinOnForcedStopsPaysItsLine()
         {
             var game = OpenTitanic();
-            // The top row shows five Roses (1), 500 a credit bet per line.
+            // The top row shows five Roses (1), 500 a credit bet per line; the seed's draw gives no mystery feature.
+            UnityEngine.Random.InitState(1);
             SpinTo(game, 0, 1, 2, 3, 4);
             Assert.Equal(new[] { 1, 1, 1, 1, 1 }, Enumerable.Range(0, 5).Select(r => game.pListReelSets.At(0).GetSymbolImageIndex(r, 1)));
             Assert.Equal(100000 - 25 + 500, game.m_iCredits);
