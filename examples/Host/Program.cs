@@ -1,7 +1,8 @@
 // The host: plays Unity's part. It builds the object that the startup scene would hold, runs
 // frames, and passes a person's input read from standard input, one command a line:
 //   frames N      run N frames
-//   click NAME    click the object named NAME: its button (or toggle), or its nearest parent's
+//   click NAME    click the object named NAME: its button (or toggle), or its nearest parent's; a
+//                 button that is not interactable takes no click, as in Unity
 //   drag NAME DX N  press on the object named NAME, move DX pixels across N frames, release
 //                 (a few frames: a swipe; many: a drag)
 //   hold NAME N   press on the object named NAME for N frames, release (the release clicks it too)
@@ -46,8 +47,10 @@ public static class Program
                 var target = GameObject.Find(words[1]);
                 var button = target == null ? null : target.GetComponentInParent<Button>();
                 var toggle = target == null ? null : target.GetComponentInParent<Toggle>();
-                if (button != null)
-                    button.onClick.Invoke();
+                if (button != null) {
+                    if (button.interactable)
+                        button.onClick.Invoke();
+                }
                 else if (toggle != null)
                     toggle.isOn = !toggle.isOn;
                 else
@@ -186,7 +189,7 @@ public static class Program
         foreach (var handler in target.GetComponents<IPointerUpHandler>())
             handler.OnPointerUp(pointer);
         var button = target.GetComponentInParent<Button>();
-        if (button != null)
+        if (button != null && button.interactable)
             button.onClick.Invoke();
         EngineLoop.Frame();
     }
