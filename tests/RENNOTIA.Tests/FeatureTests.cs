@@ -87,6 +87,8 @@ namespace RENNOTIA.Tests
         public void SneakPeekCountsDownToItsEnd()
         {
             var client = OpenLobby(ConfigurationWithServer(Data(d => d["promo"]["hours"] = 0.002)));
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
             bool ended = false;
             client.Add<SneakPeekEndedEvent>(e => ended = true);
             var promo = client.SneakPeekFeatureService;
@@ -97,6 +99,8 @@ namespace RENNOTIA.Tests
             Assert.Equal(0, promo.GetPlayerPromoSecondsRemaining());
             // In the lobby its end comes as a drawer.
             Assert.Contains(client.PopupManager.PopupQueue, p => p.PopupName == "DrawerPopup");
+            // Once it has slid in and out, its clip's last event closes it.
+            Assert.True(EngineLoop.RunUntil(() => !client.PopupManager.PopupQueue.Exists(p => p.PopupName == "DrawerPopup"), 400));
         }
 
         [Fact]
