@@ -78,7 +78,7 @@ namespace RENNOTIA.Stubs
             var response = context.Response;
             string path = context.Request.Url.AbsolutePath;
             byte[] bytes = new byte[0];
-            if (context.Request.HttpMethod == "GET") {
+            if (context.Request.HttpMethod == "GET" && !path.StartsWith("/daily_bonus/reset/")) { // the QA tools' reset is a GET
                 string root = StaticFolder == null ? null : Path.GetFullPath(StaticFolder) + Path.DirectorySeparatorChar;
                 string file = root == null ? null : Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(path).TrimStart('/')));
                 if (file != null && file.StartsWith(root) && File.Exists(file)) bytes = File.ReadAllBytes(file);
@@ -177,6 +177,10 @@ namespace RENNOTIA.Stubs
                 case "game/unlock": return Unlock(p, int.Parse(s[3]));
                 case "spin/": return Spin(p, int.Parse(s[3]), r);
                 case "daily_bonus/collect": return CollectDaily(p);
+                case "daily_bonus/reset": // the QA tools' reset: the bonus collects again today, from its first day
+                    p.LastDaily = default;
+                    Console.WriteLine("Daily bonus reset of player " + p.Id);
+                    return Ok();
                 case "timed_bonus/collect": return CollectTimed(p);
                 case "newplayer/collect":
                     if (p.NewPlayerCollected) return Refuse(ERROR_UNKNOWN);
@@ -272,7 +276,7 @@ namespace RENNOTIA.Stubs
                 ["tournament"] = Tournament(p),
                 ["monopoly"] = Board(p, "active", p.Rolls, null, 0, null),
                 ["tapjoy"] = new JObject { ["enabled"] = true, ["credits_outstanding"] = 0 }, ["app_lovin"] = new JObject { ["enabled"] = true },
-                ["send_gifts"] = new JObject { ["enabled"] = true }, ["rate_me"] = data["rate_me"], ["autospins"] = data["autospins"] };
+                ["send_gifts"] = new JObject { ["enabled"] = true }, ["rate_me"] = data["rate_me"], ["autospins"] = data["autospins"], ["can_cheat"] = data["can_cheat"] };
         }
 
         JObject SessionJson(Player p) {

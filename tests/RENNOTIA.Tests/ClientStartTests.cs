@@ -30,20 +30,19 @@ namespace RENNOTIA.Tests
             Assert.Equal(500, client.Records.DailyBonusFeature.Value.ConsecutiveDaysAmount);
         }
 
-        [Fact]
-        public void F8OpensTheQAToolsOnlyWhenTheServerGrantsCheats()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void F8OpensTheQAToolsOnlyWhenTheServerGrantsCheats(bool granted)
         {
-            var client = StartClient();
-            Input.SetKey(KeyCode.F8, true);
-            EngineLoop.Frame();
-            Assert.Null(GameObject.Find("QAToolsCanvas"));
-
-            client.Broadcast(client.Serializer.Deserialize<JPServerResponse>("{\"status\":\"ok\",\"features\":{\"can_cheat\":{\"enabled\":true}}}"));
-            Input.SetKey(KeyCode.F8, false);
+            // The server's data grants cheats (can_cheat, off in the shipped data) with the login's features.
+            StartClient(ConfigurationWithServer(granted ? Data(d => d["can_cheat"]["enabled"] = true) : null), LoginMethod.Guest);
             Input.SetKey(KeyCode.F8, true);
             EngineLoop.Frame();
             var tools = GameObject.Find("QAToolsCanvas");
-            Assert.NotNull(tools);
+            Assert.Equal(granted, tools != null);
+            if (!granted)
+                return;
 
             GameObject.Find("CloseQAToolsButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(tools.activeInHierarchy);

@@ -15,18 +15,6 @@ namespace RENNOTIA.Tests
     /// </summary>
     public class FeatureTests : TestHost
     {
-        /// <summary>
-        /// The stand-in's data with a change, in a file of the test's own (removed with its data folder).
-        /// </summary>
-        private static string Data(Action<JObject> change)
-        {
-            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")));
-            change(data);
-            string file = Path.Combine(Directory.CreateDirectory(EngineLoop.DataPath).FullName, "GameData.json");
-            File.WriteAllText(file, data.ToString());
-            return file;
-        }
-
         [Fact]
         public void NewPlayersLobbyShowsTheDailyBonusWhichCollectsOnce()
         {
@@ -42,6 +30,27 @@ namespace RENNOTIA.Tests
             Run(client, ((IJPServerService)client.Server).DoSend<JPServerResponse>(new JPDailyBonusCollectRequest(client.Records.Player.ID), null, null, null, e => error = e));
             Assert.IsType<SGServerErrorException>(error);
             Assert.Equal(expected, client.Records.Player.Credits);
+        }
+
+        [Fact]
+        public void QAToolsResetButtonLetsThePlayerCollectTheDailyBonusAgain()
+        {
+            var configuration = ConfigurationWithServer(Data(d => { d["can_cheat"]["enabled"] = true; d["settings"]["heartbeatSpeed"] = 1; d["settings"]["heartbeatMax"] = 1; }));
+            var client = OpenLobby(configuration.Replace("\"MinimumHeartRate\": 30, \"MaximumHeartRate\": 300", "\"MinimumHeartRate\": 1, \"MaximumHeartRate\": 1"));
+            Click("SpinButton");
+            var bonus = client.Records.DailyBonusFeature.Value;
+            long amount = bonus.ConsecutiveDaysAmount + bonus.SpinResult, expected = client.Records.Player.Credits + amount;
+            Click("DailyBonusCollectButton");
+            Assert.True(EngineLoop.RunUntil(() => client.Records.Player.Credits == expected, 900));
+
+            Input.SetKey(KeyCode.F8, true);
+            EngineLoop.Frame();
+            Input.SetKey(KeyCode.F8, false);
+            Click("ResetDailyBonusButton");
+            // The next heartbeat's features let the player collect again.
+            Assert.True(EngineLoop.RunUntil(() => client.Records.DailyBonusFeature.Value.CanCollect, 300));
+            Run(client, ((IJPServerService)client.Server).DoSend<JPServerResponse>(new JPDailyBonusCollectRequest(client.Records.Player.ID), null, null, null, null));
+            Assert.Equal(expected + amount, client.Records.Player.Credits);
         }
 
         [Fact]

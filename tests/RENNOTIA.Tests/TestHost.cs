@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Newtonsoft.Json.Linq;
 using RENNOTIA.Stubs;
 using RENNOTIA;
 using RENNOTIA.Client;
@@ -34,6 +35,18 @@ namespace RENNOTIA.Tests
         protected GameServer Server { get; private set; }
 
         protected SGStartClientController Controller { get; private set; }
+
+        /// <summary>
+        /// The stand-in's data with a change, in a file of the test's own (removed with its data folder).
+        /// </summary>
+        protected static string Data(Action<JObject> change)
+        {
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameData.json")));
+            change(data);
+            string file = Path.Combine(Directory.CreateDirectory(EngineLoop.DataPath).FullName, "GameData.json");
+            File.WriteAllText(file, data.ToString());
+            return file;
+        }
 
         /// <summary>
         /// The shipped configuration, pointed at a game server stand-in of the test's own (with its data file, if given).

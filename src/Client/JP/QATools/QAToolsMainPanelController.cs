@@ -52,7 +52,7 @@ namespace RENNOTIA.Client.JP.QATools {
 			platform = "?platform=android";
 			#endif
 			
-			string address = "http://qa-server.example/daily_bonus/reset/" + Client.Records.Player.ID.ToString() + platform;
+			string address = ((SGServerService)Client.Server).Url + "/daily_bonus/reset/" + Client.Records.Player.ID.ToString() + platform;
 			StartCoroutine(SendHTTPRequest(address));
 
 		}
