@@ -150,6 +150,7 @@ namespace RENNOTIA.Client.JP
             // The float product is cut toward zero when cast to long.
             friendCredits = (long)(friendCount * perFriend);
             friendsText.text = friendCount + " X " + (perFriend / 100f);
+            friendsCoinAmount.text = (friendCredits / 100L).ToString();
             //triggers the number count method to count up to the amount dispersed from bonus
             NumberCount(friendsCoinAmount, friendCredits / 100L, true);
         }
