@@ -176,12 +176,12 @@ namespace RENNOTIA.Client.JP
             //used to keep the last wedge generated in to compare to the final result
             if(dailyBonus.SpinResult == amounts[i])
             {
-                // If several amounts equal SpinResult, each one adds to finalAngle again and
-                // resultIndex keeps the last match. With no match, resultIndex stays 0 and
+                // If several amounts equal SpinResult, resultIndex and finalAngle keep the
+                // last match. With no match, resultIndex stays 0 and
                 // finalAngle stays -720.
                 resultIndex = i;
                 //an angle value must be added to compare to the finalangle result
-                finalAngle +=  degreesPerSlice * resultIndex;
+                finalAngle = -720 + degreesPerSlice * resultIndex;
             }
 
             // wheelPieces index matches amounts index, which DoHighlight relies on.
