@@ -25,10 +25,12 @@ namespace RENNOTIA.Client.JP
 
     JPGameHubClipRecord[] clips;
     List<GameObject> adList;
+    List<GameHubElementController> adControllers;
     // Use this for initialization
     void Start()
     {
       adList = new List<GameObject>();
+      adControllers = new List<GameHubElementController>();
       // Only page 0 is read. clips is replaced by the clip records of the first entry whose Type
       // is "game_hub".
       int gameHubLength = this.Client.Records.GameLobbyLayout.Value.GameHubLayout.GameHubPageRecord[0].Length;
@@ -63,6 +65,7 @@ namespace RENNOTIA.Client.JP
             elementControllers[j].SetAnalyticsName(clips[i].Name);
             cyclingDisplayAds[j].gameObject.SetActive(false);
             adList.Add(cyclingDisplayAds[j]);
+            adControllers.Add(elementControllers[j]);
             break;
           }
         }
@@ -90,7 +93,10 @@ namespace RENNOTIA.Client.JP
       }
       displayDots[pageNum].sprite = dotLightOn;
       // Resetting the count gives the newly shown element a fresh count before it auto-advances.
-      elementControllers[pageNum].ResetCompletionCount();
+      if(pageNum < adControllers.Count)
+      {
+        adControllers[pageNum].ResetCompletionCount();
+      }
       ActivateAd(pageNum);
     }
 
@@ -106,7 +112,10 @@ namespace RENNOTIA.Client.JP
         pageNum=0;
       }
       displayDots[pageNum].sprite = dotLightOn;
-      elementControllers[pageNum].ResetCompletionCount();
+      if(pageNum < adControllers.Count)
+      {
+        adControllers[pageNum].ResetCompletionCount();
+      }
       ActivateAd(pageNum);
     }
 
