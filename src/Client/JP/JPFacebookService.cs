@@ -185,8 +185,8 @@ namespace RENNOTIA.Client.JP {
 
 		public bool HasPermission(string permissionName) {
 			// True only when the permission is listed and granted. permissionsModel is set only by
-			// DoCheckPermissions, so that must have completed first.
-			if(permissionsModel.permissionData != null && permissionsModel.permissionData.ContainsKey(permissionName) && permissionsModel.permissionData[permissionName]) {
+			// DoCheckPermissions, so until that has completed this returns false.
+			if(permissionsModel != null && permissionsModel.permissionData != null && permissionsModel.permissionData.ContainsKey(permissionName) && permissionsModel.permissionData[permissionName]) {
 				return true;
 			}
 			return false;
