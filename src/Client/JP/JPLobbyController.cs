@@ -119,6 +119,7 @@ namespace RENNOTIA.Client.JP
 
 		public void HandleOldDowntownTransitionEvent(OldDowntownTransitionEvent evt)
 		{
+			bDisplayingFreemont = evt.bEnteringOldDowntown;
 			if(evt.bEnteringOldDowntown)
 			{
 				// These trigger names must match parameters in the Animator controller.
