@@ -45,8 +45,8 @@ namespace UnityEngine {
     }
 
     public struct LayerMask {
-        /// Layer names are not known to the stand-in: every name counts as layer 0.
-        public static int GetMask(params string[] layerNames) { return layerNames.Length > 0 ? 1 : 0; }
+        /// Layer names are not known to the stand-in: like Unity for a name with no layer, it answers -1.
+        public static int NameToLayer(string layerName) { return -1; }
     }
 
     /// Holds the clip and flags; a clip plays for its length (a placeholder clip has none) or until Stop when looping.

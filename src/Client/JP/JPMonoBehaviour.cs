@@ -47,7 +47,7 @@ namespace RENNOTIA.Client.JP
 				}
 			}
 			
-			if ((int)layer != LayerMask.GetMask(new string[] { "NonBlockingUI" })) {
+			if ((int)layer != LayerMask.NameToLayer("NonBlockingUI")) {
 				root.gameObject.layer = (int)layer;
 			}
 			
