@@ -6,7 +6,7 @@ namespace RENNOTIA.Client.JP
     public class JPProductListModel : SGRecordKeyObject, ISGRecord
     {
         /// <summary>
-        /// Not serialized. ToString iterates it, so it must be assigned first.
+        /// Not serialized. ToString iterates it when it is assigned.
         /// </summary>
         [JsonIgnore]
         public string[] Products { get; private set; }
@@ -24,7 +24,7 @@ namespace RENNOTIA.Client.JP
         {
             string test = string.Empty;
 
-            foreach(string p in Products)
+            foreach(string p in Products ?? new string[0])
             {
                 test += p + ", ";
             }
