@@ -155,7 +155,7 @@ namespace RENNOTIA.Client.JP
 
         /// <summary>
         /// Moves open icons ahead of locked ones by sibling index and posInLevelGroup. The icons
-        /// list itself keeps its order. Three icons are needed whenever a swap fires. Example:
+        /// list itself keeps its order. Two icons suffice for a swap of the first pair. Example:
         /// Locked, Open, Locked puts the second icon first at position 0. Open, Locked, Open gives
         /// positions 0, 2, 1.
         /// </summary>
@@ -170,12 +170,19 @@ namespace RENNOTIA.Client.JP
                         this.icons[i].transform.SetSiblingIndex(i - 1);
                         this.icons[0].posInLevelGroup = 1;
                         this.icons[1].posInLevelGroup = 0;
-                        this.icons[2].posInLevelGroup = 2;
+                        if (this.icons.Count > 2) this.icons[2].posInLevelGroup = 2;
                     }
                 }
                 else if (i == 2)
                 {
-                    if (this.icons[i - 2].slotIconState == SlotIconStates.Locked && this.icons[i].slotIconState != SlotIconStates.Locked)
+                    if (this.icons[i - 2].slotIconState == SlotIconStates.Locked && this.icons[i - 1].slotIconState != SlotIconStates.Locked && this.icons[i].slotIconState != SlotIconStates.Locked)
+                    {
+                        this.icons[i].transform.SetSiblingIndex(i - 1);
+                        this.icons[0].posInLevelGroup = 2;
+                        this.icons[1].posInLevelGroup = 0;
+                        this.icons[2].posInLevelGroup = 1;
+                    }
+                    else if (this.icons[i - 2].slotIconState == SlotIconStates.Locked && this.icons[i].slotIconState != SlotIconStates.Locked)
                     {
                         this.icons[i].transform.SetSiblingIndex(i - 2);
                         this.icons[0].posInLevelGroup = 1;
