@@ -105,6 +105,14 @@ namespace RENNOTIA.Client.JP
                 this.Client.Records.LevelUp.Value.OnUpdated.RemoveListener(HandleLevelUp);
                 data.IsSlotLocked.OnChanged.RemoveListener(HandleUnlockStateChange);
             }
+
+            if (slotInfo != null)
+            {
+                slotInfo.OnStarted.RemoveListener(HandleSlotDownloadStarted);
+                slotInfo.OnProgress.RemoveListener(HandleSlotDownloadProgress);
+                slotInfo.OnComplete.RemoveListener(HandleSlotDownloadComplete);
+                slotInfo.OnException.RemoveListener(HandleSlotDownloadException);
+            }
         }
 
         public void Setup(JPSlotData data, SlotIconTier tier, ElementType elementType)
@@ -333,6 +341,12 @@ namespace RENNOTIA.Client.JP
 
                 Broadcast(new SlotDownloadStartedEvent());
 
+                // A download that failed before starts again.
+                if (slotInfo.Exception != null)
+                {
+                    slotInfo.Reset();
+                }
+
                 // Added on each download click and removed in both the complete and the exception
                 // handler.
                 slotInfo.OnStarted.AddListener(HandleSlotDownloadStarted);
@@ -437,6 +451,8 @@ namespace RENNOTIA.Client.JP
 
             DownloadContainer.SetActive(false);
             iconImageComponent.color = new Color(1f, 1f, 1f, 1.0f);
+
+            this.gameObject.GetComponent<Button>().interactable = true;
 
             slotInfo.OnStarted.RemoveListener(HandleSlotDownloadStarted);
             slotInfo.OnProgress.RemoveListener(HandleSlotDownloadProgress);
