@@ -237,6 +237,10 @@ namespace RENNOTIA.Client.JP
 				((IJPSlotGameService)Client.Slots).OnSpinSubmitted.RemoveListener(HandleSpinSubmitted);
 				((IJPSlotGameService)Client.Slots).OnSpinSubmitFailed.RemoveListener (HandleSpinSubmitFailed);
 				Client.Slots.Interface.OnSpinStarted.RemoveListener(HandleSpinStarted);
+				Client.Slots.Interface.OnSpinEnded.RemoveListener(HandleSpinEnded);
+				Client.Slots.Interface.OnInsufficentFunds.RemoveListener(HandleInsufficientFunds);
+				Client.Slots.Interface.OnIsViewingPaychartsUpdated.RemoveListener(HandleViewingPaychartsUpdated);
+				Client.Remove<JPPopupActiveEvent>(HandlePopupPresented);
 				Client.Slots.Interface.OnDoSubmitSpin.RemoveListener(HandleOnSubmitSpin);
 				Client.Slots.Interface.OnBonusStarted.RemoveListener(HandleBonusStarted);
 				Client.Slots.Interface.OnBonusEnded.RemoveListener(HandleBonusEnded);
@@ -668,7 +672,7 @@ namespace RENNOTIA.Client.JP
 			{
 				// A spin press during auto-spin stops auto-spinning. If reels are still turning,
 				// the state drops to Spinning so the coming Submitting is accepted. Otherwise it
-				// stays AutoSpinning until Idle arrives.
+				// returns to Idle.
 				if (state == SpinState.SpinRequested || state == SpinState.MaxBetRequested)
 				{
 					SwitchToNormal();
@@ -678,6 +682,10 @@ namespace RENNOTIA.Client.JP
 					if (Client.Slots.Interface.IsSpinning)
 					{
 						CurrentSpinState = SpinState.Spinning;
+					}
+					else
+					{
+						EnterSpinState(SpinState.Idle);
 					}
 				}
 				else if (state == SpinState.Submitting)
