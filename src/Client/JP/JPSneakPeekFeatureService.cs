@@ -326,8 +326,9 @@ namespace RENNOTIA.Client.JP
             }
             else if (promoEnded)
             {
-                if (Client.CurrentState == GameState.LobbyScreen || Client.CurrentState == GameState.Slot)
+                if (!bShowEndedPopup && (Client.CurrentState == GameState.LobbyScreen || Client.CurrentState == GameState.Slot))
                 {
+                    bShowEndedPopup = true;
                     Broadcast(new SneakPeekEndedEvent());
                 };
             }
