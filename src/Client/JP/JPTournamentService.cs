@@ -282,6 +282,8 @@ namespace RENNOTIA.Client.JP
 			{
 				Destroy(tournamentTabController.gameObject);
 			}
+
+			complete( true );
 		}
 
 		#endregion
@@ -535,6 +537,10 @@ namespace RENNOTIA.Client.JP
 				}
 
 				completion( proceed );
+			}
+			else
+			{
+				yield return this.StartCoroutine( CollectAwardRoutine( completion ) );
 			}
 		}
 
