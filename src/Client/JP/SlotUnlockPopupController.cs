@@ -54,7 +54,11 @@ namespace RENNOTIA.Client.JP
 			{
 				inputSlotIDList = PopupDelegate.PassedInSlotIDs;
 				inLobby = PopupDelegate.InLobby;
-				inputSlotIDList.ForEach(GenerateSlotUnlockObjs);
+				for (int i = 0; i < inputSlotIDList.Count; i++)
+				{
+					GenerateSlotUnlockObjs(inputSlotIDList[i]);
+				}
+				levelNumberText.text = this.Client.Records.Player.Level.Value.ToString();
 			}
 			// Without delegate ids, the icons are built from the level-up record.
 			if (inputSlotIDList == null || inputSlotIDList.Count == 0)
