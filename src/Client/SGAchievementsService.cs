@@ -57,12 +57,12 @@ namespace RENNOTIA.Client {
 
 		public bool HasAcheivments (object id)
 		{
-			return Models.ContainsKey (id);
+			return Models != null && Models.ContainsKey (id);
 		}
 
 		public bool HasGameAcheivments (int gameId)
 		{
-			return Games.ContainsKey (gameId);
+			return Games != null && Games.ContainsKey (gameId);
 		}
 
 		/// <summary>
