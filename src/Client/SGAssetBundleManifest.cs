@@ -17,7 +17,7 @@ namespace RENNOTIA.Client {
 		protected SGAssetManifest[] AssetsJson {
 			get { return Assets != null ? new List<SGAssetManifest>(Assets).ToArray() : null; }
 			// Copies the deserialized array into a list.
-			set { Assets = new List<SGAssetManifest>(value); }
+			set { Assets = value != null ? new List<SGAssetManifest>(value) : null; }
 		}
 
 		// Properties
