@@ -78,7 +78,8 @@ namespace RENNOTIA.Client {
 		/// <summary>
 		/// Reset this instance.
 		/// </summary>
-		public void Reset() {
+		public override void Reset() {
+			base.Reset();
 			this.HasBeenCancelled = false;
 			this.IsDone = false;
 			this.IsDecompressed = false;
