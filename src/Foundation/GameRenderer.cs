@@ -1287,11 +1287,14 @@ namespace RENNOTIA.Foundation
             // The clip is cut to the play area. No overlap means nothing of this batch is visible.
             if ((fullPlay.Overlaps(clip) || clip.Overlaps(fullPlay)))
             {
+                float clipRight = Mathf.Min(clip.x + clip.width, fullPlay.x + fullPlay.width);
+                float clipBottom = Mathf.Min(clip.y + clip.height, fullPlay.y + fullPlay.height);
+
                 clip.x = Mathf.Max(clip.x, fullPlay.x);
                 clip.y = Mathf.Max(clip.y, fullPlay.y);
 
-                clip.width = (Mathf.Min(clip.x + clip.width, fullPlay.x + fullPlay.width)) - clip.x;
-                clip.height = (Mathf.Min(clip.y + clip.height, fullPlay.y + fullPlay.height)) - clip.y;
+                clip.width = clipRight - clip.x;
+                clip.height = clipBottom - clip.y;
             }
             else
             {
