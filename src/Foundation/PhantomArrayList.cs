@@ -167,7 +167,7 @@ namespace RENNOTIA.Foundation
 			{
 				// Uses UnityEngine.Random, so results follow Unity's global random state; the
 				// upper bound is exclusive.
-				int rng = UnityEngine.Random.Range(0, arrayList.Count);
+				int rng = UnityEngine.Random.Range(0, i + 1);
 				T value1 = arrayList[i];
 				T value2 = arrayList[rng];
 				arrayList[i] = value2;
