@@ -11,6 +11,7 @@ namespace RENNOTIA.Foundation.Slot
             SymbolRank = evt.symbolRank;
             SymbolCount = evt.symbolCount;
             IsFreeSpin = evt.bDoingFreeSpins;
+            Credits = evt.credits;
         }
 
         public int SymbolRank

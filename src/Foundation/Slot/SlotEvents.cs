@@ -161,12 +161,14 @@ namespace RENNOTIA.Foundation.Slot {
 		public int symbolRank;
 		public int symbolCount;
 		public bool bDoingFreeSpins;
+		public long credits;
 
-		public SlotEventLinePay(int symbolRank, int symbolCount, bool bDoingFreeSpins) {
+		public SlotEventLinePay(int symbolRank, int symbolCount, bool bDoingFreeSpins, long credits) {
 			this.eventType = SlotEventTypes.LINE_PAY;
 			this.symbolRank = symbolRank;
 			this.symbolCount = symbolCount;
 			this.bDoingFreeSpins = bDoingFreeSpins;
+			this.credits = credits;
 		}
 	}
 

@@ -322,7 +322,7 @@ namespace RENNOTIA.Foundation.Slot
 				info.creditsWon = credits;
 				info.text = GetLinePayText(payline + 1, credits);
 				info.payboxColor = SlotUtilityFunctions.GetPaylineColor(payline, m_eSlotType, m_iNumberOfPaylines);
-				SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[symbol], count, m_bDoingFreeSpins));
+				SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[symbol], count, m_bDoingFreeSpins, credits));
 				AddWinningLine(info);
 			}
 		}

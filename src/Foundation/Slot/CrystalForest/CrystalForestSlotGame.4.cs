@@ -689,7 +689,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 				// Paylines are stored from 0 but shown to the player from 1.
 				pWinningLineInfo.text = GetLinePayText(payline + 1, pWinningLineInfo.creditsWon);
 				pWinningLineInfo.payboxColor = SlotUtilityFunctions.GetPaylineColor(payline, m_eSlotType, m_iNumberOfPaylines);
-				SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[winningSymbol], pWinningLineInfo.winningSymbolCount, m_bDoingFreeSpins));
+				SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[winningSymbol], pWinningLineInfo.winningSymbolCount, m_bDoingFreeSpins, pWinningLineInfo.creditsWon));
 				AddWinningLine(pWinningLineInfo);
 			}
 		}

@@ -99,7 +99,7 @@ namespace RENNOTIA.Foundation.Slot.WildZone
 				info.AddWinningSymbol(symbol);
 				info.creditsWon = credits;
 				info.text = GetLinePayText(payline + 1, credits);
-				SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[symbol], count, m_bDoingFreeSpins));
+				SlotEventDispatcher.Broadcast(new SlotEventLinePay(iSymbolRank[symbol], count, m_bDoingFreeSpins, credits));
 				AddWinningLine(info);
 			}
 		}
