@@ -146,7 +146,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.RomanDynasty
             // Same length and order as rd_MainSymbols, so one symbol id indexes both the base and
             // the free-spin map.
             string[] rd_FreeSymbols = new string[]{"WildSymbolFS", "EmpressSymbolFS", "PalaceSymbol",
-                    "GemBoxSymbolFS", "GobletSymbolFS", "ChariotSymbolFS", "BustSymbolFS", "BustSymbolFS", "JugSymbolFS", "GrapeSymbolFS", "BonusSymbolFS"};
+                    "GemBoxSymbolFS", "GobletSymbolFS", "ChariotSymbolFS", "HelmetSymbol", "BustSymbolFS", "JugSymbolFS", "GrapeSymbolFS", "BonusSymbolFS"};
 
             // Array lengths are frame counts: 12 wild, 13 bonus, 20 multiplier-effect and 25
             // multiplier frames. Frame names are numbered from 1.
