@@ -373,7 +373,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
                 else if (this.pSprite_Dummy.ActionsComplete())
                 {
                     this.pButton_TouchToSpin.SetEnabled(true);
-                    this.pButton_Cancel.SetEnabled(true);
+                    this.pButton_Cancel.SetEnabled(this.bUseBaseWheel);
                 }
             }
             else if (this.iBonusSubstate == 1)
