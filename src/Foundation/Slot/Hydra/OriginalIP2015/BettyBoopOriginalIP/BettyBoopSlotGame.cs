@@ -2221,6 +2221,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.BettyBoopOriginalIP
 					this.pSprite_WhiteOverlay.QueueFade(fTime + 500f, this.pSprite_WhiteOverlay.GetFadeLevel(), 0f, 250f);
 					this.pSample_TallyVideoSound = null;
 					fTime += this.InitWheelTallyVideo(9, new PhantomPoint(this.pAssetMap.pCoords.GetMidPoint("GrampyMovie").x - 0.3f, this.pAssetMap.pCoords.GetMidPoint("GrampyMovie").y));
+					this.BeginWheelTallyVideo(0f);
 					if (!OriginalIPSlotGame.bInstaSpinsEnabled)
 					{
 						this.pSprite_Timer.QueueDummyAction(fTime, 1f);
@@ -2642,7 +2643,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.BettyBoopOriginalIP
 						this.pSprite_MiniGameTallyText.SetMidPosition(this.pAssetMap.pCoords.GetMidPoint("CliffTallyFontRect"));
 						this.pSprite_MiniGameTallyText.SetDrawWithinWidth(this.pAssetMap.pCoords.GetRect("CliffTallyFontRect").w);
 						this.pSprite_NormMultiplier.QueueFade(fTime, 0f, 1f, 0f);
+						this.pSample_TallyVideoSound = null;
 						fTime += this.InitWheelTallyVideo(8, this.pAssetMap.pCoords.GetMidPoint("GrampyMovie"));
+						this.BeginWheelTallyVideo(0f);
 					}
 					if (!OriginalIPSlotGame.bInstaSpinsEnabled)
 					{
