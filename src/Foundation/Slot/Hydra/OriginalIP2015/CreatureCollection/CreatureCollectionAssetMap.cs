@@ -703,8 +703,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.CreatureCollection
             };
             this.pTilemap_CreatureCollected = this.GetPhantomTileMap(collectedNames);
             // Tile positions matter here because pAnimTilemap_Main picks tiles by index. An entry
-            // cannot be inserted or moved without updating those indices. Tiles 0 and 21 are not
-            // used by any static slot, because their slots use animated maps instead.
+            // cannot be inserted or moved without updating those indices. Tile 0 is not used by
+            // any static slot, because its slot uses an animated map instead.
             string[] staticSymbolNames = new string[24]
             {
                 "BaseGame_ASSETS/Symbols_ASSETS/WILD_Symbol",
@@ -794,7 +794,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.CreatureCollection
             // The static slots are positional: slots 1 to 20 each show the tile with the same
             // index in staticSymbolNames, so reordering that list changes what every one of these
             // slots draws.
-            this.pAnimTilemap_Main[21] = new AnimatingTileMap(this.pTilemap_MainStaticSymbols, null, 27, 0, 0, 16f);
+            this.pAnimTilemap_Main[21] = new AnimatingTileMap(this.pTilemap_MainStaticSymbols, null, 21, 0, 0, 16f);
             // Slots 23 and 24 do not share their tile number; they show tiles 22 and 23, the two
             // wild overlay images at the end of staticSymbolNames.
             this.pAnimTilemap_Main[23] = new AnimatingTileMap(this.pTilemap_MainStaticSymbols, null, 22, 0, 0, 16f);
