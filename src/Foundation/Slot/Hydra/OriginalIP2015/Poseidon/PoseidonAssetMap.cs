@@ -735,6 +735,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.Poseidon
 					// [3][4] is F1_BubbleObscure34.
 					pParticles_WildOverlay[i][j] = GetNewParticleSystem("F2_WildOverlay" + i + j);
 					pParticles_BubbleObscure[i][j] = GetNewParticleSystem("F1_BubbleObscure" + i + j);
+					pParticles_WildMultPay[i][j] = GetNewParticleSystem("FG_MultiWildAnim_Proto" + i + j);
 				}
 			}
 			
