@@ -372,15 +372,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.Poseidon
 		private int[] GenerateLeftTineForTridentID(int iTridentID)
 		{
 			// Output length comes from reel 0 of the source strip, but reels 1 and 2 are read at
-			// the same index, so they must be at least as long. A 15 at index 0 of reel 1 reads
-			// index -1.
+			// the same index, so they must be at least as long. A 15 at index 0 of reel 1 has no
+			// previous symbol and is not paired.
 			int i;
 			int[] temp = new int[iReelProbs[iTridentID][0].Length];
 			for(i = 0; i < temp.Length;i++)
 			{
 				if(iReelProbs[iTridentID][0][i] == 13)
 					temp[i] = 13;
-				else if(iReelProbs[iTridentID][1][i] == 15 && iReelProbs[iTridentID][1][i-1] == 16)
+				else if(i > 0 && iReelProbs[iTridentID][1][i] == 15 && iReelProbs[iTridentID][1][i-1] == 16)
 					temp[i] = 24;
 				else if(((i + 2) == iReelProbs[iTridentID][0].Length &&  iReelProbs[iTridentID][0][i+1] == 15) 
 				    || ((i + 2) < iReelProbs[iTridentID][0].Length &&  iReelProbs[iTridentID][0][i+1] == 15 && iReelProbs[iTridentID][0][i+2] == 13)) 
@@ -427,7 +427,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.Poseidon
 			{
 				if(iReelProbs[iTridentID][2][i] == 13)
 					temp[i] = 13;
-				else if(iReelProbs[iTridentID][1][i] == 15 && iReelProbs[iTridentID][1][i-1] == 16)
+				else if(i > 0 && iReelProbs[iTridentID][1][i] == 15 && iReelProbs[iTridentID][1][i-1] == 16)
 					temp[i] = 29;
 				else if(((i + 2) == iReelProbs[iTridentID][2].Length &&  iReelProbs[iTridentID][2][i+1] == 15) 
 				    || ((i + 2) < iReelProbs[iTridentID][2].Length &&  iReelProbs[iTridentID][2][i+1] == 15 && iReelProbs[iTridentID][2][i+2] == 13)) 
@@ -449,7 +449,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.Poseidon
 			int[] temp = new int[iReelProbs[iTridentID][0].Length];
 			for(i = 0; i < temp.Length; i++)
 			{
-                if (iReelProbs[iTridentID][1][i] == 15 && iReelProbs[iTridentID][1][i - 1] == 16)
+                if (i > 0 && iReelProbs[iTridentID][1][i] == 15 && iReelProbs[iTridentID][1][i - 1] == 16)
                 {
                     if (bLeft) temp[i] = 23;
                     else temp[i] = 28;
