@@ -116,8 +116,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.Sherlock
 
         if (!DoesAnimationExtendAboveReel(iArrayIndex, iRow) && !DoesAnimationExtendBelowReel(iArrayIndex, iRow, iNumberOfVisibleRows))
         {
-          // Nothing in this class turns clipping back on, and Clone copies the flag.
+          // Clipping is turned back on when a later position overhangs, and Clone copies the flag.
           bUseClipRect = false;
+        }
+        else
+        {
+          bUseClipRect = true;
         }
 
       }
