@@ -570,7 +570,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SyviTia.JadePalace {
 			// This set is built on the free-spin static tiles. Of its twelve entries, only index 1
 			// carries an animation tile map, and it shares pTileMap_JadeAnim with the main set.
 			pAnimTileMap_Free[0] = new AnimatingTileMap (pTileMap_FreeStaticSymbols, null, 0, 0, 31, 16f, false, 0, 31, 0 );
-			pAnimTileMap_Free[1] = new AnimatingTileMap (pTileMap_FreeStaticSymbols, pTileMap_JadeAnim,1, 0, 39, 16f, false, 0, 39, 0 );
+			pAnimTileMap_Free[1] = new AnimatingTileMap (pTileMap_FreeStaticSymbols, pTileMap_JadeAnim,1, 0, pTileMap_JadeAnim.GetNumFrames () - 1, 16f, false, 0, 39, 0 );
 			pAnimTileMap_Free[2] = new AnimatingTileMap (pTileMap_FreeStaticSymbols, null, 2, 0, 31, 16f, false, 0, 31, 0 );
 			pAnimTileMap_Free[3] = new AnimatingTileMap (pTileMap_FreeStaticSymbols, null, 3, 0, 0, 16f);
 			pAnimTileMap_Free[4] = new AnimatingTileMap (pTileMap_FreeStaticSymbols, null, 4, 0, 0, 16f);
