@@ -1040,11 +1040,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
         /// <returns>True if the wheel spins again after the assigned wheel prize.</returns>
         private bool DidWheelPrizeResultInASpin(int iPrize)
         {
-            // The fourth terminal value compared is nMicSpins, the same value the pickup cheat
-            // appends, not the PICKUP enum value.
+            // The fourth terminal value compared is the PICKUP enum value.
             return (iPrize != (int)TitanicMathModel.BonusMathResults.HOTO
                    && iPrize != (int)TitanicMathModel.BonusMathResults.MIC
-                   && iPrize != nMicSpins
+                   && iPrize != (int)TitanicMathModel.BonusMathResults.PICKUP
                    && iPrize != (int)TitanicMathModel.BonusMathResults.SAFE);
         }
 
