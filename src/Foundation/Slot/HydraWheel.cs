@@ -292,8 +292,8 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					fDegreeSlowDownStartedOn = fCurrentDegree;
 
-					// Raises the target above the current angle so the travel distance is forward.
-					while ( fDegreeToLandOn < fCurrentDegree )
+					// Raises the target until the travel covers at least the shortest slow-down.
+					while ( fDegreeToLandOn - fCurrentDegree < fMinSlowDownDegree )
 					{
 						fDegreeToLandOn += 360;
 					}
@@ -312,7 +312,7 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					fDegreeSlowDownStartedOn = fCurrentDegree;
 
-					while ( fDegreeToLandOn < fCurrentDegree )
+					while ( fDegreeToLandOn - fCurrentDegree < fMinSlowDownDegree )
 					{
 						fDegreeToLandOn += 360;
 					}
