@@ -379,9 +379,9 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
 		
 		if(iCat == 0){
 			iCatFrame = 0;
-		}else if(iCat == 1){
+		}else if(iCat == 4){
 			iCatFrame = 5;
-		}else if(iCat == 2){
+		}else if(iCat == 8){
 			iCatFrame = 10;
 		}
 		
