@@ -57,6 +57,14 @@ namespace RENNOTIA.Tests
             var slot = SGSlotGameDefinitions.Instance[1];
             Assert.False(slot.IsCached);
 
+            // A download that fails leaves the tile free for another try.
+            string folder = Server.StaticFolder;
+            Server.StaticFolder = null;
+            Click("T3_1");
+            Assert.True(EngineLoop.RunUntil(() => slot.Exception != null && lobby.NumSlotsDownloading == 0, 600));
+            Assert.True(GameObject.Find("T3_1").GetComponentInParent<Button>().interactable);
+            Server.StaticFolder = folder;
+
             Click("T3_1");
             Assert.True(EngineLoop.RunUntil(() => slot.IsCached && lobby.NumSlotsDownloading == 0, 600));
 
