@@ -172,7 +172,10 @@ namespace RENNOTIA.Tests
         [Fact]
         public void LobbyMusicPlaysItsIntroThenRepeatsAndTheHubPagesItsAds()
         {
-            OpenLobby();
+            // The server's hub also lists a clip that this build has no ad for.
+            var client = OpenLobby(ConfigurationWithServer(Data(d => ((JArray)d["game_hub"]).Add(new JObject { ["json_layout"] = "HubAdTournament", ["name"] = "tournament_page", ["link"] = "http://slots.example/tournament/" }))));
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
             var sources = GameObject.Find("Lobby/Music").GetComponents<AudioSource>();
             var intro = sources.Single(s => s.clip.name == "LobbyMusicIntro");
             var repeat = sources.Single(s => s.clip.name == "LobbyMusicRepeat");
@@ -185,6 +188,11 @@ namespace RENNOTIA.Tests
             Click("HubRightButton");
             Assert.Null(GameObject.Find("Lobby/GameHub/HubAdSlots"));
             Assert.NotNull(GameObject.Find("Lobby/GameHub/HubAdFriends"));
+            // Its page shows no ad, and the next wraps around to the first.
+            Click("HubRightButton");
+            Assert.Null(GameObject.Find("Lobby/GameHub/HubAdFriends"));
+            Click("HubRightButton");
+            Assert.NotNull(GameObject.Find("Lobby/GameHub/HubAdSlots"));
         }
     }
 }
