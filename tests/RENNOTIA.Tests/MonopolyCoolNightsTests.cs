@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -151,6 +152,30 @@ namespace RENNOTIA.Tests
             Tap(0.525f, 0.85f);
             Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.PLACING_BETS, 600));
             Assert.Equal(100000 - 25 + 5 * 20, game.m_iCredits);
+        }
+
+        /// <summary>
+        /// The second wheel, which wedge 6 of the first spins, has no cancel: a tap where the
+        /// first wheel's was leaves it waiting for its spin.
+        /// </summary>
+        [Fact]
+        public void TheSecondWheelHasNoCancel()
+        {
+            var game = Open(new WheelOn(6));
+            var wheel = (MonopolyWheelBonus)typeof(MonopolyCoolNightsSlotGame).GetField("pWheelBonus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+            var set = game.pListReelSets.At(0);
+            set.CheatAllReels(new[] { 0, 0, 7, 7, 7 }.Select(s => new[] { s }).ToArray());
+            set.SetReelsToCheat();
+            game.DoSpin();
+            Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.DOING_BONUS, 600));
+            // Mr Monopoly spins the wheel.
+            EngineLoop.Run(150);
+            Tap(0.2f, 0.8f);
+            Assert.True(EngineLoop.RunUntil(() => !wheel.GetShouldUseBaseWheel() && wheel.iBonusSubstate == 0, 1500));
+            EngineLoop.Run(150);
+            Tap(0.9f, 0.05f);
+            EngineLoop.Run(30);
+            Assert.False(wheel.BonusShouldEndBecauseOfCancelButton());
         }
     }
 }
