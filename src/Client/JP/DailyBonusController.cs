@@ -191,7 +191,7 @@ namespace RENNOTIA.Client.JP
         //currently a boyilerplate rotate that should eventually evolve into a true spin that transfers energy from the player to the wheel
         public void Rotate()
         {
-            //SLOT_WHEEL 004 - halts the spin wheel animations 
+            //halts the spin wheel animations 
             wheelAnimator.StopPlayback();
 
             StartCoroutine(RotateWheel());
