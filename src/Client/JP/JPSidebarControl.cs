@@ -188,8 +188,7 @@ namespace RENNOTIA.Client.JP
             }
             if (e.action == MinigameAction.Initiate)
             {
-                int num = e.value >= 2 ? (int)LayerMaskID.UI : (int)LayerMaskID.Monopoly;
-                this.SetGameObjectToLayer(base.gameObject.transform, (LayerMaskID)num);
+                this.SetGameObjectToLayer(base.gameObject.transform, e.value >= 2 ? LayerMaskID.UI : LayerMaskID.Monopoly);
             }
         }
 
