@@ -31,8 +31,8 @@ namespace RENNOTIA.Client.JP
             this.cellWidth = _cellWidth;
             this.cellHeight = _cellHeight;
             int level = this.Client.Records.Player.Level.Value;
-            int num2 = dataRecord.level;
-            int num3 = dataRecord.level + 10;
+            int groupFirstLevel = dataRecord.level;
+            int groupLastLevel = dataRecord.level + 10;
             // Integer division: player level 27, group level 20 gives (27 - 20) / 5 + 1 = 2.
             int num4 = ((level - dataRecord.level) / 5) + 1;
             int index = 0;
@@ -45,16 +45,16 @@ namespace RENNOTIA.Client.JP
                 this.myPanelController.mySlotIconControllers.Add(gameSetup);
                 // Sized to 2×2 cells and parented before its state is known.
                 this.AddElement(2, 2, gameSetup);
-                bool flag = false;
+                bool isComingSoon = false;
                 JPSlotData data = null;
                 // A missing id gets placeholder data built from the id, so the name and Setup
                 // still have data to use.
                 if (!this.Client.GameListService.gameListClient.TryGetValue(dataRecord.games[i], out data))
                 {
-                    flag = true;
+                    isComingSoon = true;
                     data = new JPSlotData(dataRecord.games[i]);
                 }
-                if (flag)
+                if (isComingSoon)
                 {
                     gameSetup.slotIconState = SlotIconStates.ComingSoon;
                 }
@@ -79,7 +79,7 @@ namespace RENNOTIA.Client.JP
                 gameSetup.Setup(data, SlotIconTier.Tier3, ElementType.LevelGroup);
                 // The level window is inclusive at both ends: group level 20 covers player levels
                 // 20 through 30.
-                if ((level >= num2) && (level <= num3))
+                if ((level >= groupFirstLevel) && (level <= groupLastLevel))
                 {
                     if (data.IsSlotLocked.Value)
                     {
@@ -92,9 +92,9 @@ namespace RENNOTIA.Client.JP
                 }
             }
             // Run after every icon is set up, so each sees the finished group.
-            foreach (JPSlotTrackSlotIconController controller2 in this.icons)
+            foreach (JPSlotTrackSlotIconController controller in this.icons)
             {
-                controller2.UpdateLevelUnlockText();
+                controller.UpdateLevelUnlockText();
             }
             // Sorting needs all icons in place, because it indexes icons[0] through icons[2].
             this.SortLevelGroup();

@@ -68,8 +68,8 @@ namespace RENNOTIA.Client.JP
             }
             else
             {
-                float num2 = (lobbyDot.GetComponent<RectTransform>() as RectTransform).localScale.x * -1f;
-                lobbyDot.transform.localScale = new Vector3(num2, 1f, 1f);
+                float x = lobbyDot.GetComponent<RectTransform>().localScale.x * -1f;
+                lobbyDot.transform.localScale = new Vector3(x, 1f, 1f);
             }
             base.Client.Records.PlayerSettings.Value.SoundEnabled.Value = !base.Client.Records.PlayerSettings.Value.SoundEnabled.Value;
         }
@@ -86,8 +86,8 @@ namespace RENNOTIA.Client.JP
             }
             else
             {
-                float num2 = slotDot.transform.localScale.x * -1f;
-                slotDot.transform.localScale = new Vector3(num2, 1f, 1f);
+                float x = slotDot.transform.localScale.x * -1f;
+                slotDot.transform.localScale = new Vector3(x, 1f, 1f);
             }
             base.Client.Records.PlayerSettings.Value.SlotSoundEnabled.Value = !base.Client.Records.PlayerSettings.Value.SlotSoundEnabled.Value;
         }

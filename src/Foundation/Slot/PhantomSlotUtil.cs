@@ -14,68 +14,68 @@ namespace RENNOTIA.Foundation.Slot
 			string result = string.Empty;
 			if (bShowAsCash)
 			{
-				long num = lvalue;
+				long amount = lvalue;
 				if (usingCurrentDenomination)
 				{
-					num *= SlotUtilityFunctions.GetDenomInPennies(m_eCurrentDenomination);
+					amount *= SlotUtilityFunctions.GetDenomInPennies(m_eCurrentDenomination);
 				}
 				// Small denominations, or a bet per line under 100 when no denomination applies,
 				// always show full cents and are never abbreviated.
 				if ((usingCurrentDenomination && m_eCurrentDenomination < SlotMachineDenominations.DEN_50C) || (!usingCurrentDenomination && betPerLine < 100L))
 				{
-					result = PhantomUtil.GetFormattedFromCents(num, true, bShowAsCash, true);
+					result = PhantomUtil.GetFormattedFromCents(amount, true, bShowAsCash, true);
 				}
-				else if (bUseAbbreviation && num >= 1000000L)
+				else if (bUseAbbreviation && amount >= 1000000L)
 				{
 					// The amount is in cents here, so abbreviation only starts at 1,000,000 cents,
 					// i.e. 10,000 dollars; this converts it to whole dollars.
-					num /= 100L;
-					result = num.ToString();
+					amount /= 100L;
+					result = amount.ToString();
 					if (result.Length < 7)
 					{
 						if (result.Length >= 5)
 						{
-							int num2 = 3;
+							int cutDigits = 3;
 							// Scans left from the tens digit. The first nonzero digit found sets
 							// how many trailing digits are cut before the k suffix.
-							for (int num3 = result.Length - 2; num2 == 3 && num3 > result.Length - 4; num3--)
+							for (int digit = result.Length - 2; cutDigits == 3 && digit > result.Length - 4; digit--)
 							{
-								string a = result.Substring(num3, 1);
-								if (a != "0")
+								string digitText = result.Substring(digit, 1);
+								if (digitText != "0")
 								{
-									num2 = num3;
+									cutDigits = digit;
 									result = result.Insert(result.Length - 3, ".");
 								}
 							}
-							result = result.Substring(0, result.Length - num2) + "k";
+							result = result.Substring(0, result.Length - cutDigits) + "k";
 							result = result.Insert(0, "$");
 						}
 						else
 						{
-							result = PhantomUtil.GetFormattedFromCents(num, true, bShowAsCash, false);
+							result = PhantomUtil.GetFormattedFromCents(amount, true, bShowAsCash, false);
 						}
 					}
 					else
 					{
 						// Seven or more digits get an M suffix. The scan starts at the
 						// ten-thousands digit.
-						int num4 = 6;
-						for (int num5 = result.Length - 5; num4 == 6 && num5 > result.Length - 7; num5--)
+						int cutDigits = 6;
+						for (int digit = result.Length - 5; cutDigits == 6 && digit > result.Length - 7; digit--)
 						{
-							string a = result.Substring(num5, 1);
-							if (a != "0")
+							string digitText = result.Substring(digit, 1);
+							if (digitText != "0")
 							{
-								num4 = num5 + 2;
+								cutDigits = digit + 2;
 								result = result.Insert(result.Length - 6, ".");
 							}
 						}
-						result = result.Substring(0, result.Length - num4) + "M";
+						result = result.Substring(0, result.Length - cutDigits) + "M";
 						result = result.Insert(0, "$");
 					}
 				}
 				else
 				{
-					result = PhantomUtil.GetFormattedFromCents(num, true, bShowAsCash, false);
+					result = PhantomUtil.GetFormattedFromCents(amount, true, bShowAsCash, false);
 				}
 			}
 			else if (bUseAbbreviation)
@@ -87,17 +87,17 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					if (result.Length >= 5)
 					{
-						int num4 = 3;
-						for (int num6 = result.Length - 2; num4 == 3 && num6 > result.Length - 4; num6--)
+						int cutDigits = 3;
+						for (int digit = result.Length - 2; cutDigits == 3 && digit > result.Length - 4; digit--)
 						{
-							string a = result.Substring(num6, 1);
-							if (a != "0")
+							string digitText = result.Substring(digit, 1);
+							if (digitText != "0")
 							{
-								num4 = num6;
+								cutDigits = digit;
 								result = result.Insert(result.Length - 3, ".");
 							}
 						}
-						result = result.Substring(0, result.Length - num4) + "k";
+						result = result.Substring(0, result.Length - cutDigits) + "k";
 					}
 					else
 					{
@@ -107,17 +107,17 @@ namespace RENNOTIA.Foundation.Slot
 				}
 				else
 				{
-					int num4 = 6;
-					for (int num7 = result.Length - 5; num4 == 6 && num7 > result.Length - 7; num7--)
+					int cutDigits = 6;
+					for (int digit = result.Length - 5; cutDigits == 6 && digit > result.Length - 7; digit--)
 					{
-						string a = result.Substring(num7, 1);
-						if (a != "0")
+						string digitText = result.Substring(digit, 1);
+						if (digitText != "0")
 						{
-							num4 = num7 + 2;
+							cutDigits = digit + 2;
 							result = result.Insert(result.Length - 6, ".");
 						}
 					}
-					result = result.Substring(0, result.Length - num4) + "M";
+					result = result.Substring(0, result.Length - cutDigits) + "M";
 				}
 			}
 			else
@@ -133,18 +133,18 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public static void DumpReel(PhantomDebug.DebugLevelEnum debugLevel, SlotReel slotReel, int reelNumber)
 		{
-			int num = slotReel.iReelStrip.Length;
+			int length = slotReel.iReelStrip.Length;
 			string text = string.Empty;
 			PhantomDebug.Log(debugLevel, string.Concat(new object[]
 			{
 				" Reel ",
 				reelNumber,
 				" has ",
-				num,
+				length,
 				"symbols. ",
 				PhantomUtil.PhantomGetTimeMS()
 			}));
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < length; i++)
 			{
 				text = text + slotReel.iReelStrip[i] + " ";
 				if (i == slotReel.iFinalReelStop)

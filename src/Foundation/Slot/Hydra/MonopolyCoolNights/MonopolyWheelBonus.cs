@@ -384,7 +384,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
                 if (this.pWheel_Current.IsStopped() && !this.bPrepareToSpinWheel)
                 {
                     this.iBonusSubstate = 2;
-                    float num = PhantomUtil.PhantomGetTimeMS();
+                    float fTime = PhantomUtil.PhantomGetTimeMS();
                     if (this.iCurrentWheelMultiValue == 200)
                     {
                         // A 200 result broadcasts special event 2 with an increment of 1 before
@@ -394,14 +394,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
                     }
                     // The blinker and the 1500 ms hold below keep substate 2 from reading the
                     // result until the flashing is nearly over. With insta spins there is no hold.
-                    this.FlashWheelBlinker(num);
+                    this.FlashWheelBlinker(fTime);
                     if (!this.bInstaSpinsEnabled)
                     {
-                        this.pSprite_SoundDummy.QueueFadeOutSound(num, 500f, this.pAssetMap_MCN.pSample_MBMW_SPIN_LONGER_THAN_65_SEC, false);
-                        this.pSprite_SoundDummy.QueueFadeOutSound(num, 500f, this.pAssetMap_MCN.pSample_HP_RATCHET_EVEN, false);
-                        this.pSprite_SoundDummy.QueueFadeOutSound(num, 500f, this.pAssetMap_MCN.pSample_HP_ROULETTE_WHEEL_EVEN, false);
-                        this.pSprite_SoundDummy.QueueFadeOutSound(num, 500f, this.pAssetMap_MCN.pSample_BEEP_5, false);
-                        this.pSprite_Dummy.QueueDummyAction(num, 1500f);
+                        this.pSprite_SoundDummy.QueueFadeOutSound(fTime, 500f, this.pAssetMap_MCN.pSample_MBMW_SPIN_LONGER_THAN_65_SEC, false);
+                        this.pSprite_SoundDummy.QueueFadeOutSound(fTime, 500f, this.pAssetMap_MCN.pSample_HP_RATCHET_EVEN, false);
+                        this.pSprite_SoundDummy.QueueFadeOutSound(fTime, 500f, this.pAssetMap_MCN.pSample_HP_ROULETTE_WHEEL_EVEN, false);
+                        this.pSprite_SoundDummy.QueueFadeOutSound(fTime, 500f, this.pAssetMap_MCN.pSample_BEEP_5, false);
+                        this.pSprite_Dummy.QueueDummyAction(fTime, 1500f);
                     }
                 }
             }
@@ -701,9 +701,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             // degrees, wrapping through 0, and carries ID 23, so ID 23 is centred on 0. IDs 0 to
             // 22 then follow from 7.5 degrees in 15-degree steps.
             int i = 24;
-            float num = 360f / (float)i;
-            float num2 = num * 0.5f;
-            float wedgeStart = 360f - num2;
+            float wedgeDegrees = 360f / i;
+            float halfWedgeDegrees = wedgeDegrees * 0.5f;
+            float wedgeStart = 360f - halfWedgeDegrees;
             float wedgeEnd;
             // Both value arrays need at least 24 entries. Both wheels share the same wedge angles
             // and IDs and differ only in their values.
@@ -723,13 +723,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             this.pWheel_Two.AttachControlSprite(this.pSprite_WheelTwo);
             this.pWheel_Two.SetSpinStoppedSound(this.pAssetMap_MCN.pSample_MBMW_SPIN_END);
             this.pWheel_Two.SetInstaSpinsEnabled(this.bInstaSpinsEnabled);
-            wedgeEnd = this.GetWedgeEnd(wedgeStart, num);
+            wedgeEnd = this.GetWedgeEnd(wedgeStart, wedgeDegrees);
             this.pWheel_Base.AddWedge(new HydraWheelWedge(wedgeStart, wedgeEnd, i - 1, wheelValues[i - 1]));
             this.pWheel_Two.AddWedge(new HydraWheelWedge(wedgeStart, wedgeEnd, i - 1, wheelValues2[i - 1]));
             wedgeStart = wedgeEnd;
             for (int j = 0; j < i - 1; j++)
             {
-                wedgeEnd = this.GetWedgeEnd(wedgeStart, num);
+                wedgeEnd = this.GetWedgeEnd(wedgeStart, wedgeDegrees);
                 this.pWheel_Base.AddWedge(new HydraWheelWedge(wedgeStart, wedgeEnd, j, wheelValues[j]));
                 this.pWheel_Two.AddWedge(new HydraWheelWedge(wedgeStart, wedgeEnd, j, wheelValues2[j]));
                 wedgeStart = wedgeEnd;

@@ -20,7 +20,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			if (!HydraReelSlotGame.bInstaSpinsEnabled)
 			{
 				// Arms the one-second timer 1000 ms from now.
-				this.pSprite_SecondTimer.QueueDummyAction((float)PhantomUtil.PhantomGetTimeMS() + 1000f, 1f);
+				this.pSprite_SecondTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS() + 1000f, 1f);
 			}
 			this.bonusAccumulator = new CreditAccumulator(null);
 			this.micClockAccumulator = new CreditAccumulator(null);
@@ -145,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		{
 			// Paired by index with the durations below, so both arrays must stay the same length;
 			// for example, the 500 threshold goes with 8760.
-			int[] array = new int[]
+			int[] winAmounts = new int[]
 			{
 				0,
 				50,
@@ -157,7 +157,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 				5000,
 				10000
 			};
-			float[] array2 = new float[]
+			float[] countupDurations = new float[]
 			{
 				1400f,
 				3200f,
@@ -175,7 +175,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			PhantomPoint pPhantomPoint_CenterPos = new PhantomPoint(0.5f, 0.6f);
 			this.pSlotCelebrationManager = new TitanicSlotCelebrations(this.m_bShowAsCash, this.pAssetMap_Sounds.pSample_TI_BigWin_Intro, this.pAssetMap_Sounds.pSample_TI_BigWin_Loop, pPhantomPoint_CenterPos);
 			this.pSlotCelebrationManager.InitBaseSamples(this.pAssetMap_Sounds.pSamples_BangUps, this.pAssetMap_Sounds.pSamples_Stingers);
-			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(array, array2);
+			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winAmounts, countupDurations);
 			this.pSlotCelebrationManager.AddMainParticleSystem(this.pAssetMap_Titanic.pParticle_Coins, 1);
 			this.pSlotCelebrationManager.AddMainTexture(this.pAssetMap_Titanic.pTexture_BigWinGraphic, 2, this.pAssetMap_Titanic.pCoords.GetRect((int)ProIdx.BIG_WIN_GRAPHIC));
 			this.pSlotCelebrationManager.AddMainParticleSystem(this.pAssetMap_Titanic.pParticle_CoinsAndHoto, 2);
@@ -384,18 +384,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 				bool bShouldClearActionsQueue = this.iCurrentMysteryFeature == 2;
 				if (this.iCurrentMysteryFeature == 2)
 				{
-					this.QueueStopStoryboardMusic((float)PhantomUtil.PhantomGetTimeMS(), 100f, bShouldClearActionsQueue);
+					this.QueueStopStoryboardMusic(PhantomUtil.PhantomGetTimeMS(), 100f, bShouldClearActionsQueue);
 					if (!HydraReelSlotGame.bInstaSpinsEnabled)
 					{
-						this.specialMusicController.StartSpecialMusic((float)PhantomUtil.PhantomGetTimeMS(), this.pAssetMap_Sounds.pSample_TI_MIC_WaitLoop, true, this.pAssetMap_Sounds.pSample_TI_MIC_WaitLoop.GetSampleLength());
+						this.specialMusicController.StartSpecialMusic(PhantomUtil.PhantomGetTimeMS(), this.pAssetMap_Sounds.pSample_TI_MIC_WaitLoop, true, this.pAssetMap_Sounds.pSample_TI_MIC_WaitLoop.GetSampleLength());
 					}
 				}
 				else if (this.iCurrentMysteryFeature == 1)
 				{
-					this.QueueStopStoryboardMusic((float)PhantomUtil.PhantomGetTimeMS() + this.fMysteryWildReelsEffectsStartDelay, 100f, bShouldClearActionsQueue);
+					this.QueueStopStoryboardMusic(PhantomUtil.PhantomGetTimeMS() + this.fMysteryWildReelsEffectsStartDelay, 100f, bShouldClearActionsQueue);
 					if (!HydraReelSlotGame.bInstaSpinsEnabled)
 					{
-						this.specialMusicController.StartSpecialMusic((float)PhantomUtil.PhantomGetTimeMS() + this.fMysteryWildReelsEffectsStartDelay, this.pAssetMap_Sounds.pSample_TI_MIC_FGLoop, true, this.pAssetMap_Sounds.pSample_TI_MIC_FGLoop.GetSampleLength());
+						this.specialMusicController.StartSpecialMusic(PhantomUtil.PhantomGetTimeMS() + this.fMysteryWildReelsEffectsStartDelay, this.pAssetMap_Sounds.pSample_TI_MIC_FGLoop, true, this.pAssetMap_Sounds.pSample_TI_MIC_FGLoop.GetSampleLength());
 					}
 				}
 			}
@@ -427,7 +427,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 				this.m_pSampleStoryBoardMusic = this.GetStoryboardMusicSample();
 				if (!this.m_bDoingFreeSpins && this.m_pSampleStoryBoardMusic != null)
 				{
-					float currentMsTime = (float)PhantomUtil.PhantomGetTimeMS();
+					float currentMsTime = PhantomUtil.PhantomGetTimeMS();
 					this.pSprite_StoryboardMusicTimer.QueueFadeInSound(currentMsTime, fFadeInTime, this.m_pSampleStoryBoardMusic, false, 100);
 					this.pSprite_StoryboardMusicTimer.QueueFadeInSound(currentMsTime, fFadeInTime, this.pAssetMap_Sounds.pSample_TI_BG_ReelSpin_AmbienceLoop, false, 100);
 				}
@@ -539,13 +539,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		{
 			// Symbols 11, 13 and 16 are pooled, and the counter rises by at most one per reel
 			// however many land, so nBonusSymbolsLanded counts reels rather than symbols.
-			int num = reelSet.GetNumberOfSymbolsOnReel(iReelID, 11) + reelSet.GetNumberOfSymbolsOnReel(iReelID, 13) + reelSet.GetNumberOfSymbolsOnReel(iReelID, 16);
-			if (num > 0 && this.CanWeTriggerWheelBonus(iReelID, this.nBonusSymbolsLanded))
+			int bonusSymbolsOnReel = reelSet.GetNumberOfSymbolsOnReel(iReelID, 11) + reelSet.GetNumberOfSymbolsOnReel(iReelID, 13) + reelSet.GetNumberOfSymbolsOnReel(iReelID, 16);
+			if (bonusSymbolsOnReel > 0 && this.CanWeTriggerWheelBonus(iReelID, this.nBonusSymbolsLanded))
 			{
-				float fTime = (float)PhantomUtil.PhantomGetTimeMS();
+				float fTime = PhantomUtil.PhantomGetTimeMS();
 				// Clamped so a count past the end of the hit-sound array replays the last sample.
-				int num2 = Mathf.Min(this.nBonusSymbolsLanded, this.pAssetMap_Sounds.pSamples_BaseBonusHits.Length - 1);
-				this.pSprite_Sounds.QueuePlaySound(fTime, this.pAssetMap_Sounds.pSamples_BaseBonusHits[num2]);
+				int hitSampleIndex = Mathf.Min(this.nBonusSymbolsLanded, this.pAssetMap_Sounds.pSamples_BaseBonusHits.Length - 1);
+				this.pSprite_Sounds.QueuePlaySound(fTime, this.pAssetMap_Sounds.pSamples_BaseBonusHits[hitSampleIndex]);
 				this.nBonusSymbolsLanded++;
 			}
 			if (!HydraReelSlotGame.bInstaSpinsEnabled)
@@ -587,7 +587,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			}
 			if (num > 0 && !HydraReelSlotGame.bInstaSpinsEnabled)
 			{
-				this.pSprite_Sounds.QueuePlaySound((float)PhantomUtil.PhantomGetTimeMS(), this.pAssetMap_Sounds.pSample_TI_MIC_ClockSymbol);
+				this.pSprite_Sounds.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), this.pAssetMap_Sounds.pSample_TI_MIC_ClockSymbol);
 			}
 		}
 
@@ -596,7 +596,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			int numberOfSymbolsOnReel = reelSet.GetNumberOfSymbolsOnReel(iReelID, 18);
 			if (numberOfSymbolsOnReel > 0)
 			{
-				this.pSprite_Sounds.QueuePlaySound((float)PhantomUtil.PhantomGetTimeMS(), this.pAssetMap_Sounds.pSample_TI_HOTO_HeartAnt);
+				this.pSprite_Sounds.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), this.pAssetMap_Sounds.pSample_TI_HOTO_HeartAnt);
 			}
 		}
 
