@@ -57,6 +57,14 @@ namespace RENNOTIA.Tests
             var slot = SGSlotGameDefinitions.Instance[1];
             Assert.False(slot.IsCached);
 
+            // A download that fails leaves the tile free for another try.
+            string folder = Server.StaticFolder;
+            Server.StaticFolder = null;
+            Click("T3_1");
+            Assert.True(EngineLoop.RunUntil(() => slot.Exception != null && lobby.NumSlotsDownloading == 0, 600));
+            Assert.True(GameObject.Find("T3_1").GetComponentInParent<Button>().interactable);
+            Server.StaticFolder = folder;
+
             Click("T3_1");
             Assert.True(EngineLoop.RunUntil(() => slot.IsCached && lobby.NumSlotsDownloading == 0, 600));
 
@@ -164,7 +172,10 @@ namespace RENNOTIA.Tests
         [Fact]
         public void LobbyMusicPlaysItsIntroThenRepeatsAndTheHubPagesItsAds()
         {
-            OpenLobby();
+            // The server's hub also lists a clip that this build has no ad for.
+            var client = OpenLobby(ConfigurationWithServer(Data(d => ((JArray)d["game_hub"]).Add(new JObject { ["json_layout"] = "HubAdTournament", ["name"] = "tournament_page", ["link"] = "http://slots.example/tournament/" }))));
+            EngineLoop.Run(10);
+            client.PopupManager.FlushPopups();
             var sources = GameObject.Find("Lobby/Music").GetComponents<AudioSource>();
             var intro = sources.Single(s => s.clip.name == "LobbyMusicIntro");
             var repeat = sources.Single(s => s.clip.name == "LobbyMusicRepeat");
@@ -177,6 +188,11 @@ namespace RENNOTIA.Tests
             Click("HubRightButton");
             Assert.Null(GameObject.Find("Lobby/GameHub/HubAdSlots"));
             Assert.NotNull(GameObject.Find("Lobby/GameHub/HubAdFriends"));
+            // Its page shows no ad, and the next wraps around to the first.
+            Click("HubRightButton");
+            Assert.Null(GameObject.Find("Lobby/GameHub/HubAdFriends"));
+            Click("HubRightButton");
+            Assert.NotNull(GameObject.Find("Lobby/GameHub/HubAdSlots"));
         }
     }
 }

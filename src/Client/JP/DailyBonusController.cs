@@ -176,12 +176,12 @@ namespace RENNOTIA.Client.JP
             //used to keep the last wedge generated in to compare to the final result
             if(dailyBonus.SpinResult == amounts[i])
             {
-                // If several amounts equal SpinResult, each one adds to finalAngle again and
-                // resultIndex keeps the last match. With no match, resultIndex stays 0 and
+                // If several amounts equal SpinResult, resultIndex and finalAngle keep the
+                // last match. With no match, resultIndex stays 0 and
                 // finalAngle stays -720.
                 resultIndex = i;
                 //an angle value must be added to compare to the finalangle result
-                finalAngle +=  degreesPerSlice * resultIndex;
+                finalAngle = -720 + degreesPerSlice * resultIndex;
             }
 
             // wheelPieces index matches amounts index, which DoHighlight relies on.
@@ -191,7 +191,7 @@ namespace RENNOTIA.Client.JP
         //currently a boyilerplate rotate that should eventually evolve into a true spin that transfers energy from the player to the wheel
         public void Rotate()
         {
-            //SLOT_WHEEL 004 - halts the spin wheel animations 
+            //halts the spin wheel animations 
             wheelAnimator.StopPlayback();
 
             StartCoroutine(RotateWheel());
