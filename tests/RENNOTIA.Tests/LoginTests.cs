@@ -75,6 +75,8 @@ namespace RENNOTIA.Tests
             Run(client, client.LoginService.CreateAccount(e => error = e));
             Assert.Null(error);
             Assert.Equal(LoginMethod.Phantom, client.LoginService.PreferredLoginMethod);
+            // The device keeps the password's hash, not the password.
+            Assert.DoesNotContain("secret", client.LoginService.SavedPassword);
 
             SystemInfo.deviceUniqueIdentifier = "another-device";
             var login = Login(LoginMethod.Phantom);

@@ -177,7 +177,7 @@ namespace RENNOTIA.Client.JP
                 Logout();
                 HasLinkedEmailToGuest = true;
                 SavedEmail = ProvidedEmail;
-                SavedPassword = ProvidedPassword;
+                SavedPassword = HashPassword(ProvidedPassword);
                 IsFirstLogin = false;
                 PreferredLoginMethod = LoginMethod.Phantom;
             }
@@ -256,7 +256,7 @@ namespace RENNOTIA.Client.JP
         }
 
         /// <summary>
-        /// Logs in with the email and password saved when the account was created.
+        /// Logs in with the email and the password's hash saved when the account was created.
         /// </summary>
         protected IEnumerator EmailLoginRoutine(IJPLoginEvent evt)
         {
@@ -266,7 +266,7 @@ namespace RENNOTIA.Client.JP
             evt.OnStarted.Invoke();
 
             JPServerRequest request = new JPEmailLoginServerRequest(LoginMethod.Phantom, Client.Device.UUID,
-                Client.Records.AdjustSdk.Value.trackingID, SavedEmail, HashPassword(SavedPassword), Client.ShortVersion.ToString());
+                Client.Records.AdjustSdk.Value.trackingID, SavedEmail, SavedPassword, Client.ShortVersion.ToString());
             yield return StartCoroutine(Server.DoSend<JPServerResponse>(request, null, null, handleOnProgress, handleOnException));
 
             if(evt.Exception == null)
