@@ -139,6 +139,10 @@ namespace RENNOTIA.Client
         protected virtual IEnumerator ProcessRequests()
         {
             this.Processing = true;
+            // A run again starts clean of the last run's result.
+            this.IsDone = false;
+            this.m_exception = null;
+            this.Progress = 0;
             this.OnStarted.Invoke();
             // Taken from every request in AllRequests. If the total is 0, the division below gives
             // NaN or infinity.

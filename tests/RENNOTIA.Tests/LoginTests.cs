@@ -39,6 +39,23 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
+        public void GuestButtonAfterAFailedLoginRunsAgainWithoutTheOldError()
+        {
+            Program.StartScene(new TextAsset(ConfigurationWithServer()), Program.StartRequests);
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("GuestButton") != null, 600));
+            Server.Stop();
+            var guest = GameObject.Find("GuestLogin").GetComponent<SGAsyncRequestController>();
+            GameObject.Find("GuestButton").GetComponent<Button>().onClick.Invoke();
+            Assert.True(EngineLoop.RunUntil(() => guest.IsDone, 3000));
+            Assert.IsType<SGServerTimeoutException>(guest.Exception);
+
+            // The next press takes the request's error in hand; the run reports none.
+            GameObject.Find("GuestButton").GetComponent<Button>().onClick.Invoke();
+            Assert.True(EngineLoop.RunUntil(() => guest.IsDone, 3000));
+            Assert.Null(guest.Exception);
+        }
+
+        [Fact]
         public void LoginWithNoServerReachesTheErrorPath()
         {
             var configuration = ConfigurationWithServer();
