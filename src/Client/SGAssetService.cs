@@ -156,9 +156,9 @@ namespace RENNOTIA.Client
             // asset leaves the copies in place.
             foreach (var asset in request.Items)
             {
-                if (asset.Unload)
+                SGAssetManifest assetManifest;
+                if (asset.Unload && this.Manifest.ClientAssets.TryGetValue(asset.AssetName, out assetManifest))
                 {
-                    var assetManifest = this.Manifest.ClientAssets[asset.AssetName];
                     this.Module.Unload(assetManifest);
                 }
             }
@@ -310,11 +310,11 @@ namespace RENNOTIA.Client
 
         /// <summary>
         /// The weight reached before this asset is captured at start. Reporting ends when IsLoaded
-        /// turns true.
+        /// turns true, or when the load ends at full progress without the asset.
         /// </summary>
         private IEnumerator UpdateLoadProgress(ISGAssetServiceLoadRequest request, SGAssetManifest asset, long weight, long totalWeight)
         {
-            while (!asset.IsLoaded)
+            while (!asset.IsLoaded && asset.LoadProgress < 1)
             {
                 request.OnProgress.Invoke((weight + (asset.LoadProgress * asset.Size)) / totalWeight);
                 yield return null;
@@ -357,12 +357,12 @@ namespace RENNOTIA.Client
         }
 
         /// <summary>
-        /// Indexes ClientAssets directly, so an unknown name throws KeyNotFoundException rather
-        /// than SGAssetManifestNotFoundException.
+        /// A name that the catalogue does not hold is not loaded.
         /// </summary>
         public bool IsLoaded(string name)
         {
-            return this.Manifest.ClientAssets[name].IsLoaded;
+            SGAssetManifest asset;
+            return this.Manifest.ClientAssets.TryGetValue(name, out asset) && asset.IsLoaded;
         }
 
         /// <summary>

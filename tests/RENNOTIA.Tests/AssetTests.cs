@@ -73,6 +73,11 @@ namespace RENNOTIA.Tests
             client.Add<SGAssetServiceManifest>(m => taken++);
             Send(client, new JPUUIDConfigServerRequest());
             Assert.Equal(1, taken);
+
+            // A name that the catalogue does not hold is skipped, and the request completes.
+            var unknown = new JPAssetServiceLoadRequest();
+            unknown.AddAsset("NotInTheCatalogue", true, true, 1);
+            Send(client, unknown);
         }
 
         [Fact]
@@ -185,6 +190,11 @@ namespace RENNOTIA.Tests
             var request = Load(client, "hello");
             Assert.True(EngineLoop.RunUntil(() => request.IsDone, 3000));
             Assert.Null(request.Exception);
+            // A text asset is no view, so it is not kept as loaded; its progress still ends.
+            int reports = 0;
+            request.OnProgress.AddListener(p => reports++);
+            EngineLoop.Run(3);
+            Assert.Equal(0, reports);
             var bundle = client.Assets.Manifest.ClientAssets["hello"].Bundle;
             Assert.True(bundle.IsCached);
             return (TextAsset)bundle.AssetBundle.Load("hello");
