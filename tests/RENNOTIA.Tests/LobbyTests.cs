@@ -146,6 +146,15 @@ namespace RENNOTIA.Tests
             Assert.Single(GameObject.FindObjectsOfType<AboutUsPopupController>());
             Click("AboutUsCloseButton");
             Assert.True(EngineLoop.RunUntil(() => popups.PopupQueue.Count == 0 && GameObject.Find("AboutUsPopup") == null, 60));
+            // The displaced load's view asset was released, so the closing released it too.
+            Assert.False(client.Assets.IsLoaded("AboutUsPopup"));
+
+            // One flushed while it loads leaves no view, and its view's asset is released.
+            client.PopupManager.AddPopup(new JPPopupRequest("AboutUsPopup", PopupPriority.Standard, JPPopupType.General));
+            client.PopupManager.FlushPopups();
+            EngineLoop.Run(10);
+            Assert.Empty(GameObject.FindObjectsOfType<AboutUsPopupController>());
+            Assert.False(client.Assets.IsLoaded("AboutUsPopup"));
         }
 
         [Fact]

@@ -251,8 +251,9 @@ namespace RENNOTIA.Client.JP
 
         #region Protected Methods
         /// <summary>
-        /// A cancelled or reset request does not call back, so it is not presented. A reset one
-        /// destroys the view it loaded and loads again when it is back at the front.
+        /// A cancelled or reset request does not call back, so it is not presented: the view it
+        /// loaded is destroyed and the assets it loaded are released. A reset one loads again
+        /// when it is back at the front.
         /// </summary>
         protected virtual void LoadComplete(RectTransform asset)
         {
@@ -261,9 +262,10 @@ namespace RENNOTIA.Client.JP
                 PopupRectTransform = asset;
                 Callback(this);
             }
-            else if (Reset)
+            else
             {
-                GameObject.Destroy(asset.gameObject);
+                PopupRectTransform = asset;
+                CleanUpPopup(Client.Assets);
                 Reset = false;
             }
         }
