@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using UnityEngine;
@@ -188,9 +189,9 @@ namespace RENNOTIA.Foundation
 				if(bClipRectIsRelative)
 				{
 					// The relative rect's own x and y are never read here, only its size. It is
-					// centred on xMid/yMid and scaled by the transform. For example, w 0.2 with
+					// centred on xMid/yMid and scaled by the transform, if any. For example, w 0.2 with
 					// globalScale 2 and xScale 1.5 gives a rect 0.6 wide around the draw point.
-					PhantomRect					relativeClipRect_Formatted	= PhantomUtil.CreateRectFromCenterCoord(xMid, yMid, relativeClipRect.w * transform.globalScale * transform.xScale, relativeClipRect.h * transform.globalScale * transform.yScale);
+					PhantomRect					relativeClipRect_Formatted	= PhantomUtil.CreateRectFromCenterCoord(xMid, yMid, relativeClipRect.w * (transform != null ? transform.globalScale * transform.xScale : 1f), relativeClipRect.h * (transform != null ? transform.globalScale * transform.yScale : 1f));
 					
 					arrayRectsToMerge.Add( relativeClipRect_Formatted );
 				}
@@ -253,9 +254,9 @@ namespace RENNOTIA.Foundation
 					{
 						if(reader.HasAttributes)
 						{
-							fScreenWidth = (float)Convert.ToDouble( reader.GetAttribute("width") );
-							fScreenHeight = (float)Convert.ToDouble( reader.GetAttribute("height") );
-							fps = (float)Convert.ToDouble( reader.GetAttribute("fps") );
+							fScreenWidth = (float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture );
+							fScreenHeight = (float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture );
+							fps = (float)Convert.ToDouble( reader.GetAttribute("fps"), CultureInfo.InvariantCulture );
 						}
 					}
 					else if(reader.NodeType == XmlNodeType.Element && reader.Name == "Layer")
@@ -268,8 +269,8 @@ namespace RENNOTIA.Foundation
 							// Otherwise they are divided by the still unset width and height. A
 							// 200-wide layer in an 800-wide composition becomes 0.25.
 							layers.Last().SetAsTexture(
-								(float)Convert.ToDouble( reader.GetAttribute("width"))/fScreenWidth, 
-								(float)Convert.ToDouble( reader.GetAttribute("height"))/fScreenHeight,
+								(float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture)/fScreenWidth, 
+								(float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture)/fScreenHeight,
 								assetBundle, reader.GetAttribute("name"), resourcePrefix);
 						}
 					}
@@ -280,14 +281,14 @@ namespace RENNOTIA.Foundation
 							// Each Frame is added to the most recently read layer, so frames must
 							// follow their Layer or Tilemap element in document order.
 							PhantomPoint point = new PhantomPoint(
-								(float)Convert.ToDouble( reader.GetAttribute("xPos")),
-								(float)Convert.ToDouble( reader.GetAttribute("yPos")) );
+								(float)Convert.ToDouble( reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+								(float)Convert.ToDouble( reader.GetAttribute("yPos"), CultureInfo.InvariantCulture) );
 
 							RenderTransform renderTransform = new RenderTransform();
-							renderTransform.xScale = (float)Convert.ToDouble( reader.GetAttribute("xScale") );
-							renderTransform.yScale = (float)Convert.ToDouble( reader.GetAttribute("yScale") );
-							renderTransform.rotate = (float)Convert.ToDouble( reader.GetAttribute("rotation") );
-							renderTransform.color.a = (float)Convert.ToDouble( reader.GetAttribute("opacity") ); 
+							renderTransform.xScale = (float)Convert.ToDouble( reader.GetAttribute("xScale"), CultureInfo.InvariantCulture );
+							renderTransform.yScale = (float)Convert.ToDouble( reader.GetAttribute("yScale"), CultureInfo.InvariantCulture );
+							renderTransform.rotate = (float)Convert.ToDouble( reader.GetAttribute("rotation"), CultureInfo.InvariantCulture );
+							renderTransform.color.a = (float)Convert.ToDouble( reader.GetAttribute("opacity"), CultureInfo.InvariantCulture ); 
 							
 							// Horiz Flip if our scale is less than 0 (these values are directly from After Effects)
 							if(renderTransform.xScale < 0)
@@ -316,10 +317,10 @@ namespace RENNOTIA.Foundation
 							string name = reader.GetAttribute("name");
 							int tileWidth = Convert.ToInt32( reader.GetAttribute("tileWidth") );
 							int tileHeight = Convert.ToInt32( reader.GetAttribute("tileHeight") );
-							float drawWidth = (float)Convert.ToDouble( reader.GetAttribute("drawWidth"))/fScreenWidth;
-							float drawHeight = (float)Convert.ToDouble( reader.GetAttribute("drawHeight"))/fScreenHeight;
-							float textureWidth = (float)Convert.ToDouble( reader.GetAttribute("textureWidth") );
-							float textureHeight = (float)Convert.ToDouble( reader.GetAttribute("textureHeight") );
+							float drawWidth = (float)Convert.ToDouble( reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture)/fScreenWidth;
+							float drawHeight = (float)Convert.ToDouble( reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture)/fScreenHeight;
+							float textureWidth = (float)Convert.ToDouble( reader.GetAttribute("textureWidth"), CultureInfo.InvariantCulture );
+							float textureHeight = (float)Convert.ToDouble( reader.GetAttribute("textureHeight"), CultureInfo.InvariantCulture );
 							int imageCount = Convert.ToInt32( reader.GetAttribute("imageCount") );
 							int columns = Convert.ToInt32( reader.GetAttribute("columns") );
 							int rows = Convert.ToInt32( reader.GetAttribute("rows") );
@@ -339,10 +340,10 @@ namespace RENNOTIA.Foundation
 						{
 							bIsUsingClipRect = true;
 
-							float w = (float)Convert.ToDouble( reader.GetAttribute("width"));
-							float h = (float)Convert.ToDouble( reader.GetAttribute("height"));
-							float x = (float)Convert.ToDouble( reader.GetAttribute("xPos"));
-							float y = (float)Convert.ToDouble( reader.GetAttribute("yPos"));
+							float w = (float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float h = (float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							float x = (float)Convert.ToDouble( reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+							float y = (float)Convert.ToDouble( reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 							
 							// Convert our rect to local coords (where AE is using absolute coords).
 							w /= fScreenWidth;
@@ -385,9 +386,9 @@ namespace RENNOTIA.Foundation
 					{
 						if(reader.HasAttributes)
 						{
-							fScreenWidth = (float)Convert.ToDouble( reader.GetAttribute("width") );
-							fScreenHeight = (float)Convert.ToDouble( reader.GetAttribute("height") );
-							fps = (float)Convert.ToDouble( reader.GetAttribute("fps") );
+							fScreenWidth = (float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture );
+							fScreenHeight = (float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture );
+							fps = (float)Convert.ToDouble( reader.GetAttribute("fps"), CultureInfo.InvariantCulture );
 						}
 					}
 					else if(reader.NodeType == XmlNodeType.Element && reader.Name == "Layer")
@@ -415,14 +416,14 @@ namespace RENNOTIA.Foundation
 						if(reader.HasAttributes)
 						{
 							PhantomPoint point = new PhantomPoint(
-								(float)Convert.ToDouble( reader.GetAttribute("xPos")),
-								(float)Convert.ToDouble( reader.GetAttribute("yPos")) );
+								(float)Convert.ToDouble( reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+								(float)Convert.ToDouble( reader.GetAttribute("yPos"), CultureInfo.InvariantCulture) );
 
 							RenderTransform renderTransform = new RenderTransform();
-							renderTransform.xScale = (float)Convert.ToDouble( reader.GetAttribute("xScale") );
-							renderTransform.yScale = (float)Convert.ToDouble( reader.GetAttribute("yScale") );
-							renderTransform.rotate = (float)Convert.ToDouble( reader.GetAttribute("rotation") );
-							renderTransform.color.a = (float)Convert.ToDouble( reader.GetAttribute("opacity") ); 
+							renderTransform.xScale = (float)Convert.ToDouble( reader.GetAttribute("xScale"), CultureInfo.InvariantCulture );
+							renderTransform.yScale = (float)Convert.ToDouble( reader.GetAttribute("yScale"), CultureInfo.InvariantCulture );
+							renderTransform.rotate = (float)Convert.ToDouble( reader.GetAttribute("rotation"), CultureInfo.InvariantCulture );
+							renderTransform.color.a = (float)Convert.ToDouble( reader.GetAttribute("opacity"), CultureInfo.InvariantCulture ); 
 							
 							// Horiz Flip if our scale is less than 0 (these values are directly from After Effects)
 							if(renderTransform.xScale < 0)
@@ -450,8 +451,8 @@ namespace RENNOTIA.Foundation
 							
 							string name = reader.GetAttribute("name");
 							
-							float drawWidth = (float)Convert.ToDouble( reader.GetAttribute("drawWidth"))/fScreenWidth;
-							float drawHeight = (float)Convert.ToDouble( reader.GetAttribute("drawHeight"))/fScreenHeight;
+							float drawWidth = (float)Convert.ToDouble( reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture)/fScreenWidth;
+							float drawHeight = (float)Convert.ToDouble( reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture)/fScreenHeight;
 							bool loops = Convert.ToBoolean( reader.GetAttribute("loops") );
 							bool hold = Convert.ToBoolean( reader.GetAttribute("hold") );
 							
@@ -464,10 +465,10 @@ namespace RENNOTIA.Foundation
 						{
 							bIsUsingClipRect = true;
 
-							float w = (float)Convert.ToDouble( reader.GetAttribute("width"));
-							float h = (float)Convert.ToDouble( reader.GetAttribute("height"));
-							float x = (float)Convert.ToDouble( reader.GetAttribute("xPos"));
-							float y = (float)Convert.ToDouble( reader.GetAttribute("yPos"));
+							float w = (float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float h = (float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							float x = (float)Convert.ToDouble( reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+							float y = (float)Convert.ToDouble( reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 							
 							// Convert our rect to local coords (where AE is using absolute coords).
 							w /= fScreenWidth;
@@ -506,9 +507,9 @@ namespace RENNOTIA.Foundation
 					{
 						if(reader.HasAttributes)
 						{
-							fScreenWidth = (float)Convert.ToDouble( reader.GetAttribute("width") );
-							fScreenHeight = (float)Convert.ToDouble( reader.GetAttribute("height") );
-							fps = (float)Convert.ToDouble( reader.GetAttribute("fps") );
+							fScreenWidth = (float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture );
+							fScreenHeight = (float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture );
+							fps = (float)Convert.ToDouble( reader.GetAttribute("fps"), CultureInfo.InvariantCulture );
 						}
 					}
 					else if(reader.NodeType == XmlNodeType.Element && reader.Name == "Layer")
@@ -527,14 +528,14 @@ namespace RENNOTIA.Foundation
 						if(reader.HasAttributes)
 						{
 							PhantomPoint point = new PhantomPoint(
-								(float)Convert.ToDouble( reader.GetAttribute("xPos")),
-								(float)Convert.ToDouble( reader.GetAttribute("yPos")) );
+								(float)Convert.ToDouble( reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+								(float)Convert.ToDouble( reader.GetAttribute("yPos"), CultureInfo.InvariantCulture) );
 
 							RenderTransform renderTransform = new RenderTransform();
-							renderTransform.xScale = (float)Convert.ToDouble( reader.GetAttribute("xScale") );
-							renderTransform.yScale = (float)Convert.ToDouble( reader.GetAttribute("yScale") );
-							renderTransform.rotate = (float)Convert.ToDouble( reader.GetAttribute("rotation") );
-							renderTransform.color.a = (float)Convert.ToDouble( reader.GetAttribute("opacity") ); 
+							renderTransform.xScale = (float)Convert.ToDouble( reader.GetAttribute("xScale"), CultureInfo.InvariantCulture );
+							renderTransform.yScale = (float)Convert.ToDouble( reader.GetAttribute("yScale"), CultureInfo.InvariantCulture );
+							renderTransform.rotate = (float)Convert.ToDouble( reader.GetAttribute("rotation"), CultureInfo.InvariantCulture );
+							renderTransform.color.a = (float)Convert.ToDouble( reader.GetAttribute("opacity"), CultureInfo.InvariantCulture ); 
 							
 							// Horiz Flip if our scale is less than 0 (these values are directly from After Effects)
 							if(renderTransform.xScale < 0)
@@ -562,8 +563,8 @@ namespace RENNOTIA.Foundation
 							
 							string name = reader.GetAttribute("name");
 							
-							float drawWidth = (float)Convert.ToDouble( reader.GetAttribute("drawWidth"))/fScreenWidth;
-							float drawHeight = (float)Convert.ToDouble( reader.GetAttribute("drawHeight"))/fScreenHeight;
+							float drawWidth = (float)Convert.ToDouble( reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture)/fScreenWidth;
+							float drawHeight = (float)Convert.ToDouble( reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture)/fScreenHeight;
 							bool loops = Convert.ToBoolean( reader.GetAttribute("loops") );
 							bool hold = Convert.ToBoolean( reader.GetAttribute("hold") );
 
@@ -576,10 +577,10 @@ namespace RENNOTIA.Foundation
 						{
 							bIsUsingClipRect = true;
 
-							float w = (float)Convert.ToDouble( reader.GetAttribute("width"));
-							float h = (float)Convert.ToDouble( reader.GetAttribute("height"));
-							float x = (float)Convert.ToDouble( reader.GetAttribute("xPos"));
-							float y = (float)Convert.ToDouble( reader.GetAttribute("yPos"));
+							float w = (float)Convert.ToDouble( reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float h = (float)Convert.ToDouble( reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							float x = (float)Convert.ToDouble( reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+							float y = (float)Convert.ToDouble( reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 							
 							// Convert our rect to local coords (where AE is using absolute coords).
 							w /= fScreenWidth;

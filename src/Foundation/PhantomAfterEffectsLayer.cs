@@ -222,7 +222,7 @@ namespace RENNOTIA.Foundation
 				//Set SourceImage & Source Image Width/Height
 				textureName = origTexName;
 				if(textureName.LastIndexOf('.') != -1)//Remove extension
-					textureName = textureName.Remove(textureName.LastIndexOf('.') - 1);
+					textureName = textureName.Remove(textureName.LastIndexOf('.'));
 				if(textureName.LastIndexOf("\\") != -1)//Remove directories
 					textureName = textureName.Substring(textureName.LastIndexOf("\\") + 1);
 	

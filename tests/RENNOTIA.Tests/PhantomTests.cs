@@ -109,6 +109,14 @@ namespace RENNOTIA.Tests
             Assert.Equal(new[] { full, new Rect(0.25f, 0.25f, 0.5f, 0.5f), full }, cameras.Skip(cameras.Count - 3).Select(c => c.rect));
             Assert.True(cameras.Zip(cameras.Skip(1), (a, b) => a.depth < b.depth).All(x => x));
             Assert.Equal(new PhantomRect(0, 0, 1, 1), DrawUtils.GetClipRect());
+
+            // A relative clip keeps its own size around the draw point when no transform is given.
+            composition.CreateRelativeClipRect(new PhantomRect(0, 0, 0.25f, 0.25f));
+            EngineLoop.Frame();
+            cameras.Clear();
+            for (GameObject found; (found = GameObject.Find("Draw Camera " + cameras.Count)) != null; )
+                cameras.Add(found.GetComponent<Camera>());
+            Assert.Contains(new Rect(0.375f, 0.375f, 0.25f, 0.25f), cameras.Select(c => c.rect));
         }
 
         [Fact]
@@ -166,6 +174,21 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
+        public void ATileMapLayerDrawsFromItsNumberedTextures()
+        {
+            StartRenderer();
+            EngineLoop.Frame();
+            var xml = @"<Composition width=""100"" height=""100"" fps=""10"">
+<Tilemap name=""walk.png"" tileWidth=""10"" tileHeight=""10"" drawWidth=""20"" drawHeight=""20"" textureWidth=""20"" textureHeight=""20"" imageCount=""1"" columns=""2"" rows=""2"" border=""0"" startFrame=""0"" endFrame=""3"" loops=""true""/>
+<Frame xPos=""0.5"" yPos=""0.5"" xScale=""1"" yScale=""1"" rotation=""0"" opacity=""1""/>
+</Composition>";
+            var composition = LoadComposition(Bundle(("Comp.xml", xml), ("walk.000.png", "blank")));
+            composition.Draw();
+            // "walk.png" has its frames in "walk.000" onwards.
+            Assert.Contains(GameObject.FindObjectsOfType<GameObject>(), o => o.name.StartsWith("Quad Array"));
+        }
+
+        [Fact]
         public void WordWrappedTextBreaksIntoLinesOneLineHeightApart()
         {
             // Glyphs 10 px wide and 20 px high on a 100 px screen; a space is half a line high.
@@ -217,7 +240,15 @@ namespace RENNOTIA.Tests
         {
             StartRenderer();
             EngineLoop.Frame();
-            var composition = LoadComposition(Bundle(("Comp.xml", Composition), ("box.png", "blank")));
+            // The file's decimal points read the same on a device whose numbers use a comma.
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            AnimatingAEComposition composition;
+            try {
+                composition = LoadComposition(Bundle(("Comp.xml", Composition), ("box.png", "blank")));
+            } finally {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
             var stand = new PhantomSprite();
             composition.ReplaceLayerWithPhantomSprite(0, stand);
             Assert.Equal(3, composition.GetEndFrame());
