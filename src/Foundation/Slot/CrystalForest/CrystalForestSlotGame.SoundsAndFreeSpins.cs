@@ -69,7 +69,6 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
             if(!m_bDoingFreeSpins)
             {
                 UpdateSessionStats(PaidForSpin());
-                UpdateSessionStats(PaidForSpin());
             }
 
 

@@ -122,7 +122,7 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 				5,
 				10,
 				15,
-				OMGK_SYMBOL_OMG_BUBBLES_2X_MULTI,
+				20,
 				50,
 			};
 			
@@ -924,7 +924,7 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 			};
 			
 			int[] iaBonusMultipliers = {
-				5, 10, 15, OMGK_SYMBOL_OMG_BUBBLES_2X_MULTI, 50,
+				5, 10, 15, 20, 50,
 			};
 			
 			int iBonusMultiplierIndex = 0;

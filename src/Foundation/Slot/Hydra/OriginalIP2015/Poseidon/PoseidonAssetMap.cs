@@ -222,9 +222,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.Poseidon
 			// The key comes first and the source composition second. These four keys are read back
 			// in the TRANSITIONS section of InitializeAssets.
 			toLoad.AddFileToLoad(new WrappedAssetData("PoseidonIntoTransitionsDataS","Trans_Intro_Enter", typeof(AnimatingAEComposition), 1280, 720));
-            toLoad.AddFileToLoad(new WrappedAssetData("PoseidonOutroTransitionsDataE", "Trans_Outro_Enter", typeof(AnimatingAEComposition), 1280, 720));
+            toLoad.AddFileToLoad(new WrappedAssetData("PoseidonOutroTransitionsDataS", "Trans_Outro_Enter", typeof(AnimatingAEComposition), 1280, 720));
             toLoad.AddFileToLoad(new WrappedAssetData("PoseidonIntoTransitionsDataE", "Trans_Intro_Exit", typeof(AnimatingAEComposition), 1280, 720));
-            toLoad.AddFileToLoad(new WrappedAssetData("PoseidonOutroTransitionsDataS", "Trans_Outro_Exit", typeof(AnimatingAEComposition), 1280, 720));
+            toLoad.AddFileToLoad(new WrappedAssetData("PoseidonOutroTransitionsDataE", "Trans_Outro_Exit", typeof(AnimatingAEComposition), 1280, 720));
 			// Every PhantomFont in InitializeAssets is read from this one font file, each by its
 			// own folder prefix.
 			toLoad.AddFileToLoad(new JsonAssetData("Poseidon_GameFonts_FINAL"));
