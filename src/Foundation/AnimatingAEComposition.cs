@@ -189,8 +189,8 @@ namespace RENNOTIA.Foundation
 				if(bClipRectIsRelative)
 				{
 					// The relative rect's own x and y are never read here, only its size. It is
-					// centred on xMid/yMid and scaled by the transform, if any. For example, w 0.2 with
-					// globalScale 2 and xScale 1.5 gives a rect 0.6 wide around the draw point.
+					// centred on xMid/yMid and scaled by the transform, if any. For example, w 0.2
+					// with globalScale 2 and xScale 1.5 gives a rect 0.6 wide around the draw point.
 					PhantomRect					relativeClipRect_Formatted	= PhantomUtil.CreateRectFromCenterCoord(xMid, yMid, relativeClipRect.w * (transform != null ? transform.globalScale * transform.xScale : 1f), relativeClipRect.h * (transform != null ? transform.globalScale * transform.yScale : 1f));
 					
 					arrayRectsToMerge.Add( relativeClipRect_Formatted );

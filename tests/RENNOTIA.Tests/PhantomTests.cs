@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -241,13 +242,13 @@ namespace RENNOTIA.Tests
             StartRenderer();
             EngineLoop.Frame();
             // The file's decimal points read the same on a device whose numbers use a comma.
-            var culture = System.Globalization.CultureInfo.CurrentCulture;
-            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             AnimatingAEComposition composition;
             try {
                 composition = LoadComposition(Bundle(("Comp.xml", Composition), ("box.png", "blank")));
             } finally {
-                System.Globalization.CultureInfo.CurrentCulture = culture;
+                CultureInfo.CurrentCulture = culture;
             }
             var stand = new PhantomSprite();
             composition.ReplaceLayerWithPhantomSprite(0, stand);
