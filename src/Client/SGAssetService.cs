@@ -66,6 +66,14 @@ namespace RENNOTIA.Client
         /// </summary>
         private IEnumerator DoProcessLoadQueue(ISGAssetServiceLoadRequest request)
         {
+            // With no catalogue (a first start whose configuration request failed), no asset can
+            // be found: the request fails and the queue goes on.
+            if (this.Manifest == null)
+            {
+                request.OnException.Invoke(new SGException("No asset catalogue to load from."));
+                yield break;
+            }
+
             SGAssetBundleManifest[] bundleDownloads = GatherAssetBundleNeedingDownload(request);
             SGAssetBundleManifest[] bundleLoads = GatherAssetBundleNeedingLoad(request);
             SGAssetManifest[] assetLoad = GatherAssetsNeedingLoad(request);

@@ -81,6 +81,17 @@ namespace RENNOTIA.Tests
         }
 
         [Fact]
+        public void FirstStartWithNoServerEndsWithAnError()
+        {
+            // No cached catalogue and no server: the views' request fails, and the start ends.
+            var configuration = ConfigurationWithServer();
+            Server.Stop();
+            var start = Program.StartScene(new TextAsset(configuration), Program.StartRequests);
+            Assert.True(EngineLoop.RunUntil(() => start.IsDone, 3000));
+            Assert.NotNull(start.Exception);
+        }
+
+        [Fact]
         public void PopupViewIsLoadedThroughTheAssetServiceAndInstantiated()
         {
             var client = StartClient(ConfigurationWithServer(), LoginMethod.Guest);
