@@ -30,6 +30,7 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
 	    // sprites.
 	    pSprites_WinningSymbolOverlay.Clear();
 	    pPoints_WinningSymbolPoints.Clear();
+	    pPoints_WinningSymbolShadowPoints.Clear();
 	    pSprites_WinningSymbolShadowOverlay.Clear();
 	    pSprites_WinningSymbolShadowOutlineOverlay.Clear();
 	    pSprites_MiniSprites.Clear();
@@ -83,6 +84,7 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
 			            pSprite_Shadow.SetMidPosition(pMidPoint);
 			            pSprite_Shadow.SetScale(1.0f);
 			            pSprites_WinningSymbolShadowOverlay.Add(pSprite_Shadow);
+			            pPoints_WinningSymbolShadowPoints.Add(pMidPoint);
 
 						slotReels[iReel].SetSymbolInvisible(iRow);   
 			            bShowBaseReels = false;
@@ -210,6 +212,7 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
 			        pSprite_Shadow.SetMidPosition(pMidPoint);
 			        pSprite_Shadow.SetScale(1.0f);
 			        pSprites_WinningSymbolShadowOverlay.Add(pSprite_Shadow);
+			        pPoints_WinningSymbolShadowPoints.Add(pMidPoint);
 		            
 					slotReels[iReel].SetSymbolInvisible(iRow);
 		            bShowBaseReels = false;
@@ -584,15 +587,15 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
 		    pSprites_WinningSymbolOverlay[i].SetScale(pSprite_WinningSymbolScaler.GetScale());
 	        }
 	    
-	    // This loop is bounded by the shadow list but also indexes the outline list and the point
-	    // list. All three must hold at least that many entries in matching order.
+	    // This loop is bounded by the shadow list but also indexes the outline list and the
+	    // shadow points, one of each a symbol (a multiplier's second overlay has none).
 	    for (int i = 0; i < pSprites_WinningSymbolShadowOverlay.Size(); i++)
 	    {
 	   	pSprites_WinningSymbolShadowOutlineOverlay[i].SetMidPosition
 	 	(
 	    InterpolatePoints
 	     (
-	     pPoints_WinningSymbolPoints[i],
+	     pPoints_WinningSymbolShadowPoints[i],
 	     pPoint_ReelFrameMinPos,
 	     pSprite_WinningSymbolScaler.GetScale()
 	     )
@@ -604,7 +607,7 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
 	    pSprites_WinningSymbolShadowOutlineOverlay[i].SetFadeLevel(0.0f+(pSprite_WinningSymbolScaler.GetScale()-pSprite_ReelFrame.GetScale())*15.0f);	   
 	    
 	    pSprites_WinningSymbolShadowOverlay[i].SetMidPosition
-	     (InterpolatePoints(pPoints_WinningSymbolPoints[i], pPoint_ReelFrameMinPos, pSprite_ReelFrame.GetScale()-((pSprite_WinningSymbolScaler.GetScale()-pSprite_ReelFrame.GetScale()) / (2.0f))));
+	     (InterpolatePoints(pPoints_WinningSymbolShadowPoints[i], pPoint_ReelFrameMinPos, pSprite_ReelFrame.GetScale()-((pSprite_WinningSymbolScaler.GetScale()-pSprite_ReelFrame.GetScale()) / (2.0f))));
 		    pSprites_WinningSymbolShadowOverlay[i].SetScale(pSprite_WinningSymbolScaler.GetScale());
  
 	    pSprites_WinningSymbolShadowOverlay[i].SetFadeLevel(0.0f+(pSprite_WinningSymbolScaler.GetScale()-pSprite_ReelFrame.GetScale())*15.0f);
@@ -758,6 +761,7 @@ public partial class OMGKittensSlotGame : OBDERELFiveReelSlotGame
             
             pSprites_WinningSymbolOverlay.Clear();
 		    pPoints_WinningSymbolPoints.Clear();
+		    pPoints_WinningSymbolShadowPoints.Clear();
 		    pSprites_WinningSymbolShadowOverlay.Clear();
 		    pSprites_WinningSymbolShadowOutlineOverlay.Clear();
 	        

@@ -91,6 +91,7 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 		PhantomArrayList<PhantomSprite> pSprites_MiniCats = new PhantomArrayList<PhantomSprite>();
 		PhantomArrayList<PhantomSprite> pSprites_ParticleList = new PhantomArrayList<PhantomSprite>();
 		PhantomArrayList<PhantomPoint> pPoints_WinningSymbolPoints = new PhantomArrayList<PhantomPoint>();
+		PhantomArrayList<PhantomPoint> pPoints_WinningSymbolShadowPoints = new PhantomArrayList<PhantomPoint>();
 
 		PhantomTexture pTexture_Shadow, pTexture_ShadowOutline;
 		PhantomTexture[] pTextures_FiveOfACat_Particles = new PhantomTexture[3];

@@ -585,6 +585,8 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 
 			pPoints_WinningSymbolPoints.Clear( );
 
+			pPoints_WinningSymbolShadowPoints.Clear( );
+
 			bAddCatMultiplier = false;
 			
 			bUsesCustomBigWin = false;
